@@ -1,0 +1,19 @@
+using CalsaLio.Analytics.Models;
+using CalsaLio.Purchases.API;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands.Purchases
+{
+    public class PurchaseCancelAnalyticsCommand : HCommand
+    {
+        [Inject] private IProductInfo productInfo;
+        [Inject] private PurchasesAnalyticsModel analyticsModel;
+        
+        public override void Execute()
+        {
+            // Forwards the cancelled product to the purchases analytics model, which logs the
+            // event.
+            analyticsModel.OnPurchaseCancel(productInfo);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalsaLio.Analytics
+{
+    public interface IClearData
+    {
+        void ClearData();
+    }
+}

@@ -1,0 +1,18 @@
+namespace CalsaLio.Analytics.Mediators.LetterQuest {
+    using CalsaLio.Analytics.Mediators.Base;
+    using CalsaLio.Analytics.Models;
+    using CalsaLio.LetterCollection.API.View;
+
+    /// <summary>
+    /// Logs closing of the letters window. The event name depends on the window's state.
+    /// </summary>
+    public class LettersWindowAnalyticsMediator : WindowAnalyticsMediatorBase<LettersWindow> {
+        [Inject] LetterQuestAnalyticsModel lettersAnalyticsModel;
+
+        protected override void LogCloseEvent() {
+            // An idle window logs a screen close. Any other state is logged as closing the timer.
+            string eventName = View.State == WindowState.Idle ? "letters_screen_closed" : "letters_timer_closed";
+            lettersAnalyticsModel.LogAnalytics(eventName, null);
+        }
+    }
+}

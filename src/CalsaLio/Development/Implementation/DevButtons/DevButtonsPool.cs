@@ -1,0 +1,6 @@
+namespace CalsaLio.Development.Implementation.DevButtons
+{
+    public class DevButtonsPool : MonoPool<DevButton>
+    {
+    }
+}

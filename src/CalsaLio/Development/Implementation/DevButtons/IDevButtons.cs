@@ -1,0 +1,9 @@
+namespace CalsaLio.Development.Implementation.DevButtons
+{
+    public interface IDevButtons
+    {
+        bool IsActive { get; }
+        
+        void Show();
+    }
+}

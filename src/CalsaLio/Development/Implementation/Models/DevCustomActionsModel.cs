@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using CalsaLio.Development.API.Models;
+using JetBrains.Annotations;
+using UnityEngine.Events;
+
+namespace CalsaLio.Development.Implementation.Models
+{
+    [UsedImplicitly]
+    public class DevCustomActionsModel : IDevCustomActionsModel
+    {
+        private readonly Dictionary<string, UnityAction> customActions = new Dictionary<string, UnityAction>();
+        
+        public Dictionary<string, UnityAction> GetCustomActions()
+        {
+            return customActions;
+        }
+
+        public void AddCustomAction(string name, UnityAction action)
+        {
+            // Indexer assignment replaces an existing action with the same name instead of
+            // throwing.
+            customActions[name] = action;
+        }
+
+        public void RemoveCustomAction(string name)
+        {
+            if (customActions.ContainsKey(name))
+            {
+                customActions.Remove(name);
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using CalsaLio.Strange;
+using UnityEngine.SceneManagement;
+
+namespace CalsaLio.Loader
+{
+	public class LoadGameplayUICommand : HCommand
+	{
+		public override void Execute()
+		{
+			// The splash is only unloaded if it is still loaded.
+			if (SceneManager.GetSceneByName("Splash").isLoaded)
+			{
+				SceneManager.UnloadSceneAsync("Splash");
+			}
+
+			SceneManager.LoadSceneAsync("GameplayUI", LoadSceneMode.Additive);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Profile.Avatars
+{
+    /// <summary>
+    /// Carries the newly selected avatar index.
+    /// </summary>
+    public class AvatarChangedSignal : HSignal<int>
+    {
+    }
+}

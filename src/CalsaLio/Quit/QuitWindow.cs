@@ -1,0 +1,8 @@
+using CalsaLio.Windows;
+
+namespace CalsaLio.Quit
+{
+    public class QuitWindow : Window
+    {
+    }
+}

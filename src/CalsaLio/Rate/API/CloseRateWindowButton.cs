@@ -1,0 +1,8 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Rate.API
+{
+    public class CloseRateWindowButton : HButton 
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using CalsaLio.Strange;
+
+namespace  CalsaLio.Settings.API
+{
+	/// <summary>
+	/// Marker type for the ads consent switch.
+	/// </summary>
+	public class AdsConsentSwitch : HSwitch
+	{
+	}
+}

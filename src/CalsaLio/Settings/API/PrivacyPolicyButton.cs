@@ -1,0 +1,11 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Settings.API
+{
+	/// <summary>
+	/// Marker type for the privacy policy button.
+	/// </summary>
+	public class PrivacyPolicyButton : HButton
+	{
+	}
+}

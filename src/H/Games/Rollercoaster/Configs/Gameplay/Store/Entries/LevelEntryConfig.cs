@@ -1,0 +1,15 @@
+using H.Games.Rollercoaster.Configs.Gameplay.Store.Assets;
+using H.Games.Rollercoaster.Configs.Gameplay.Store.Categories;
+using H.Games.Rollercoaster.Configs.Gameplay.Store.Items;
+using System;
+
+namespace H.Games.Rollercoaster.Configs.Gameplay.Store.Entries
+{
+    /// <summary>
+    /// Binds the level category to its scene asset.
+    /// </summary>
+    [Serializable]
+    public class LevelEntryConfig : StoreEntryConfig<LevelCategoryConfig, LevelAssetConfig, LevelItemConfig>
+    {
+    }
+}

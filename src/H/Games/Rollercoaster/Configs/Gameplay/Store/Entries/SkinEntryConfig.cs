@@ -1,0 +1,15 @@
+using H.Games.Rollercoaster.Configs.Gameplay.Store.Assets;
+using H.Games.Rollercoaster.Configs.Gameplay.Store.Categories;
+using H.Games.Rollercoaster.Configs.Gameplay.Store.Items;
+using System;
+
+namespace H.Games.Rollercoaster.Configs.Gameplay.Store.Entries
+{
+    /// <summary>
+    /// Binds the skin category to its scene asset.
+    /// </summary>
+    [Serializable]
+    public class SkinEntryConfig : StoreEntryConfig<SkinCategoryConfig, SkinAssetConfig, SkinItemConfig>
+    {
+    }
+}

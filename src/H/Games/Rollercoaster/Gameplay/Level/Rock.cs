@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace H.Games.Rollercoaster.Gameplay.Level
+{
+    public class Rock : MonoBehaviour
+    {
+    }
+}

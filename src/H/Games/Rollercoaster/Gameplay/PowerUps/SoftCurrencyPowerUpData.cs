@@ -1,0 +1,10 @@
+using System;
+
+namespace H.Games.Rollercoaster.Gameplay.PowerUps
+{
+    [Serializable]
+    public class SoftCurrencyPowerUpData : PowerUpData
+    {
+        public int MultiplyValue;
+    }
+}

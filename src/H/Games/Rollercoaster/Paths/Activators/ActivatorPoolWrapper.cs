@@ -1,0 +1,19 @@
+using H.Games.Rollercoaster.Common.Wrappers;
+using UnityEngine;
+
+namespace H.Games.Rollercoaster.Paths.Activators
+{
+    /// <summary>
+    /// Asset holding the activator pool, pre-sized by startPoolSize.
+    /// </summary>
+    [CreateAssetMenu(menuName = "Dorrania/Wrappers/Paths/Activators/Activator Pool", fileName = "Activator Pool")]
+    public class ActivatorPoolWrapper : ScriptableObjectWrapper<ActivatorPool>
+    {
+        [SerializeField] private int startPoolSize;
+
+        protected override void Init()
+        {
+            item = new ActivatorPool(startPoolSize);
+        }
+    }
+}

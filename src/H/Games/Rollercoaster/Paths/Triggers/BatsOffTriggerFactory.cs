@@ -1,0 +1,19 @@
+using H.Games.Rollercoaster.Common.Factories;
+using UnityEngine;
+
+namespace H.Games.Rollercoaster.Paths.Triggers
+{
+    /// <summary>
+    /// Hands out bats-off triggers from the pool held by the GameContext assigned in the inspector.
+    /// </summary>
+    public class BatsOffTriggerFactory : BaseItemFactory<Trigger>
+    {
+        [SerializeField] 
+        private H.Games.Rollercoaster.Context.GameContext gameContext = default;
+        
+        protected override IItemPool<Trigger> GetItemPool()
+        {
+            return gameContext.BatsOffTriggerPool;
+        }
+    }
+}

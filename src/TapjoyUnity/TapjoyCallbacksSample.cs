@@ -1,0 +1,13 @@
+namespace TapjoyUnity
+{
+	public class TapjoyCallbacksSample : TapjoyRuntimeCallbacks
+	{
+		/// <summary>
+		/// Always returns string.Empty, never null.
+		/// </summary>
+		public override string GetFyberUserId()
+		{
+			return string.Empty;
+		}
+	}
+}
