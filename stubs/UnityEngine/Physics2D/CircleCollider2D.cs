@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.CircleCollider2D (Unity engine): a plain holder of its radius.
+namespace UnityEngine
+{
+    public class CircleCollider2D : Collider2D
+    {
+        public float radius { get; set; } = 0.5f;
+    }
+}

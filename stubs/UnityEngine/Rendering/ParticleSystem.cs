@@ -1,0 +1,53 @@
+// Stand-in for UnityEngine.ParticleSystem (Unity engine): keeps its play state and module settings; emits nothing.
+namespace UnityEngine
+{
+    public class ParticleSystem : Component
+    {
+        private float rate = 10f;
+        private bool emitting = true;
+        private Color startColor = Color.white;
+
+        public bool isPlaying { get; private set; }
+        public EmissionModule emission => new EmissionModule(this);
+        public MainModule main => new MainModule(this);
+
+        public void Play() => isPlaying = true;
+
+        public void Stop(bool withChildren = true) => isPlaying = false;
+
+        /// <summary>A view of the system's emission settings: writes go to the system.</summary>
+        public struct EmissionModule
+        {
+            private readonly ParticleSystem system;
+
+            internal EmissionModule(ParticleSystem system) => this.system = system;
+
+            public bool enabled { get => system.emitting; set => system.emitting = value; }
+            public MinMaxCurve rateOverTime { get => system.rate; set => system.rate = value.constant; }
+        }
+
+        /// <summary>A view of the system's main settings: writes go to the system.</summary>
+        public struct MainModule
+        {
+            private readonly ParticleSystem system;
+
+            internal MainModule(ParticleSystem system) => this.system = system;
+
+            public MinMaxGradient startColor { set => system.startColor = value.color; }
+        }
+
+        public struct MinMaxCurve
+        {
+            public float constant { get; private set; }
+
+            public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve { constant = constant };
+        }
+
+        public struct MinMaxGradient
+        {
+            internal Color color;
+
+            public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient { color = color };
+        }
+    }
+}
