@@ -16,7 +16,7 @@ namespace CalsaLio.AsyncLoader
         {
             // Chooses the fade mode once, before the window is shown: FullFade when true and Fade
             // otherwise.
-            window.fadeMode = fullFade ? WindowFadeMode.FullFade : WindowFadeMode.Fade;
+            window.fadeMode = fullFade ? WindowFadeMode.Full : WindowFadeMode.Fade;
         }
     }
 }

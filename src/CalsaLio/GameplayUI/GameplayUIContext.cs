@@ -54,7 +54,6 @@ namespace CalsaLio.GameplayUI
                 .To<BindCrossPromoAnalytics>()
                 .To<BindFittingForBannerCommand>()
                 .To<BindLettersUICommand>()
-                .To<BindRaterCommand>()
                 .To<BindTopBarCommand>()
                 .To<BindChallengesUICommand>()
                 .To<BindOnboardingNotificationsViewCommand>()

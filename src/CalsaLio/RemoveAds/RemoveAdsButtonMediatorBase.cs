@@ -130,7 +130,7 @@ namespace CalsaLio.RemoveAds
 
 		private void OnAdsStatusChanged(bool adsStatus)
 		{
-			RefreshState();
+			purchaseState = RefreshState();
 		}
 
 		protected virtual void SetStatusToPurchased()

@@ -77,7 +77,7 @@ namespace CalsaLio.UI
 
 		private Tween DoAnchorX(float value, float duration)
 		{
-			return DOTween.To((x) => { AnchorX = x; }, () => AnchorX, value, duration);
+			return DOTween.To(() => AnchorX, (x) => { AnchorX = x; }, value, duration);
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CalsaLio.Analytics.Commands;
 using CalsaLio.Utils;
-using CalsaLio.Utils.Timer;
+using CalsaLio.Utils.Extensions;
 using JetBrains.Annotations;
 using UnityEngine;
 using UnityEngine.Events;

@@ -18,7 +18,7 @@ namespace strange.extensions.injector.impl
 
         public object Inject(object target) => Inject(target, null);
 
-        /// <summary>Fills every [Inject] field and property, inherited private ones too; <paramref name="values"/> come before the bindings.</summary>
+        /// <summary>Fills every [Inject] field and property, inherited private ones too (<paramref name="values"/> come before the bindings), then calls the public [PostConstruct] methods.</summary>
         internal object Inject(object target, IDictionary<Type, object> values)
         {
             for (Type type = target.GetType(); type != null; type = type.BaseType)
@@ -33,6 +33,8 @@ namespace strange.extensions.injector.impl
                         property.SetValue(target, Resolve(property.PropertyType, values));
                 }
             }
+            foreach (MethodInfo method in target.GetType().GetMethods().Where(m => m.IsDefined(typeof(PostConstructAttribute), true)))
+                method.Invoke(target, null);
             return target;
         }
 

@@ -5,13 +5,19 @@ namespace UnityEngine
 {
     public enum RuntimePlatform { OSXPlayer, IPhonePlayer, Android }
 
+    public enum NetworkReachability { NotReachable }
+
     public static class Application
     {
         private static string dataPath;
 
-        public static bool isEditor => false;
+        /// <summary>False (a device build) unless a test sets it (stand-in only setter; Engine.Reset sets it back).</summary>
+        public static bool isEditor { get; set; }
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static string identifier => "com.example.game";
+
+        /// <summary>No network here.</summary>
+        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
 
         /// <summary>A folder under the temp folder unless the start or a test sets another (stand-in only setter).</summary>
         public static string persistentDataPath
@@ -38,6 +44,6 @@ namespace UnityEngine
 
         public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
 
-        internal static void Reset() => QuitCalled = false;
+        internal static void Reset() => QuitCalled = isEditor = false;
     }
 }

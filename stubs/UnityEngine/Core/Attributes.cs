@@ -29,7 +29,10 @@ namespace UnityEngine
         public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
     }
 
-    public class TextAreaAttribute : PropertyAttribute { }
+    public class TextAreaAttribute : PropertyAttribute
+    {
+        public TextAreaAttribute(int minLines, int maxLines) { }
+    }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class CreateAssetMenuAttribute : Attribute

@@ -28,6 +28,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get; internal set; }
+        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         /// <summary>Active in a loaded scene: the state in which the engine sends messages.</summary>

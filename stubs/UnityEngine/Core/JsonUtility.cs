@@ -33,9 +33,12 @@ namespace UnityEngine
             return (T)obj;
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
+        public static void FromJsonOverwrite(string json, object objectToOverwrite) => Overwrite(json, objectToOverwrite, false);
+
+        /// <summary>With assetPaths (data files), an object-reference field may name another data file by its Resources path.</summary>
+        internal static void Overwrite(string json, object obj, bool assetPaths)
         {
-            using (JsonDocument doc = JsonDocument.Parse(json)) ReadObject(doc.RootElement, objectToOverwrite, 0);
+            using (JsonDocument doc = JsonDocument.Parse(json)) ReadObject(doc.RootElement, obj, 0, assetPaths);
         }
 
         /// <summary>The fields Unity serializes, base class first: public or [SerializeField], not static, readonly or [NonSerialized].</summary>
@@ -51,6 +54,10 @@ namespace UnityEngine
         internal static bool IsNested(Type t) =>
             !t.IsPrimitive && !t.IsEnum && t != typeof(string) && !t.IsArray && t.IsDefined(typeof(SerializableAttribute), false)
             && !typeof(Object).IsAssignableFrom(t) && !(t.Namespace ?? "").StartsWith("System");
+
+        /// <summary>A new instance of a nested type; like Unity, without a constructor when it has no parameterless one.</summary>
+        internal static object New(Type t) => t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+            ? Activator.CreateInstance(t, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
 
         internal static Type ListElement(Type t) =>
             t.IsArray ? t.GetElementType() : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
@@ -89,25 +96,25 @@ namespace UnityEngine
             else if (t == typeof(double)) w.WriteNumberValue((double)value);
             else if (t.IsEnum) w.WriteNumberValue(Convert.ToInt64(value));
             else if (t.IsPrimitive) w.WriteRawValue(Convert.ToString(value, CultureInfo.InvariantCulture));
-            else if (depth < 10) WriteObject(w, value ?? Activator.CreateInstance(t, true), depth + 1);
+            else if (depth < 10) WriteObject(w, value ?? New(t), depth + 1);
             else w.WriteNullValue();
         }
 
-        private static void ReadObject(JsonElement json, object obj, int depth)
+        private static void ReadObject(JsonElement json, object obj, int depth, bool paths)
         {
             if (json.ValueKind != JsonValueKind.Object) return;
-            foreach (FieldInfo f in SerializedFields(obj.GetType()).Where(f => Serialized(f.FieldType, false)))
+            foreach (FieldInfo f in SerializedFields(obj.GetType()).Where(f => Serialized(f.FieldType, paths)))
                 if (json.TryGetProperty(f.Name, out JsonElement e))
-                    f.SetValue(obj, ReadValue(e, f.FieldType, f.GetValue(obj), depth));
+                    f.SetValue(obj, ReadValue(e, f.FieldType, f.GetValue(obj), depth, paths));
         }
 
-        private static object ReadValue(JsonElement e, Type t, object old, int depth)
+        private static object ReadValue(JsonElement e, Type t, object old, int depth, bool paths)
         {
             Type element = ListElement(t);
             if (element != null)
             {
                 if (e.ValueKind != JsonValueKind.Array) return old;
-                object[] items = e.EnumerateArray().Select(i => ReadValue(i, element, null, depth)).ToArray();
+                object[] items = e.EnumerateArray().Select(i => ReadValue(i, element, null, depth, paths)).ToArray();
                 IList list = t.IsArray ? (IList)Array.CreateInstance(element, items.Length) : (IList)Activator.CreateInstance(t);
                 for (int i = 0; i < items.Length; i++)
                     if (t.IsArray) list[i] = items[i];
@@ -118,6 +125,9 @@ namespace UnityEngine
             {
                 case JsonValueKind.String when t == typeof(string):
                     return e.GetString();
+                case JsonValueKind.String when paths && typeof(Object).IsAssignableFrom(t):
+                    Object asset = Resources.Load(e.GetString());
+                    return t.IsInstanceOfType(asset) ? asset : old;
                 case JsonValueKind.True:
                 case JsonValueKind.False:
                     return t == typeof(bool) ? e.GetBoolean() : old;
@@ -128,8 +138,8 @@ namespace UnityEngine
                 case JsonValueKind.Number when t.IsPrimitive:
                     return Convert.ChangeType(e.GetDecimal(), t, CultureInfo.InvariantCulture);
                 case JsonValueKind.Object when IsNested(t) && depth < 10:
-                    object nested = old ?? Activator.CreateInstance(t, true);
-                    ReadObject(e, nested, depth + 1);
+                    object nested = old ?? New(t);
+                    ReadObject(e, nested, depth + 1, paths);
                     return nested;
                 default:
                     return old ?? (t.IsValueType ? Activator.CreateInstance(t) : null);

@@ -46,6 +46,11 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
+        /// <summary>includeInactive also finds components of inactive objects in loaded scenes.</summary>
+        public static T FindObjectOfType<T>(bool includeInactive) where T : Object =>
+            Engine.objects.Where(g => includeInactive ? !g.destroyed && g.Root.home != null && g.Root.home.isLoaded : g.Live)
+                .SelectMany(g => g.components.OfType<T>()).FirstOrDefault();
+
         /// <summary>Components of active objects in loaded scenes.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object => Engine.Live<T>().ToArray();
     }

@@ -86,7 +86,7 @@ namespace UnityEngine
             if (JsonUtility.IsNested(t))
             {
                 if (depth <= 0) return null;
-                object nested = Activator.CreateInstance(t, true);
+                object nested = JsonUtility.New(t);
                 FillFields(nested, owner, self, depth - 1);
                 return nested;
             }
@@ -197,7 +197,7 @@ namespace UnityEngine
                     foreach (object item in list) newList.Add(CopyValue(item, map));
                     return newList;
                 case object nested when JsonUtility.IsNested(nested.GetType()):
-                    object newNested = Activator.CreateInstance(nested.GetType(), true);
+                    object newNested = JsonUtility.New(nested.GetType());
                     CopyFields(nested, newNested, map);
                     return newNested;
                 default:

@@ -16,7 +16,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Resources/&lt;path&gt;.json holds a ScriptableObject ("$type": full class name, then its fields as JsonUtility
-    /// writes them); Resources/&lt;path&gt;.txt a TextAsset. Other loads give placeholders (see Prefabs). Loads are cached.
+    /// writes them; a reference field may give another data file's path); Resources/&lt;path&gt;.txt a TextAsset. Other loads give placeholders (see Prefabs). Loads are cached.
     /// </summary>
     public static class Resources
     {
@@ -90,7 +90,7 @@ namespace UnityEngine
             ScriptableObject asset = ScriptableObject.Blank(type);
             asset.name = Path.GetFileName(path);
             cache["file:" + path] = asset;
-            JsonUtility.FromJsonOverwrite(json, asset);
+            JsonUtility.Overwrite(json, asset, true);
             Prefabs.FillAsset(asset);
             return asset;
         }

@@ -8,6 +8,10 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
 
         /// <summary>The renderer's own material, made blank on first read.</summary>
-        public Material material => ownMaterial ?? (ownMaterial = new Material());
+        public Material material
+        {
+            get => ownMaterial ?? (ownMaterial = new Material());
+            set => ownMaterial = value;
+        }
     }
 }

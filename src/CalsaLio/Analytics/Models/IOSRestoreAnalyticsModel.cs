@@ -56,8 +56,7 @@ namespace CalsaLio.Analytics.Models
         
         void OnIOSRestoreCompleted(IProductInfo productInfo)
         {
-            // The product info is not passed on, so completed events carry no shop id or price.
-            OnIOSRestoreEvent("restore_ios_iap_completed");
+            OnIOSRestoreEvent("restore_ios_iap_completed", productInfo);
             IsPurchaseRestored = true;
         }
 

@@ -30,7 +30,10 @@ namespace CalsaLio.Analytics.Services
                 // With the analytics feature off, this returns an empty string without touching
                 // the HBI service.
                 if(HFeatures.Analytics)
+                {
+                   TryInit();
                    return userIDService.UserId;
+                }
                 return string.Empty;
             }
         }

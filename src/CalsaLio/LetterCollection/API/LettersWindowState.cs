@@ -5,7 +5,7 @@ namespace CalsaLio.LetterCollection.API
     /// </summary>
     public enum LettersWindowState
     {
-        Letters,
+        LettersContainer,
         Timer
     }
 }

@@ -1,3 +1,4 @@
+using CalsaLio.Strange;
 using CalsaLio.Windows.Factory;
 
 namespace CalsaLio.Profile.Avatars

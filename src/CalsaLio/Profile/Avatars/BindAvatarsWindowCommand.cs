@@ -1,3 +1,4 @@
+using CalsaLio.Profile.Nicknames;
 using CalsaLio.Strange;
 using CalsaLio.Strange.Audio;
 
@@ -15,6 +16,13 @@ namespace CalsaLio.Profile.Avatars
             mediationBinder.BindView<ChooseAvatarButton>()
                 .ToMediator<ChooseAvatarMediator>()
                 .ToMediator<HButtonSoundMediator>();
+
+            mediationBinder.BindView<AvatarsWindowButton>()
+                .ToMediator<AvatarsWindowButtonMediator>()
+                .ToMediator<HButtonSoundMediator>();
+
+            mediationBinder.BindView<NicknameView>()
+                .ToMediator<NicknameMediator>();
         }
     }
 }

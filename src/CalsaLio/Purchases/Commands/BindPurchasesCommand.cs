@@ -6,6 +6,7 @@ using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.API.Signals;
 using CalsaLio.Purchases.API.Signals.Android;
 using CalsaLio.Purchases.API.Signals.iOS;
+using CalsaLio.Purchases.Implementation;
 using CalsaLio.Purchases.Implementation.Models;
 using CalsaLio.Strange;
 using CalsaLio.Strange.Extensions;

@@ -4,10 +4,17 @@ using System.Linq;
 using CalsaLio.Config;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.Implementation.Configs;
-using CalsaLio.Purchases.Implementation.Signals;
-using CalsaLio.Purchases.Implementation.Signals.IOS;
+using CalsaLio.Purchases.API.Signals;
+using CalsaLio.Purchases.API.Signals.Android;
+using CalsaLio.Purchases.API.Signals.iOS;
+using CalsaLio.Purchases.Implementation.Data;
+using CalsaLio.Purchases.Services;
+using CalsaLio.Utils;
+using CalsaLio.Utils.Extensions;
+using CalsaLio.Utils.PlayerPrefs;
 using JetBrains.Annotations;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Security;
 
@@ -32,13 +39,21 @@ namespace CalsaLio.Purchases.Implementation
 
         [Inject] private OnPurchaseInitSignal onPurchaseInit;
 
-        [Inject] private OnGPPurchaseRestoreSignal onPurchaseRestore;
+        [Inject] private OnGPPurchaseRestoreSignal onGPPurchaseRestore;
+        [Inject] private OnPurchaseRestoreSignal onPurchaseRestore;
+        [Inject] private OnIOSPurchaseRestorationInitSignal iosRestorationInit;
+        [Inject] private OnRefundProductSignal onRefundProduct;
+        [Inject] private OnPurchasesModelInitializedSignal onInitialized;
+        [Inject] private OnSubscriptionPurchasedSignal onSubscriptionPurchased;
+        [Inject] private OnSubscriptionExpiredSignal onSubscriptionExpired;
         [Inject] private OnIOSRestoreCompleteSignal iosRestoreComplete;
         [Inject] private OnIOSRestoreFailureSignal iosRestoreFailure;
 
         #endregion
 
         #region Private Fields
+
+        private const string SUBSCRIPTION_KEY = "CalsaLio.Purchases.Subscription.";
 
         /// <summary>
         /// Static, so the store connection survives new model instances and Init skips setup once
@@ -61,7 +76,11 @@ namespace CalsaLio.Purchases.Implementation
 
         #region Properties
 
-        private bool IsInitialized => storeController != null && storeExtensionProvider != null;
+        public bool IsInitialized => storeController != null && storeExtensionProvider != null;
+
+        public bool IsPurchaseRestored { get; private set; }
+
+        public event UnityAction OnPurchasesInitialized;
 
         #endregion
 
@@ -113,6 +132,10 @@ namespace CalsaLio.Purchases.Implementation
             }
         }
 
+        public void BuyProduct(ProductIdType productIdType) => BuyProduct(productIdType, "");
+
+        public void BuyProduct(string productId) => BuyProduct(ProductIdType.Custom, productId);
+
         /// <summary>
         /// Gives false until OnInitialized has loaded the products.
         /// </summary>
@@ -120,6 +143,28 @@ namespace CalsaLio.Purchases.Implementation
         {
             var product = TryGetProduct(productIdType, productId);
             return product != null && product.availableToPurchase;
+        }
+
+        public bool IsProductAvailable(ProductIdType productIdType) => IsProductAvailable(productIdType, "");
+
+        public bool IsProductAvailable(string productId) => IsProductAvailable(ProductIdType.Custom, productId);
+
+        public string GetLocalizedPrice(ProductIdType productIdType, bool isoFormat) => GetLocalizedPrice(productIdType, "", isoFormat);
+
+        public string GetLocalizedPrice(string productId, bool isoFormat) => GetLocalizedPrice(ProductIdType.Custom, productId, isoFormat);
+
+        /// <summary>
+        /// Empty for a product the store has not loaded.
+        /// </summary>
+        private string GetLocalizedPrice(ProductIdType productIdType, string productId, bool isoFormat)
+        {
+            var product = TryGetProduct(productIdType, productId);
+            if (product == null)
+            {
+                return string.Empty;
+            }
+
+            return isoFormat ? $"{product.metadata.isoCurrencyCode} {product.metadata.localizedPrice}" : product.metadata.localizedPriceString;
         }
 
         public void RestorePurchases()
@@ -141,6 +186,7 @@ namespace CalsaLio.Purchases.Implementation
                 var apple = storeExtensionProvider.GetExtension<IAppleExtensions>();
                 // Begin the asynchronous process of restoring purchases. Expect a confirmation response in 
                 // the Action<bool> below, and ProcessPurchase if there are previously purchased products to restore.
+                iosRestorationInit.Dispatch();
                 apple.RestoreTransactions((AppleRestoreCallback));
             }
             else if (Application.platform == RuntimePlatform.Android)
@@ -152,6 +198,55 @@ namespace CalsaLio.Purchases.Implementation
             {
                 Debug.LogWarningFormat("[PurchasesModel] RestorePurchases FAIL. Not supported on this platform. Current = {0}", Application.platform);
             }
+        }
+
+        /// <summary>
+        /// Unknown before the store is ready or for a product that is no subscription; New when it
+        /// was never bought.
+        /// </summary>
+        public SubscriptionStatus GetSubscriptionStatus(string subscriptionId)
+        {
+            var productInfo = GetProductInfo(ProductIdType.Custom, subscriptionId);
+            if (!IsInitialized || productInfo == null || productInfo.Type != IAPProductType.Subscription)
+            {
+                return SubscriptionStatus.Unknown;
+            }
+
+            var data = LoadSubscription(productInfo);
+            if (data == null)
+            {
+                return SubscriptionStatus.New;
+            }
+
+            return DateTimeUtils.FromTimestamp(data.ExpirationTimestamp) > DateTime.UtcNow ? SubscriptionStatus.Active : SubscriptionStatus.Expired;
+        }
+
+        public bool IsSubscriptionInTrialMode(string subscriptionId)
+        {
+            return GetSubscriptionStatus(subscriptionId) == SubscriptionStatus.Active &&
+                   !LoadSubscription(GetProductInfo(ProductIdType.Custom, subscriptionId)).IsPaid;
+        }
+
+        /// <summary>
+        /// Now for a subscription that was never bought.
+        /// </summary>
+        public DateTime GetSubscriptionExpirationDate(string subscriptionId)
+        {
+            var productInfo = GetProductInfo(ProductIdType.Custom, subscriptionId);
+            var data = productInfo == null ? null : LoadSubscription(productInfo);
+            return data == null ? DateTime.UtcNow : DateTimeUtils.FromTimestamp(data.ExpirationTimestamp);
+        }
+
+        public int GetSubscriptionTrialPeriod(string subscriptionId)
+        {
+            var productInfo = GetProductInfo(ProductIdType.Custom, subscriptionId);
+            return productInfo == null ? 0 : productInfo.SubscriptionTrialPeriod;
+        }
+
+        public int GetSubscriptionPeriod(string subscriptionId)
+        {
+            var productInfo = GetProductInfo(ProductIdType.Custom, subscriptionId);
+            return productInfo == null ? 0 : productInfo.SubscriptionPeriod;
         }
 
         #region Interface Implementations
@@ -175,6 +270,11 @@ namespace CalsaLio.Purchases.Implementation
             // Cached so TryGetProduct can run lookups without the controller.
             loadedProducts = storeController.products.all;
             Debug.Log($"[PurchasesModel] products received: \n{log}");
+
+            ProcessRefunds();
+            CheckExpiredSubscriptions();
+            OnPurchasesInitialized.Dispatch();
+            onInitialized.Dispatch();
         }
 
         void IStoreListener.OnInitializeFailed(InitializationFailureReason error)
@@ -235,15 +335,21 @@ namespace CalsaLio.Purchases.Implementation
                     if (session != null)
                     {
                         sessionProducts.Remove(session);
+                        if (productInfo.Type == IAPProductType.Subscription)
+                        {
+                            SaveSubscription(productInfo);
+                        }
                         onPurchaseSuccess.Dispatch(productInfo);
                     }
                     else
                     {
-                        // Restored purchases raise signals only on Android and iPhone; other
-                        // platforms raise nothing.
+                        // Restored purchases are granted on every platform; the store-specific
+                        // signals go out only on Android and iPhone.
+                        IsPurchaseRestored = true;
+                        onPurchaseRestore.Dispatch(productInfo);
                         if (Application.platform == RuntimePlatform.Android)
                         {
-                            onPurchaseRestore.Dispatch(productInfo);
+                            onGPPurchaseRestore.Dispatch(productInfo);
                         }
                         else if (Application.platform == RuntimePlatform.IPhonePlayer)
                         {
@@ -264,19 +370,74 @@ namespace CalsaLio.Purchases.Implementation
             Debug.LogFormat("[PurchasesModel] OnPurchaseFailed: {1}. Product: {0}",
                 product.definition.storeSpecificId, failureReason);
 
+            sessionProducts.Remove(product);
             if (failureReason == PurchaseFailureReason.UserCancelled)
             {
                 onPurchaseCancel.Dispatch(productInfo);
             }
             else
             {
-                onPurchaseFailure.Dispatch(productInfo, failureReason.ToString());
+                onPurchaseFailure.Dispatch(productInfo, failureReason.GetFailureType());
             }
         }
 
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Receipts that vanished since the last start are refunds; a refused validation leaves
+        /// them saved for the next start.
+        /// </summary>
+        private void ProcessRefunds()
+        {
+            var refundService = new RefundService(productsConfig);
+            refundService.OnProductRefund += onRefundProduct.Dispatch;
+            try
+            {
+                refundService.ProcessReceipts(loadedProducts.Where(p => p.hasReceipt).Select(p => p.receipt).ToArray());
+            }
+            catch (IAPSecurityException)
+            {
+            }
+        }
+
+        private void CheckExpiredSubscriptions()
+        {
+            if (productsConfig == null || productsConfig.products == null) return;
+
+            foreach (var productInfo in productsConfig.products)
+            {
+                if (GetSubscriptionStatus(productInfo.ProductId) == SubscriptionStatus.Expired)
+                {
+                    onSubscriptionExpired.Dispatch(productInfo);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The first purchase of a subscription with a trial starts the unpaid trial; any later
+        /// one is a paid renewal for a full period.
+        /// </summary>
+        private void SaveSubscription(ProductInfo productInfo)
+        {
+            var isRenewed = LoadSubscription(productInfo) != null;
+            var isPaid = isRenewed || productInfo.SubscriptionTrialPeriod == 0;
+            var days = isPaid ? productInfo.SubscriptionPeriod : productInfo.SubscriptionTrialPeriod;
+            var data = new SubscriptionSaveData(productInfo.ProductId)
+            {
+                IsPaid = isPaid,
+                ExpirationTimestamp = DateTime.UtcNow.AddDays(days).ToTimestamp()
+            };
+            HPlayerPrefs.SetString(SUBSCRIPTION_KEY + productInfo.ProductId, JsonUtility.ToJson(data));
+            onSubscriptionPurchased.Dispatch(new SubscriptionPurchaseData { productInfo = productInfo, isRenewed = isRenewed, isPaid = isPaid });
+        }
+
+        private SubscriptionSaveData LoadSubscription(ProductInfo productInfo)
+        {
+            var json = HPlayerPrefs.GetString(SUBSCRIPTION_KEY + productInfo.ProductId, string.Empty);
+            return json.Length == 0 ? null : JsonUtility.FromJson<SubscriptionSaveData>(json);
+        }
 
         private Product TryGetProduct(ProductIdType productIdType, string productId = "")
         {

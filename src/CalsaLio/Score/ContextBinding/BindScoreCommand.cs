@@ -10,6 +10,7 @@ namespace CalsaLio.Score.ContextBinding
 		{
 			// Singleton, so current score and events are shared across contexts.
 			injectionBinder.Bind<IScoreModel>().To<ScoreModel>().ToSingleton().CrossContext();
+			mediationBinder.BindView<BestScoreView>().ToMediator<BestScoreMediator>();
 		}
 	}
 }

@@ -12,5 +12,6 @@ namespace CalsaLio.Statistics.API
         AdsDeathsAndLevelsStatistics AdsDeathsAndLevelsStatistics { get; }
         AdsTimeStatistics AdsTimeStatistics { get; }
         int CurrentStage { get; set; }
+        float LastGameStartTime { get; set; }
     }
 }

@@ -26,6 +26,11 @@ namespace CalsaLio.Statistics.Implementation {
             set;
         }
 
+        public int CurrentStage {
+            get;
+            set;
+        }
+
         public int DeathsAndLevelsCount {
             get;
             set;

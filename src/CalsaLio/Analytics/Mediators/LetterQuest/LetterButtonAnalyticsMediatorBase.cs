@@ -17,7 +17,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest {
 
         protected override void OnClick() {
             // The name and ST3 are read at the moment of the click.
-            lettersAnalytics.LogAnalytics(OnClickEventName, St3);
+            lettersAnalytics.LogAnalytics(OnClickEventName, st3: St3);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest {
 
         private void OnButtonShown() {
             // The show event also carries the game state.
-            lettersAnalytics.LogAnalytics("letters_button_show", gameStateAnalytics.State);
+            lettersAnalytics.LogAnalytics("letters_button_show", st3: gameStateAnalytics.State);
         }
     }
 }

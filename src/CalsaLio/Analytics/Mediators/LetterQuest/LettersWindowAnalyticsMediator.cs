@@ -10,8 +10,8 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest {
         [Inject] LetterQuestAnalyticsModel lettersAnalyticsModel;
 
         protected override void LogCloseEvent() {
-            // An idle window logs a screen close. Any other state is logged as closing the timer.
-            string eventName = View.State == WindowState.Idle ? "letters_screen_closed" : "letters_timer_closed";
+            // The letters container logs a screen close, the timer logs closing the timer.
+            string eventName = View.State == LetterCollection.API.LettersWindowState.LettersContainer ? "letters_screen_closed" : "letters_timer_closed";
             lettersAnalyticsModel.LogAnalytics(eventName, null);
         }
     }

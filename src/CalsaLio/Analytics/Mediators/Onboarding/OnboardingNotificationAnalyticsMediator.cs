@@ -1,4 +1,3 @@
-using CalsaLio.Localization.API;
 using CalsaLio.Onboarding.API.Configs;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Onboarding.Implementation.View;

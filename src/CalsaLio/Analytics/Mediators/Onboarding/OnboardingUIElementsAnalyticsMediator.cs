@@ -1,5 +1,4 @@
 using CalsaLio.GameplayUI.Utils;
-using CalsaLio.Localization.API;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Strange;
 using CalsaLio.Utils.Extensions;

@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine.Events;
 
 namespace CalsaLio.Development.API.Models
 {
     public interface IDevCustomActionsModel
     {
+        Dictionary<string, UnityAction> GetCustomActions();
         void AddCustomAction(string name, UnityAction action);
         void AddCustomAction(string name, UnityAction action, string category);
         void AddCustomAction(string name, UnityAction action, string category, int priority);

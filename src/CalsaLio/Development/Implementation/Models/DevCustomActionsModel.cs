@@ -22,6 +22,19 @@ namespace CalsaLio.Development.Implementation.Models
             customActions[name] = action;
         }
 
+        /// <summary>
+        /// The panel has no categories or order, so only the name and action are kept.
+        /// </summary>
+        public void AddCustomAction(string name, UnityAction action, string category)
+        {
+            AddCustomAction(name, action);
+        }
+
+        public void AddCustomAction(string name, UnityAction action, string category, int priority)
+        {
+            AddCustomAction(name, action);
+        }
+
         public void RemoveCustomAction(string name)
         {
             if (customActions.ContainsKey(name))

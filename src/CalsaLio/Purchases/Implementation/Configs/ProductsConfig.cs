@@ -28,6 +28,16 @@ namespace CalsaLio.Purchases.Implementation.Configs
             return GetProductFirstBasedOnPredicate(p => p.ProductId == productId);
         }
 
+        /// <summary>
+        /// A non-empty id matches ProductId or ShopId whatever the IdType; otherwise the first
+        /// product of that IdType.
+        /// </summary>
+        public ProductInfo GetProductInfo(ProductIdType productIdType, string productId)
+        {
+            return string.IsNullOrEmpty(productId) ? GetProductInfo(productIdType)
+                : GetProductFirstBasedOnPredicate(p => p.ProductId == productId || p.ShopId == productId);
+        }
+
         private ProductInfo GetProductFirstBasedOnPredicate(System.Func<ProductInfo, bool> predicate)
         {
             ProductInfo result = null;

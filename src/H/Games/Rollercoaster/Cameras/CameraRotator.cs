@@ -68,9 +68,9 @@ namespace H.Games.Rollercoaster.Cameras
                 cmCamera.m_Lens.Dutch = 0;
                 return;
             }
-            angle = transform.rotation.z * Mathf.Rad2Deg;
+            angle = transform.rotation.eulerAngles.z;
             float dist = targetAngle - angle;
-            float distOter = targetAngle + angle - 360;
+            float distOter = targetAngle - angle + 360;
             // Takes whichever of the two distance calculations is smaller in magnitude, to handle
             // wrap-around near 360 degrees.
             float curDist = Mathf.Abs(dist) < Mathf.Abs(distOter) ? dist : distOter;

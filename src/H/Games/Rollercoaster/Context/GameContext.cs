@@ -389,7 +389,7 @@ namespace H.Games.Rollercoaster.Context
         /// partProviderConfig, the same asset PartProvider uses.
         /// </summary>
         public ChallengeController ChallengeController => challengeController ?? (challengeController = new ChallengeController(challengeControllerConfig, GameStateController, ScoreController, PlayerHealthController, PlayerGroundController, player, ChallengeDistanceCalculator, ChallengeFailureTitleProvider, ChallengeSuccessTitleProvider));
-        public ChallengeStateController ChallengeStateController => challengeStateController ?? (challengeStateController = new ChallengeStateController(Framework));
+        public ChallengeStateController ChallengeStateController => challengeStateController ?? (challengeStateController = new ChallengeStateController(Framework, ChallengeController));
         private ChallengeDistanceCalculator ChallengeDistanceCalculator => challengeDistanceCalculator ?? (challengeDistanceCalculator = new ChallengeDistanceCalculator(partProviderConfig));
         /// <summary>
         /// PopUpsConfig is resolved afresh here, but only the value read at construction is kept.
@@ -440,6 +440,7 @@ namespace H.Games.Rollercoaster.Context
         private void InitRealTimeItems()
         {
             realTimeItems.Add(ChallengeController);
+            realTimeItems.Add(InputController);
         }
 
         private void InitContinuables()

@@ -81,7 +81,7 @@ namespace H.Games.Rollercoaster.Core {
     /// Time is frozen while the path and pools are rebuilt around the lead trolley. Afterwards the
     /// time scale is recomputed for the continue and play resumes at that new speed.
     /// </summary>
-    private IEnumerator ResetForContinue() {
+    public IEnumerator ResetForContinue() {
       pauseController.Pause();
       RebuilPath();
       DisableJoints();

@@ -68,7 +68,7 @@ namespace H.Games.Rollercoaster.Core
             if (isPaused)
                 pauseController.Pause();
             else
-                pauseController.ForceUnpause(timeScaleController.CurrentTimeScale);
+                pauseController.Unpause(timeScaleController.CurrentTimeScale);
         }
 
         private void ProcessGameContinue()
@@ -98,7 +98,7 @@ namespace H.Games.Rollercoaster.Core
         {
             // Waits one frame so other components finish their own startup before preparation.
             yield return null;
-            pauseController.ForceUnpause(timeScaleController.CurrentTimeScale);
+            pauseController.Unpause(timeScaleController.CurrentTimeScale);
             yield return gameMainController.PrepareGame();
         }
 
@@ -160,7 +160,7 @@ namespace H.Games.Rollercoaster.Core
             // scale afterwards.
             pauseController.Pause();
             yield return gameMainController.ContinueGame();
-            pauseController.ForceUnpause(timeScaleController.CurrentTimeScale);
+            pauseController.Unpause(timeScaleController.CurrentTimeScale);
         }
     }
 }

@@ -38,8 +38,8 @@ namespace H.Games.Rollercoaster.Customizing {
       HApi.Development.OnChromakeyStateSwitched -= HandleChromakeyStateSwitched;
     }
 
-    private void HandleChromakeyStateSwitched(Color color, bool visible) {
-      SetItemsVisible(visible);
+    private void HandleChromakeyStateSwitched(Color color, bool isEnabled) {
+      SetItemsVisible(!isEnabled);
     }
 
     #endregion

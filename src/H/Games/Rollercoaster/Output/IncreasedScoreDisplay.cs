@@ -83,10 +83,10 @@ namespace H.Games.Rollercoaster.Output
             animator.SetTrigger("Show");
         }
 
-        private void ProcessPerfectScored(int score, int multiplier)
+        private void ProcessPerfectScored(int score)
         {
-            // The label shows the product, so a score of 50 with multiplier 3 reads "+150".
-            text.text = $"+{score * multiplier}";
+            // The score comes already multiplied, so 50 with multiplier 3 reads "+150".
+            text.text = $"+{score}";
             text.color = perfectColor;
 
             animator.SetTrigger("Show");

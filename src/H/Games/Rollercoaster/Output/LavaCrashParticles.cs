@@ -1,5 +1,5 @@
+using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.Level;
-using H.Games.Rollercoaster.Gameplay.Scores;
 using H.Games.Rollercoaster.Output.Colors;
 using UnityEngine;
 using UnityEngine.Events;
@@ -14,7 +14,7 @@ namespace H.Games.Rollercoaster.Output
         [SerializeField] private Vector3 offset;
         [SerializeField] private GameObject template;
 
-        [SerializeField] private ScoreControllerWrapper scoreControllerWrapper;
+        [SerializeField] private GameContext gameContext;
 
         [SerializeField] private Lava[] lavas;
 
@@ -45,13 +45,13 @@ namespace H.Games.Rollercoaster.Output
         {
             var instance = CFX_SpawnSystem.GetNextObject(template, true);
 
-            // Pooled instances get the score wrapper and colours each spawn, then each system is
+            // Pooled instances get the context and colours each spawn, then each system is
             // replayed.
             foreach (var colorSwitcher in instance.GetComponentsInChildren<ColorSwitcher>())
             {
                 var particleSystem = colorSwitcher.GetComponent<ParticleSystem>();
 
-                colorSwitcher.ScoreControllerWrapper = scoreControllerWrapper;
+                colorSwitcher.GameContext = gameContext;
                 colorSwitcher.InitColors();
                 particleSystem.Play();
             }

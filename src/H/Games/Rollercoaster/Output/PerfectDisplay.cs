@@ -52,9 +52,9 @@ namespace H.Games.Rollercoaster.Output
             }
         }
 
-        private void ProcessPerfectScored(int score, int multiplier)
+        private void ProcessPerfectScored(int score)
         {
-            // Score and multiplier are ignored; each event starts its own delayed trigger.
+            // The score is ignored; each event starts its own delayed trigger.
             StartCoroutine(ShowDelayed());
         }
 

@@ -1,3 +1,4 @@
+using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.Player;
 using UnityEngine;
 
@@ -10,7 +11,9 @@ namespace H.Games.Rollercoaster.Output
         private ProgressBar progressBar = default;
         
         [SerializeField]
-        private PlayerHealthController playerHealthController = default;
+        private GameContext gameContext = default;
+
+        private PlayerHealthController playerHealthController;
         
         public PlayerHealthDisplay()
         {
@@ -18,6 +21,7 @@ namespace H.Games.Rollercoaster.Output
 
         private void OnEnable()
         {
+            playerHealthController = gameContext.PlayerHealthController;
             playerHealthController.OnPlayerHealthUpdated += ProcessPlayerHealthUpdated;
         }
 

@@ -1,5 +1,5 @@
 using H.Games.Rollercoaster.Context;
-using H.Games.Rollercoaster.Gameplay.PowerUps;
+using H.Games.Rollercoaster.Gameplay.Challenges;
 using UnityEngine;
 
 namespace H.Games.Rollercoaster.Output

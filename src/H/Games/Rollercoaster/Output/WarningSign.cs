@@ -1,3 +1,4 @@
+using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.Common;
 using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Paths;
@@ -17,7 +18,9 @@ namespace H.Games.Rollercoaster.Output
         [Header("Dependencies")]
         [SerializeField] private Transform player;
         [SerializeField] private PathController pathController;
-        [SerializeField] private PlayerHealthController playerHealthController;
+        [SerializeField] private GameContext gameContext;
+
+        private PlayerHealthController playerHealthController;
 
         private Animator animator;
         private bool running;
@@ -54,6 +57,7 @@ namespace H.Games.Rollercoaster.Output
         }
         private void OnEnable()
         {
+            playerHealthController = gameContext.PlayerHealthController;
             playerHealthController.OnPlayerDied += ProcessPlayerDied;
         }
         private void OnDisable()

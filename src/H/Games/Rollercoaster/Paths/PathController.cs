@@ -8,7 +8,6 @@ using H.Games.Rollercoaster.Maths;
 using H.Games.Rollercoaster.Paths.Parts;
 using H.Games.Rollercoaster.Paths.Segments;
 using UnityEngine;
-using Logger = H.Games.Rollercoaster.Utils.Logger;
 
 namespace H.Games.Rollercoaster.Paths
 {
@@ -101,6 +100,8 @@ namespace H.Games.Rollercoaster.Paths
                 Part firstPart = parts[0];
                 if (CanRemovePart(firstPart))
                 {
+                    gameContext.ActivatorPool.Return(firstPart.CircleActivators);
+                    gameContext.DeactivatorPool.Return(firstPart.Deactivators);
                     ReturnSegments(firstPart);
                     parts.RemoveAt(0);
                 }

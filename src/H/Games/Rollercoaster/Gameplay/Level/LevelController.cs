@@ -19,12 +19,11 @@ namespace H.Games.Rollercoaster.Gameplay.Level
         [SerializeField] private ColorSwitcher[] levelColorSwitchers;
 
         private GameObject level;
+        private GameObject levelPrefab;
 
         public void UpdateAsset(LevelItemConfig config)
         {
-            // Compares against the prefab, while level holds the clone, so the same config still
-            // rebuilds.
-            if (config.Level == level)
+            if (config.Level == levelPrefab)
             {
                 return;
             }
@@ -45,6 +44,7 @@ namespace H.Games.Rollercoaster.Gameplay.Level
 
         private void InitNewLevel(LevelItemConfig config)
         {
+            levelPrefab = config.Level;
             level = Instantiate(config.Level);
 
             // Follower and HorizontalFollower track the fake player's transform;

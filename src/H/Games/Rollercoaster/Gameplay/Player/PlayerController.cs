@@ -43,6 +43,8 @@ namespace H.Games.Rollercoaster.Gameplay.Player
         /// reports leaving the ground, so each flight yields one landing.
         /// </summary>
         private bool landed;
+
+        public bool IsNearGround => groundController.IsNearGround;
         
         private void Awake()
         {

@@ -1,4 +1,4 @@
-using H.Games.Rollercoaster.Inputs;
+using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Maths;
 using UnityEngine;
 
@@ -29,7 +29,7 @@ namespace H.Games.Rollercoaster.Gameplay.Player
         [Header("Dependencies")]
         [SerializeField] private PlayerController playerController;
         [SerializeField] private Rigidbody2D playerBody;
-        [SerializeField] private InputController inputController;
+        [SerializeField] private GameContext gameContext;
 
         private void Update()
         {
@@ -62,7 +62,7 @@ namespace H.Games.Rollercoaster.Gameplay.Player
                 case ShowTypeEnum.OnGround:
                     return playerController.IsNearGround;
                 case ShowTypeEnum.WhenAccelerating:
-                    return playerController.IsNearGround && inputController.IsInputOn();
+                    return playerController.IsNearGround && gameContext.InputController.IsInputOn;
                 default:
                     return true;
             }

@@ -51,7 +51,7 @@ namespace H.Games.Rollercoaster.Gameplay.Player
 				{
 					State = TrolleyStateEnum.Idle;
 				}
-				else if (InputController.IsInputOn())
+				else if (InputController.IsInputOn)
 				{
 					State = TrolleyStateEnum.Accelerating;
 				}

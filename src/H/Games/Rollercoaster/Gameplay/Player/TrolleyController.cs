@@ -112,16 +112,12 @@ namespace H.Games.Rollercoaster.Gameplay.Player
 		{
 			// This fires when health is at or below number. For example, cart 1 is destroyed once
 			// health reaches 1.
-			if (health - (float)this.number < Mathf.Epsilon)
+			if (this.Running && health - (float)this.number < Mathf.Epsilon)
 			{
 				this.Destroy();
 			}
 		}
 
-		/// <summary>
-		/// Repeated health updates at or below the threshold call this again, which starts more
-		/// coroutines and raises OnDestroyed again.
-		/// </summary>
 		protected virtual void Destroy()
 		{
 			this.rigidBody.angularDrag = this.deadAngularDrag;

@@ -96,9 +96,9 @@ namespace H.Games.Rollercoaster.Gameplay.Player
 				case AccelerationTypeEnum.Always:
 					return true;
 				case AccelerationTypeEnum.Accelerating:
-					return InputController.IsInputOn();
+					return InputController.IsInputOn;
 				case AccelerationTypeEnum.NotAccelerating:
-					return !InputController.IsInputOn();
+					return !InputController.IsInputOn;
 				default:
 					throw new InvalidEnumArgumentException($"Not supported acceleration type: {accelerationType}.");
 			}

@@ -114,7 +114,7 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 			int num = (!flag) ? data.Amount : 0;
 			int level = this.controllerData.Level;
 			int num2 = this.controllerData.Level + 1;
-			AccelerationAnalyticsEventData result = default(AccelerationAnalyticsEventData);
+			AccelerationAnalyticsEventData result = new AccelerationAnalyticsEventData();
 			result.video = flag;
 			result.cost = num;
 			result.acc_level = level;

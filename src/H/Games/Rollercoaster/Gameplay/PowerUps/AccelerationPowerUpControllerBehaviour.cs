@@ -1,4 +1,3 @@
-using H.Games.Rollercoaster.Common.Accelerations;
 using H.Games.Rollercoaster.Common.Analytics;
 using H.Games.Rollercoaster.Configs;
 using CalsaLio.API;

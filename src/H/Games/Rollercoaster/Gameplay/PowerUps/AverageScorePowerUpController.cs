@@ -68,7 +68,7 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 		{
 			bool flag = data.PurchaseType == PowerUpData.PurchaseTypeEnum.RewardedVideo;
 			int cost = (!flag) ? data.Amount : 0;
-			AverageScoreAnalyticsEventData result = default(AverageScoreAnalyticsEventData);
+			AverageScoreAnalyticsEventData result = new AverageScoreAnalyticsEventData();
 			result.video = flag;
 			result.cost = cost;
 			result.start_score = this.averageScoreController.AverageScore;

@@ -1,9 +1,10 @@
 using DG.Tweening;
 using H.Games.Rollercoaster.Cameras;
+using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Configs.Gameplay.Store.Items;
 using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Gameplay.Scores;
-using H.Games.Rollercoaster.Inputs;
 using H.Games.Rollercoaster.Output.Challenges;
 using H.Games.Rollercoaster.Output.Common;
 using H.Games.Rollercoaster.Paths.Parts;
@@ -11,13 +12,13 @@ using CalsaLio.API;
 using UnityEngine;
 using UnityEngine.Events;
 
-namespace H.Games.Rollercoaster.Gameplay.PowerUps
+namespace H.Games.Rollercoaster.Gameplay.Challenges
 {
     /// <summary>
     /// Tracks the active challenge from activation to completion or failure and reports the result
     /// to the host platform.
     /// </summary>
-    public class ChallengeController
+    public class ChallengeController : ISignalListener, IUpdateable
     {
         public UnityAction<ChallengeTypeEnum> OnChallengeActivated;
         public UnityAction<int, int> OnTargetValueUpdated;
@@ -26,10 +27,11 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
         public UnityAction OnChallengeStarted;
         public UnityAction OnChallengeCompleted;
         public UnityAction OnChallengeFailed;
+        public UnityAction OnChallengeContinued;
 
         private readonly ChallengeControllerConfig config;
         private readonly ScoreController scoreController;
-        private readonly InputController inputController;
+        private readonly GameStateController gameStateController;
         private readonly PlayerHealthController playerHealthController;
         private readonly PlayerGroundController playerGroundController;
         private readonly Transform player;
@@ -54,15 +56,15 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
         public float Time { get; private set; }
         public ChallengeData CurrentChallenge { get; private set; }
 
-        public ChallengeController(ChallengeControllerConfig config,
-            ScoreController scoreController, InputController inputController,
+        public ChallengeController(ChallengeControllerConfig config, GameStateController gameStateController,
+            ScoreController scoreController,
             PlayerHealthController playerHealthController, PlayerGroundController playerGroundController,
             Transform player, ChallengeDistanceCalculator challengeDistanceCalculator,
             ITitleProvider failureTitleProvider, ITitleProvider successTitleProvider)
         {
             this.config = config;
             this.scoreController = scoreController;
-            this.inputController = inputController;
+            this.gameStateController = gameStateController;
             this.playerHealthController = playerHealthController;
             this.playerGroundController = playerGroundController;
             this.player = player;
@@ -99,12 +101,20 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
             prevScore = 0;
             Time = CurrentChallenge.Duration;
             timeIsRunningOut = false;
+            oneLastJump = false;
+            started = false;
+            afterContinue = false;
+            reported = false;
         }
 
         /// <summary>
         /// Set when time runs out in the air; the next score update then decides the result.
         /// </summary>
         private bool oneLastJump;
+        /// <summary>
+        /// The framework hears the result once.
+        /// </summary>
+        private bool reported;
 
         public void FinishChallenge()
         {
@@ -142,31 +152,49 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 
         private void FinishScoreChallenge()
         {
-            // A score challenge that reaches the finish without meeting its target fails there.
+            // A score challenge that reaches the finish without meeting its target fails there. On
+            // a limited part the best single score is judged here.
+            if (!ChallengeCompleted && !ChallengeFailed && CurrentChallenge.Type == ChallengeTypeEnum.SingleScore
+                && maxSingleScore >= CurrentChallenge.TargetValue)
+            {
+                ChallengeCompleted = true;
+                if (OnChallengeCompleted != null)
+                    OnChallengeCompleted();
+            }
+
             if (ChallengeCompleted)
             {
                 CompleteChallenge();
             }
             else
             {
-                ChallengeFailed = true;
-                if (OnChallengeFailed != null)
+                if (!ChallengeFailed && OnChallengeFailed != null)
                     OnChallengeFailed();
+                ChallengeFailed = true;
 
                 FailChallenge();
             }
         }
 
-        public void Enable()
+        public void Subscribe()
         {
             scoreController.OnScoreUpdated += HandleScoreUpdated;
-            inputController.OnInputStarted += HandleInputStarted;
+            gameStateController.OnStateChanged += HandleStateChanged;
         }
 
-        public void Disable()
+        public void Unsubscribe()
         {
             scoreController.OnScoreUpdated -= HandleScoreUpdated;
-            inputController.OnInputStarted -= HandleInputStarted;
+            gameStateController.OnStateChanged -= HandleStateChanged;
+        }
+
+        /// <summary>
+        /// Play starts (or resumes after a continue) on the player's first input.
+        /// </summary>
+        private void HandleStateChanged(GameStateEnum state)
+        {
+            if (state == GameStateEnum.Playing || state == GameStateEnum.ContinuePlaying)
+                HandleInputStarted();
         }
 
         private void HandleScoreUpdated()
@@ -285,6 +313,9 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
                     if (OnTimeUpdated != null)
                         OnTimeUpdated(Time);
                 }
+
+                if (OnChallengeContinued != null)
+                    OnChallengeContinued();
             }
         }
 
@@ -314,12 +345,18 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 
         private void CompleteChallenge()
         {
+            if (reported)
+                return;
+            reported = true;
             var title = successTitleProvider.GetTitle(false);
             HApi.Gameplay.CompleteChallenge();
         }
 
         private void FailChallenge()
         {
+            if (reported)
+                return;
+            reported = true;
             // The failure title varies with whether the player came close to winning.
             var title = failureTitleProvider.GetTitle(WasCloseToWin());
             HApi.Gameplay.FailChallenge(title);
@@ -361,6 +398,16 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
             return CurrentChallenge != null;
         }
 
+        public bool IgnoreDeath()
+        {
+            return CurrentChallenge.IgnoreDeath;
+        }
+
+        public bool IsTimeScaleForced()
+        {
+            return IsActive() && CurrentChallenge.ForcedTimeScale > Mathf.Epsilon;
+        }
+
         private bool IsScoreType()
         {
             switch (CurrentChallenge.Type)
@@ -388,6 +435,9 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
                     if (OnTimeUpdated != null)
                         OnTimeUpdated(Time);
                 }
+
+                if (OnChallengeContinued != null)
+                    OnChallengeContinued();
             }
         }
 

@@ -6,7 +6,7 @@ using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Paths.Parts;
 using UnityEngine;
 
-namespace H.Games.Rollercoaster.Gameplay.PowerUps
+namespace H.Games.Rollercoaster.Gameplay.Challenges
 {
     /// <summary>
     /// Lists the selectable challenges and the close-to-win ratio used for failure titles.
@@ -37,6 +37,10 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
         /// </summary>
         public float ForcedGravityScale;
         public float ForcedTimeScale;
+        /// <summary>
+        /// Death does not end the game while this challenge is active.
+        /// </summary>
+        public bool IgnoreDeath;
         public bool CompleteImmediately;
         public float CompleteDelay;
         public bool FailImmediately;

@@ -1,4 +1,5 @@
 using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.Gameplay.Challenges;
 using UnityEngine;
 
 namespace H.Games.Rollercoaster.Gameplay.PowerUps

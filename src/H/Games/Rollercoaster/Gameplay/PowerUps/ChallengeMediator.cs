@@ -1,6 +1,7 @@
 using System.Collections;
 using H.Games.Rollercoaster.Cameras;
 using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.Gameplay.Common;
 using UnityEngine;
 

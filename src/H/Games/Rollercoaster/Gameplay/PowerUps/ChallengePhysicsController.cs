@@ -1,4 +1,5 @@
 using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.Gameplay.Player;
 using UnityEngine;
 

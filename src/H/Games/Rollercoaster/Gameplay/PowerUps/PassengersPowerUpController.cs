@@ -128,6 +128,7 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
         {
             this.controllerData.NextGameLevel = this.level;
             this.Save(this.controllerData);
+            this.level = 0;
             
             base.Deactivate();
         }

@@ -110,13 +110,13 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
         }
         
         /// <summary>
-        /// Only the Playing state clears hidden; other states leave it unchanged.
+        /// Polling stops once the run starts; other states leave hidden unchanged.
         /// </summary>
         private void HandleGameStateChanged(GameStateEnum state)
         {
             if (state == GameStateEnum.Playing)
             {
-                this.hidden = false;
+                this.hidden = true;
             }
         }
 

@@ -2,7 +2,6 @@ using H.Games.Rollercoaster.Common.Analytics;
 using H.Games.Rollercoaster.Common.Framework;
 using H.Games.Rollercoaster.Configs;
 using H.Games.Rollercoaster.Core;
-using CalsaLio.Model;
 
 namespace H.Games.Rollercoaster.Gameplay.PowerUps
 {
@@ -78,7 +77,7 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
         /// </summary>
         public override void Deactivate()
         {
-            if (this.isUsed)
+            if (this.isUsed && !this.subscriptionController.IsPurchased)
             {
                 this.controllerData.ActivateInNextGame = true;
                 this.Save(this.controllerData);

@@ -65,9 +65,8 @@ namespace H.Games.Rollercoaster.Gameplay.Sound
             if (clips.Length <= 0)
                 return null;
 
-            // The random step size is drawn from 1 up to Length-2, since Random.Range excludes its
-            // upper integer bound.
-            currentClip += Random.Range(1, clips.Length - 1);
+            // The random step is 1 to Length-1, so the same clip never plays twice in a row.
+            currentClip += Random.Range(1, clips.Length);
             currentClip %= clips.Length;
             return clips[currentClip];
         }
@@ -110,7 +109,7 @@ namespace H.Games.Rollercoaster.Gameplay.Sound
             if (pitches.Length <= 0)
                 return 1f;
             
-            currentPitch += Random.Range(1, pitches.Length - 1);
+            currentPitch += Random.Range(1, pitches.Length);
             currentPitch %= pitches.Length;
             return pitches[currentPitch];
         }

@@ -114,7 +114,7 @@ namespace H.Games.Rollercoaster.Output.Canvas
         /// </summary>
         private void Update()
         {
-            if (gameStateController.State == GameStateEnum.Prepared)
+            if (gameStateController.State == GameStateEnum.Idle)
             {
                 return;
             }

@@ -1,7 +1,7 @@
 using System.Collections;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Core;
-using H.Games.Rollercoaster.Gameplay.PowerUps;
+using H.Games.Rollercoaster.Gameplay.Challenges;
 using UnityEngine;
 using UnityEngine.UI;
 

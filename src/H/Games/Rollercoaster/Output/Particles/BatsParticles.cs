@@ -44,7 +44,7 @@ namespace H.Games.Rollercoaster.Output.Particles
         private void HandleOnTriggerFired(Trigger trigger)
         {
             // Bats stay off before the game starts and after it has failed.
-            if (gameStateController.State == GameStateEnum.NotStarted)
+            if (gameStateController.State == GameStateEnum.Idle)
                 return;
 
             if (gameStateController.State == GameStateEnum.Failed)

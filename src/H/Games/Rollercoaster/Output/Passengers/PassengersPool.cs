@@ -38,15 +38,17 @@ namespace H.Games.Rollercoaster.Output.Passengers
         public override void OnEnable()
         {
             // Reattaches the handler to both idle and active items, matching the removal in
-            // OnDisable.
+            // OnDisable; items that Init has just subscribed are skipped.
             foreach (var item in items)
             {
-                item.OnDropped += HandlePassengerDropped;
+                if (item.OnDropped == null)
+                    item.OnDropped += HandlePassengerDropped;
             }
 
             foreach (var item in spawned)
             {
-                item.OnDropped += HandlePassengerDropped;
+                if (item.OnDropped == null)
+                    item.OnDropped += HandlePassengerDropped;
             }
 
             base.OnEnable();

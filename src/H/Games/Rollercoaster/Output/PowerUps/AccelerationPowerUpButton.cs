@@ -2,7 +2,6 @@ using H.Games.Rollercoaster.Common.Analytics;
 using H.Games.Rollercoaster.Configs;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.PowerUps;
-using H.Games.Rollercoaster.Output.PowerUps.Common;
 using TMPro;
 using UnityEngine;
 

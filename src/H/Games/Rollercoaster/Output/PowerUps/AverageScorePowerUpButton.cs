@@ -1,7 +1,6 @@
 using H.Games.Rollercoaster.Common.Analytics;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.PowerUps;
-using H.Games.Rollercoaster.Output.PowerUps.Common;
 using UnityEngine;
 
 namespace H.Games.Rollercoaster.Output.PowerUps

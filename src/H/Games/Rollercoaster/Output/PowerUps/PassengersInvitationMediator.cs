@@ -1,7 +1,6 @@
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.PowerUps;
 using H.Games.Rollercoaster.Output.Common;
-using H.Games.Rollercoaster.Output.PowerUps.Common;
 
 namespace H.Games.Rollercoaster.Output.PowerUps
 {

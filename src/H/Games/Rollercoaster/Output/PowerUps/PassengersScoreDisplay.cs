@@ -300,7 +300,7 @@ namespace H.Games.Rollercoaster.Output.PowerUps
             var sequence = DOTween.Sequence();
             var toIconColor = config.IconDecreaseColor;
             toIconColor.a = 0f;
-            var toCountColor = config.IconDecreaseColor;
+            var toCountColor = config.CountDecreaseColor;
             toCountColor.a = 0f;
             sequence.Join(icon.DOColor(toIconColor, config.CountFadeDuration));
             sequence.Join(countLabel.DOColor(toCountColor, config.CountFadeDuration));

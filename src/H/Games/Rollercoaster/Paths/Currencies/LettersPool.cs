@@ -44,6 +44,7 @@ namespace H.Games.Rollercoaster.Paths.Currencies
                     Object.Destroy(letter);
                 }
             }
+            lettersList.Clear();
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using H.Games.Rollercoaster.Common.Factories;
 using UnityEngine.Events;
 
@@ -34,6 +35,20 @@ namespace H.Games.Rollercoaster.Paths.Triggers
             base.CleanUp(item);
             
             item.gameObject.SetActive(false);
+        }
+
+        /// <summary>
+        /// Subscribes again after OnDisable; removing first keeps a single handler per trigger.
+        /// </summary>
+        public override void OnEnable()
+        {
+            foreach (var item in items.Concat(spawned))
+            {
+                item.OnFired -= HandleTriggerFired;
+                item.OnFired += HandleTriggerFired;
+            }
+
+            base.OnEnable();
         }
 
         /// <summary>

@@ -61,9 +61,9 @@ namespace H.Games.Rollercoaster.MagneticPowerUp.Scripts.Game {
         public void IncreaseGamesCount() {
             state.GamesCount++;
 
-            // Uses the raw GamesBeforeTrialMagnet without the Max(1) floor. For example, before=2
-            // and with=3 end the trial once GamesCount reaches 6.
-            if (state.GamesCount > config.GamesBeforeTrialMagnet+config.GamesWithTrialMagnet && config.GamesWithTrialMagnet > 0) {
+            // Uses the same Max(1) floor as the trial start. For example, before=2 and with=3 end
+            // the trial once GamesCount reaches 5.
+            if (state.GamesCount >= Mathf.Max(1, config.GamesBeforeTrialMagnet)+config.GamesWithTrialMagnet && config.GamesWithTrialMagnet > 0) {
                 state.TrialEnded = true;
             }
 

@@ -81,7 +81,7 @@ namespace H.Games.Rollercoaster.MagneticPowerUp.Scripts.View {
                 return;
             }
             if (magnetPowerUpController.CanShowButton) {
-                button.Show(startDelay: 0f, immediately: true);
+                button.Show(0f, false);
                 button.Refresh(magnetPowerUpController.IsPurchased);
             } else {
                 button.Hide(false);

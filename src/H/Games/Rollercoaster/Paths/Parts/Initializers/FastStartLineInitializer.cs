@@ -29,9 +29,8 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
 
         public Part Create(Vector3 start, FastStartData data)
         {
-            // The fixed size fits exactly two fake slopes plus the left ramp, the right ramp and
-            // the end line: 2 + 3 = 5.
-            var segments = new Segments.Segment[5];
+            // The fake slopes plus the left ramp, the right ramp and the end line.
+            var segments = new Segments.Segment[data.FakeSlopes.Length + 3];
             var index = 0;
 
             var previousEnd = start;

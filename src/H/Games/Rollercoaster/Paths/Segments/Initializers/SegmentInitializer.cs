@@ -34,6 +34,7 @@ namespace H.Games.Rollercoaster.Paths.Segments.Initializers
         public Segment Init(SegmentData data)
         {
             Segment segment = data.Border ? borderPool.FetchNext() : segmentPool.FetchNext();
+            segment.Border = data.Border;
             // The same sampled points feed both the renderer and the collider, so the two stay on
             // the same curve.
             Vector3[] linePoints = BeziersCurves.GetCurve(data.ControlPoints, config.Density);

@@ -5,7 +5,6 @@ using H.Games.Rollercoaster.Configs.Gameplay.Paths.Segments;
 using H.Games.Rollercoaster.Configs.Common;
 using H.Games.Rollercoaster.Maths;
 using H.Games.Rollercoaster.Paths.Data.Parts;
-using CalsaLio.API.Events.Data.Economy;
 using UnityEngine;
 
 #pragma warning disable 0649

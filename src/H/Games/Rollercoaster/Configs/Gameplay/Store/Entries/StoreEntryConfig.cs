@@ -1,7 +1,6 @@
 using H.Games.Rollercoaster.Configs.Gameplay.Store.Assets;
 using H.Games.Rollercoaster.Configs.Gameplay.Store.Categories;
 using H.Games.Rollercoaster.Configs.Gameplay.Store.Items;
-using CalsaLio.API.Events.Data.Economy;
 using System.Collections;
 using UnityEngine;
 

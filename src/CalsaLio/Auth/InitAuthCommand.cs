@@ -1,0 +1,14 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Auth
+{
+    public class InitAuthCommand : HCommand
+    {
+        [Inject] private IAuthService auth;
+
+        public override void Execute()
+        {
+            auth.Init();
+        }
+    }
+}

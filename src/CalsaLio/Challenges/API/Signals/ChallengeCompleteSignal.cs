@@ -1,0 +1,11 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Challenges.API.Signals
+{
+    /// <summary>
+    /// The game completed the active challenge.
+    /// </summary>
+    public class ChallengeCompleteSignal : HSignal
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CalsaLio.Challenges.Implementation.View.Popup.Fail
+{
+	/// <summary>
+	/// Popup button that restarts the failed challenge.
+	/// </summary>
+	public class ChallengeFailRetryButton : ChallengePopupButtonBase
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace CalsaLio.Challenges.Implementation.View.Popup.Start
+{
+	/// <summary>
+	/// Popup button that starts the challenge.
+	/// </summary>
+	public class ChallengeStartButton : ChallengePopupButtonBase
+	{
+	}
+}

@@ -1,0 +1,282 @@
+using System.Collections;
+using CalsaLio.Ads.API.Models;
+using CalsaLio.Ads.API.Signals;
+using CalsaLio.Ads.Implementation.Commands;
+using CalsaLio.Ads.Implementation.Models;
+using CalsaLio.Ads.Implementation.Services;
+using CalsaLio.Ads.Implementation.Signals;
+using CalsaLio.Analytics.Commands;
+using CalsaLio.API.Commands;
+using CalsaLio.Auth;
+using CalsaLio.Challenges.API.Models;
+using CalsaLio.Challenges.API.Signals;
+using CalsaLio.Challenges.Implementation.Commands;
+using CalsaLio.Challenges.Implementation.Models;
+using CalsaLio.Audio.API;
+using CalsaLio.Audio.Implementation;
+using CalsaLio.Config;
+using CalsaLio.Core.Models;
+using CalsaLio.Core.Signals;
+using CalsaLio.Development.Context;
+using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
+using CalsaLio.Firebase;
+using CalsaLio.Economy.ContextBinding;
+using CalsaLio.Economy.PaidItems.ContextBinding;
+using CalsaLio.GameplayUI.Content.Continue;
+using CalsaLio.GameplayUI.TopBar;
+using CalsaLio.Economy.Proxy;
+using CalsaLio.Leaderboards;
+using CalsaLio.LetterCollection.API;
+using CalsaLio.LetterCollection.API.Signals;
+using CalsaLio.LetterCollection.API.Signals.UI;
+using CalsaLio.LetterCollection.Implementation;
+using CalsaLio.LetterCollection.Implementation.Commands;
+using CalsaLio.LetterCollection.Implementation.Signals;
+using CalsaLio.Loader;
+using CalsaLio.Onboarding.API.Commands;
+using CalsaLio.Onboarding.ContextBinding;
+using CalsaLio.Profile;
+using CalsaLio.Profile.Avatars;
+using CalsaLio.Profile.Nicknames;
+using CalsaLio.Purchases.Commands;
+using CalsaLio.Save;
+using CalsaLio.Score.API;
+using CalsaLio.Score.ContextBinding;
+using CalsaLio.Score.Implementation;
+using CalsaLio.Statistics.API;
+using CalsaLio.Statistics.Commands;
+using CalsaLio.Statistics.Implementation;
+using CalsaLio.Strange;
+using CalsaLio.Utils;
+using UnityEngine;
+
+namespace CalsaLio.Core
+{
+	/// <summary>
+	/// The root context of the Core scene, made first: it binds the models and signals the other
+	/// contexts share, runs each area's bind and init commands, then loads GameplayUI and Gameplay.
+	/// Each area adds its lines in its own section below.
+	/// </summary>
+	public class CoreContext : HContext
+	{
+		public CoreContext(MonoBehaviour view) : base(view)
+		{
+		}
+
+		protected override void mapBindings()
+		{
+			Debug.Log("[CoreContext] mapBindings()");
+
+			// Cross-context models and services.
+			// --- F-core (core flow, score, statistics, save, audio, config) ---
+			injectionBinder.Bind<IGameEndModel>().To<GameEndModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ISessionStatistics>().To<SessionStatisticsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ILifetimeStatistics>().To<LifetimeStatisticsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IGameplayStatistics>().To<GameplayStatisticsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IEconomyStatistics>().To<EconomyStatisticsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ITimeSpentStatistics>().To<TimeSpentStatisticsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IChallengesWindowStatistics>().To<ChallengesWindowStatisticsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ICustomSaveModel>().To<CustomSaveModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IAudioSettingsModel>().To<AudioSettingsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IAudioPlayerModel>().To<AudioPlayerModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IConfigService>().To<ConfigProxyService>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IRemoteConfigService>().To<RemoteConfigService>().ToSingleton().CrossContext();
+			// --- F-econ (economy, purchases) ---
+			// --- F-ads (ads, challenges, letters, onboarding, profile, leaderboards) ---
+			injectionBinder.Bind<IFullscreenAdsProviderService>().To<MopubFullscreenAdsService>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IBannerAdsProviderService>().To<MopubBannerAdsService>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IAdsEnabledModel>().To<AdsEnabledModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IFullscreenAdsModel>().To<FullscreenAdsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IBannerAdsModel>().To<BannerAdsModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<InterstitialsDisplayModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IChallengesModel>().To<ChallengesModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ILetterQuestModel>().To<LetterQuestModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ILettersBonusModel>().To<LettersBonusModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<AvatarsFactory>().ToValue(Object.FindObjectOfType<AvatarsFactory>()).CrossContext();
+			injectionBinder.Bind<ILeaderboardModel>().To<LeaderboardModel>().ToSingleton().CrossContext();
+			// --- F-winui (windows, gameplay UI) ---
+			injectionBinder.Bind<IContinueTimerModel>().To<ContinueTimerModel>().ToSingleton().CrossContext();
+			// --- F-analytics (analytics, API, development, firebase, auth) ---
+			injectionBinder.Bind<IAuthService>().To<AuthService>().ToSingleton().CrossContext();
+			// --- G-core / G-play / G-out (game) ---
+
+			// Cross-context signals, bound before any context binds commands to them.
+			// --- F-core ---
+			CrossContextSignal<GameStartSignal>();
+			CrossContextSignal<GameEndSignal>();
+			CrossContextSignal<GameLostSignal>();
+			CrossContextSignal<GamePauseSignal>();
+			CrossContextSignal<GameResumeSignal>();
+			CrossContextSignal<GameContinueSignal>();
+			CrossContextSignal<GameRestartSignal>();
+			CrossContextSignal<GameSceneLoadedSignal>();
+			CrossContextSignal<NewLevelSignal>();
+			CrossContextSignal<EndLevelSignal>();
+			CrossContextSignal<CurrentLevelChangeSignal>();
+			CrossContextSignal<UpdateBestScoreSignal>();
+			CrossContextSignal<OnConfigChangeSignal>();
+			// --- F-econ ---
+			// --- F-ads ---
+			CrossContextSignal<OnAdShowSignal>();
+			CrossContextSignal<OnAdCompleteSignal>();
+			CrossContextSignal<BannerShowSignal>();
+			CrossContextSignal<BannerHideSignal>();
+			CrossContextSignal<ShowCustomAdSignal>();
+			CrossContextSignal<OnChallengeStartedSignal>();
+			CrossContextSignal<ChallengeCompleteSignal>();
+			CrossContextSignal<ChallengeFailSignal>();
+			CrossContextSignal<ShowChallengePausePopupSignal>();
+			CrossContextSignal<OnLetterCollectedSignal>();
+			CrossContextSignal<OnNextWordAvailableSignal>();
+			CrossContextSignal<OnLettersBonusCollectedSignal>();
+			CrossContextSignal<OnFreeLetterExecutedSignal>();
+			CrossContextSignal<OnSpeedItUpExecutedSignal>();
+			CrossContextSignal<OnLettersButtonClickSignal>();
+			CrossContextSignal<OnLettersContainerShowSignal>();
+			CrossContextSignal<OnLettersTimerShowSignal>();
+			CrossContextSignal<AvatarChangedSignal>();
+			CrossContextSignal<NicknameChangedSignal>();
+			CrossContextSignal<OnLeaderboardChangeSignal>();
+			// --- F-winui ---
+			CrossContextSignal<OnContinueStartSignal>();
+			CrossContextSignal<OnContinueUpdateSignal>();
+			CrossContextSignal<OnContinueCompleteSignal>();
+			CrossContextSignal<ToggleTopBarVisibilitySignal>();
+			// --- F-analytics ---
+			CrossContextSignal<CollectCurrencyBonusSignal>();
+			CrossContextSignal<RetentionBonusCollectedSignal>();
+			// --- G-core / G-play / G-out ---
+
+			// Bind commands, run in this order when the context maps.
+			commandBinder.Bind<HMapContextBindingsSignal>()
+				// --- F-core ---
+				.To<BindScoreCommand>()
+				// --- F-econ ---
+				.To<BindEconomyCommand>()
+				.To<BindPaidItemsCommand>()
+				.To<BindPurchasesCommand>()
+				// --- F-ads ---
+				.To<BindOnboardingCommand>()
+				// --- F-winui ---
+				// --- F-analytics ---
+				.To<BindAnalyticsCommand>()
+				.To<BindDevelopmentCommand>()
+				// --- G-core / G-play / G-out ---
+				.InSequence();
+
+			// Init commands, run in this order once every context binding exists.
+			commandBinder.Bind<HPostContextBindingsSignal>()
+				// --- F-core (configs first: the other inits read them) ---
+				.To<InitConfigCommand>()
+				.To<InitAudioSettingsCommand>()
+				.To<InitStatisticsCommand>()
+				// --- F-econ (economy before purchases: restored items unlock into the loaded save) ---
+				.To<InitEconomyCommand>()
+				.To<InitPurchasesCommand>()
+				// --- F-ads (onboarding last: its rules read the others) ---
+				.To<InitAdsCommand>()
+				.To<InitChallengesCommand>()
+				.To<InitLetterQuestCommand>()
+				.To<InitProfileCommand>()
+				.To<InitLeaderboardCommand>()
+				.To<InitOnboardingModelCommand>()
+				// --- F-winui ---
+				.To<InitContinueTimerCommand>()
+				// --- F-analytics ---
+				.To<CreateFirebaseAppCommand>()
+				.To<InitAuthCommand>()
+				.To<InitAnalyticsCommand>()
+				.To<OnAppStartAnalyticsEventCommand>()
+				.To<AddBannerActions>()
+				// --- G-core / G-play / G-out ---
+				// --- F-core (keep last: HApi, then the scenes) ---
+				.To<InitHApiCommand>()
+				.To<LoadGameplayUICommand>()
+				.To<LoadGameplayCommand>()
+				.InSequence();
+
+			// Signal -> commands: one binding per signal (a second Bind replaces the first), so every
+			// area adds its commands to the shared chain in its section.
+			commandBinder.Bind<GameStartSignal>()
+				// --- F-core ---
+				.To<ResetCurrentScoreCommand>()
+				.To<UpdateLastGameStartTimeCommand>()
+				// --- F-econ ---
+				// --- F-ads ---
+				// --- F-analytics ---
+				.To<GameStartAnalyticsCommand>()
+				// --- G-core / G-play / G-out ---
+				.InSequence();
+			commandBinder.Bind<GameEndSignal>()
+				// --- F-core (the last score is recorded before the best is updated) ---
+				.To<UpdateLastGameScoreCommand>()
+				.To<UpdateBestScoreCommand>()
+				// --- F-econ ---
+				// --- F-ads ---
+				.To<RefreshOnboardingStatesCommand>()
+				.To<ShowInterstitialCommand>()
+				// --- F-analytics (after the games count went up) ---
+				.To<GameEndAnalyticsCommand>()
+				.To<GamesCountingAnalyticsCommand>()
+				// --- G-core / G-play / G-out ---
+				.InSequence();
+			commandBinder.Bind<GameRestartSignal>()
+				// --- F-core ---
+				.To<ResetCurrentScoreCommand>()
+				// --- F-econ ---
+				// --- F-ads ---
+				// --- F-analytics ---
+				// --- G-core / G-play / G-out ---
+				// --- F-core (keep last: reloads Gameplay) ---
+				.To<LoadGameplayCommand>()
+				.InSequence();
+			commandBinder.Bind<UpdateBestScoreSignal>()
+				// --- F-core ---
+				.To<UpdateBestScoreCommand>()
+				.InSequence();
+			// --- F-econ (other signals) ---
+			// --- F-ads (other signals) ---
+			commandBinder.Bind<ShowCustomAdSignal>().To<ShowCustomAdCommand>();
+			// --- F-winui (other signals) ---
+			// --- F-analytics (other signals: GameLost, GamePause, GameResume, EndLevel...) ---
+			commandBinder.Bind<GameLostSignal>().To<GameLostAnalyticsCommand>();
+			commandBinder.Bind<GamePauseSignal>().To<GamePauseAnalyticsCommand>();
+			commandBinder.Bind<GameResumeSignal>().To<GameResumeAnalyticsCommand>();
+			commandBinder.Bind<EndLevelSignal>().To<EndLevelAnalyticsCommand>();
+			commandBinder.Bind<OnAdShowSignal>().To<AdShowAnalyticsCommand>();
+			commandBinder.Bind<OnAdCompleteSignal>().To<AdCompleteAnalyticsCommand>();
+			commandBinder.Bind<BannerShowSignal>().To<BannerAdShowAnalyticsCommand>();
+			commandBinder.Bind<AvatarChangedSignal>().To<AvatarChangedAnalyticsCommand>();
+			commandBinder.Bind<NicknameChangedSignal>().To<NicknameChangedAnalyticsCommand>();
+			commandBinder.Bind<CollectCurrencyBonusSignal>().To<CurrencyBonusCollectedAnalyticsCommand>();
+			commandBinder.Bind<RetentionBonusCollectedSignal>().To<RetentionBonusCollectedAnalyticsCommand>();
+			// --- G-core / G-play / G-out (other signals) ---
+		}
+
+		/// <summary>
+		/// One instance of the signal shared by every context.
+		/// </summary>
+		private void CrossContextSignal<T>()
+		{
+			injectionBinder.Bind<T>().ToSingleton().CrossContext();
+		}
+
+		/// <summary>
+		/// The init commands run a frame later: WindowContextView, in this scene too, maps at its own
+		/// Start after this one (its bind commands need this context's signals), and the init commands
+		/// need its window bindings.
+		/// </summary>
+		protected override void launch()
+		{
+			CoroutineManager.StartCoroutine(LaunchNextFrame());
+		}
+
+		private IEnumerator LaunchNextFrame()
+		{
+			yield return null;
+			base.launch();
+		}
+	}
+}

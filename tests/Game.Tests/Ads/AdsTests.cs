@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Ads.API.Models;
+using CalsaLio.Ads.API.Signals;
+using CalsaLio.Ads.Configs;
+using CalsaLio.API;
+using CalsaLio.Config;
+using CalsaLio.Core.Signals;
+using CalsaLio.GameplayUI;
+using CalsaLio.Utils.UI;
+using Game.Tests.Economy;
+using MoPub;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Ads
+{
+    public class AdsTests : CoreAppTests
+    {
+        public AdsTests() => StartApp();
+
+        [Fact]
+        public void RemovedAdsStayOffAfterARestartUnlessOverriddenForTheSession()
+        {
+            var ads = Get<IAdsEnabledModel>();
+            var statuses = new List<bool>();
+            ads.AdsStatusChangedEvent += statuses.Add;
+
+            ads.EnableAds(false);
+            PlayerPrefs.Reload();
+            Assert.False(ads.AreAdsEnabled);
+
+            ads.TemporaryEnableAds(true);
+            Assert.True(ads.AreAdsEnabled);
+            Assert.Equal(new[] { false, true }, statuses);
+        }
+
+        [Fact]
+        public void NewLevelWaitsForTheInterstitialItAnnounces()
+        {
+            Get<IConfigService>().GetConfig<InterstitialsConfig>().ApplyJson("{\"deathsAndLevelsBetweenAds\":1,\"secondsBetweenAds\":0}");
+            var shown = new List<AdShowData>();
+            Get<OnAdShowSignal>().AddListener(shown.Add);
+            AdNetwork.Fill("Restart");
+            var started = false;
+
+            HApi.Gameplay.NewLevel(() => started = true);
+            Assert.False(started);
+            Assert.Equal(AdPlacement.Restart, Assert.Single(shown).placement);
+
+            AdNetwork.Close(AdEnd.Finished);
+            Assert.True(started);
+        }
+
+        [Fact]
+        public void NoInterstitialBeforeItsPacingAllowsNorWhileAdsAreOff()
+        {
+            var shown = new List<AdShowData>();
+            Get<OnAdShowSignal>().AddListener(shown.Add);
+            AdNetwork.Fill("Default");
+            var gameEnd = Get<GameEndSignal>();
+
+            gameEnd.Dispatch(); // one death of the two asked
+            gameEnd.Dispatch(); // two, but before the 30 s
+            Engine.Run(30);
+            Get<IAdsEnabledModel>().EnableAds(false);
+            gameEnd.Dispatch();
+            Assert.Empty(shown);
+
+            Get<IAdsEnabledModel>().EnableAds(true);
+            gameEnd.Dispatch();
+            Assert.Single(shown);
+        }
+
+        [Fact]
+        public void CustomRewardAdRewardsOnlyAFinishedAd()
+        {
+            var rewards = new List<bool>();
+            HApi.Utils.ShowCustomRewardAd(rewards.Add);
+            AdNetwork.Fill("Custom");
+            Assert.True(HApi.Utils.IsCustomRewardAdReady());
+            HApi.Utils.ShowCustomRewardAd(rewards.Add);
+            AdNetwork.Close(AdEnd.Skipped);
+            AdNetwork.Fill("Custom");
+            HApi.Utils.ShowCustomRewardAd(rewards.Add);
+            AdNetwork.Close(AdEnd.Finished);
+
+            Assert.Equal(new[] { false, false, true }, rewards);
+        }
+
+        [Fact]
+        public void WithAdsOffAConfigListedRewardedPlacementStaysAvailableForFree()
+        {
+            var ads = Get<IFullscreenAdsModel>();
+            Get<IAdsEnabledModel>().EnableAds(false);
+            AdNetwork.Fill("AdItem");
+            var rewards = new List<bool>();
+
+            Assert.False(ads.IsAdReady(AdPlacement.AdItem)); // hidden after remove-ads
+            Assert.True(ads.TryShowAd(AdPlacement.FreeLetter, rewards.Add)); // free: no ad needed
+            Assert.Equal(new[] { true }, rewards);
+        }
+
+        [Fact]
+        public void BottomPanelsRiseOverTheBannerUntilItHides()
+        {
+            var ui = new GameObject("GameplayUI", typeof(GameplayUIContextView));
+            var panel = new GameObject("Panel", typeof(RectTransform)).GetComponent<RectTransform>();
+            panel.SetParent(ui.transform, false);
+            panel.gameObject.AddComponent<VerticalPositionChanger>();
+            AdNetwork.FillBanner(120);
+
+            Get<IBannerAdsModel>().CreateBanner();
+            Assert.Equal(120, panel.anchoredPosition.y);
+
+            Get<IAdsEnabledModel>().EnableAds(false);
+            Assert.False(Get<IBannerAdsModel>().IsBannerShown);
+            Assert.Equal(0, panel.anchoredPosition.y);
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Reflection;
+using Game.Tests.Core;
+using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.Gameplay.Challenges;
+using UnityEngine;
+
+namespace Game.Tests.GameCore
+{
+    /// <summary>
+    /// The program run from Splash up to its Gameplay scene, and a player's tap on it.
+    /// </summary>
+    internal static class GameScene
+    {
+        public static GameContext Run()
+        {
+            CoreChain.Run();
+            return Object.FindObjectOfType<GameContext>();
+        }
+
+        public static void Tap()
+        {
+            Input.SetMouseButton(0, true);
+            Engine.Step();
+            Input.SetMouseButton(0, false);
+            Engine.Step();
+        }
+
+        /// <summary>
+        /// Adds the challenge to the scene's challenge config and activates it.
+        /// </summary>
+        public static void StartChallenge(GameContext context, ChallengeData challenge)
+        {
+            var config = (ChallengeControllerConfig)typeof(GameContext)
+                .GetField("challengeControllerConfig", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(context);
+            challenge.Id = "test";
+            config.Challenges = (config.Challenges ?? new ChallengeData[0]).Append(challenge).ToArray();
+            context.ChallengeController.ActivateChallenge("test");
+        }
+    }
+}
