@@ -32,11 +32,8 @@ namespace UnityEngine.Purchasing
             currency = isoCurrencyCode;
         }
 
-        /// <summary>Stand-in only: the product was bought before on this account (replayed on the next initialize).</summary>
+        /// <summary>Stand-in only: the product (by its store id, the config's shopId) was bought before on this account; initialize delivers it again.</summary>
         public static void Own(string id) => owned.Add(id);
-
-        /// <summary>Stand-in only: the store refunded the product; it is no longer owned and has no receipt.</summary>
-        public static void Refund(string id) => owned.Remove(id);
 
         /// <summary>Stand-in only: the buyer pays the purchase in progress; the store hands it to ProcessPurchase.</summary>
         public static void Pay()
@@ -86,7 +83,7 @@ namespace UnityEngine.Purchasing
             pendingFrame = Engine.FrameCount;
         }
 
-        public T GetExtension<T>() where T : IStoreExtension => (T)(object)this;
+        public T GetExtension<T>() => (T)(object)this;
 
         public void RestoreTransactions(Action<bool> callback)
         {

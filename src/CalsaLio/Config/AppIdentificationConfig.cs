@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace CalsaLio.Config
 {
-    // TODO(F-core): declared by F-analytics because the whole build waited on it; replace or keep.
     /// <summary>
     /// The app's ids in the stores.
     /// </summary>

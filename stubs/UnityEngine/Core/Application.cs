@@ -19,12 +19,12 @@ namespace UnityEngine
         /// <summary>No network here.</summary>
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
 
-        /// <summary>A folder under the temp folder unless the start or a test sets another (stand-in only setter).</summary>
+        /// <summary>A folder of this process under the temp folder (so runs at once keep apart) unless the start or a test sets another (stand-in only setter).</summary>
         public static string persistentDataPath
         {
             get
             {
-                string path = dataPath ?? Path.Combine(Path.GetTempPath(), "CalsaLioGame");
+                string path = dataPath ?? Path.Combine(Path.GetTempPath(), "CalsaLioGame-" + System.Environment.ProcessId);
                 Directory.CreateDirectory(path);
                 return path;
             }

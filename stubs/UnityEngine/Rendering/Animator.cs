@@ -18,5 +18,7 @@ namespace UnityEngine
         public void SetTrigger(string name) => parameters[name] = true;
 
         public void SetInteger(string name, int value) => parameters[name] = value;
+
+        public int GetInteger(string name) => parameters.TryGetValue(name, out object value) && value is int i ? i : 0;
     }
 }

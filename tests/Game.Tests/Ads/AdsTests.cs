@@ -8,16 +8,22 @@ using CalsaLio.Config;
 using CalsaLio.Core.Signals;
 using CalsaLio.GameplayUI;
 using CalsaLio.Utils.UI;
-using Game.Tests.Economy;
+using Game.Tests.Core;
 using MoPub;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
+using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Ads
 {
-    public class AdsTests : CoreAppTests
+    public class AdsTests
     {
-        public AdsTests() => StartApp();
+        public AdsTests()
+        {
+            Engine.Reset();
+            CoreChain.Run();
+        }
 
         [Fact]
         public void RemovedAdsStayOffAfterARestartUnlessOverriddenForTheSession()
@@ -104,10 +110,7 @@ namespace Game.Tests.Ads
         [Fact]
         public void BottomPanelsRiseOverTheBannerUntilItHides()
         {
-            var ui = new GameObject("GameplayUI", typeof(GameplayUIContextView));
-            var panel = new GameObject("Panel", typeof(RectTransform)).GetComponent<RectTransform>();
-            panel.SetParent(ui.transform, false);
-            panel.gameObject.AddComponent<VerticalPositionChanger>();
+            var panel = AddUnder<VerticalPositionChanger>(Object.FindObjectOfType<GameplayUIContextView>()).GetComponent<RectTransform>();
             AdNetwork.FillBanner(120);
 
             Get<IBannerAdsModel>().CreateBanner();

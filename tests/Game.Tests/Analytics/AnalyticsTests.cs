@@ -1,8 +1,21 @@
 using System.Text.RegularExpressions;
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Ads.API.Signals;
 using CalsaLio.Analytics;
+using CalsaLio.Analytics.Services;
 using CalsaLio.API;
+using CalsaLio.Core;
 using CalsaLio.Core.Signals;
+using CalsaLio.Economy.AdItems.Signals;
+using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.LetterCollection.API.Signals;
+using CalsaLio.GameplayUI;
+using CalsaLio.Profile.Nicknames;
+using CalsaLio.Settings.API;
 using CalsaLio.Statistics.API;
+using CalsaLio.Strange;
+using CalsaLio.GameplayUI.TopBar.TopMenu;
+using CalsaLio.Windows;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.Core.CoreChain;
@@ -85,6 +98,114 @@ namespace Game.Tests.Analytics
             AssertSent(log, "death_1", "prefab_name=wall");
             AssertSent(log, "game_finished", "st1=gameplay");
             AssertSent(log, "played_3_times", "games=3");
+        }
+    
+        [Fact]
+        public void A_new_best_score_sends_each_milestone_it_passes_once_ever()
+        {
+            Run();
+
+            string log = Log(() =>
+            {
+                HApi.Gameplay.SetCurrentScore(30);
+                HApi.Gameplay.UpdateBestScore();
+            });
+            string again = Log(() =>
+            {
+                HApi.Gameplay.SetCurrentScore(40);
+                HApi.Gameplay.UpdateBestScore();
+            });
+
+            AssertSent(log, "hscore_10", "best_score=30");
+            AssertSent(log, "hscore_25", "st1=gameplay");
+            Assert.DoesNotContain("hscore_50", log);
+            Assert.DoesNotContain("hscore_", again);
+        }
+
+        [Fact]
+        public void Ads_shown_completed_and_banners_send_their_events()
+        {
+            Run();
+            var data = new AdShowData { placement = AdPlacement.Continue, provider = "mopub" };
+
+            string log = Log(() =>
+            {
+                Get<OnAdShowSignal>().Dispatch(data);
+                Get<OnAdCompleteSignal>().Dispatch(new AdResultData { placement = AdPlacement.Continue, result = AdResult.Finished, provider = "mopub" });
+                Get<BannerShowSignal>().Dispatch(data, 0f);
+            });
+
+            AssertSent(log, "video_started", "st3=mopub");
+            AssertSent(log, "video_finished", "rewarded=True");
+            AssertSent(log, "AdImpression", "ad_type=rewarded_video");
+            AssertSent(log, "ad_displayed", "st2=banner");
+        }
+
+        [Fact]
+        public void Profile_changes_customization_and_bonuses_send_their_events()
+        {
+            Run();
+
+            string log = Log(() =>
+            {
+                Get<NicknameChangedSignal>().Dispatch("Rider");
+                HApi.Economy.UnlockCustomizationItem(new CustomizationID("skin", "skin_1"));
+                Get<CollectCurrencyBonusSignal>().Dispatch(50);
+            });
+
+            AssertSent(log, "name_changed", "st3=profile");
+            AssertSent(log, "preset_unlocked", "value=100");
+            AssertSent(log, "reward_collected", "value=50");
+        }
+
+        [Fact]
+        public void Window_and_gameplay_UI_buttons_send_their_events()
+        {
+            Run();
+
+            string log = Log(() =>
+            {
+                AddUnder<AboutButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click();
+                AddUnder<SettingsButton>(Object.FindObjectOfType<GameplayUIContextView>()).MyButton.Click();
+            });
+
+            AssertSent(log, "about_clicked", "st2=options");
+            AssertSent(log, "options_clicked", "st2=button");
+        }
+
+        [Fact]
+        public void The_analytics_user_id_is_there_before_any_event_and_changes_when_the_data_is_cleared()
+        {
+            Run();
+            string id = Get<IAnalyticsUserID>().UserId;
+            var fresh = (MainAnalyticsService)HContext.GetContext<CoreContext>().injectionBinder.injector.Inject(new MainAnalyticsService());
+
+            Assert.Equal(id, fresh.UserId);
+            Get<IClearData>().ClearData();
+            Assert.NotEqual(id, Get<IAnalyticsUserID>().UserId);
+        }
+    
+        [Fact]
+        public void Taps_letters_continue_ad_items_and_purchases_feed_their_events()
+        {
+            Run();
+            Input.SetMouseButton(0, true);
+            Engine.Step();
+            Input.SetMouseButton(0, false);
+
+            string log = Log(() =>
+            {
+                Get<OnFreeLetterExecutedSignal>().Dispatch();
+                Get<GameContinueSignal>().Dispatch();
+                Get<OnAdItemVideoStartedSignal>().Dispatch(new CustomizationID("trail", "trail_ad"));
+                HApi.Purchases.BuyProduct("com.example.game.magnet");
+                Engine.Step();
+            });
+
+            AssertSent(log, "free_letter_finished", "taps=1");
+            AssertSent(log, "game_continued", "st1=gameplay");
+            AssertSent(log, "preset_ad_clicked", "item_to_unlock_id=trail.trail_ad");
+            AssertSent(log, "attempt", "st1=menu");
         }
     }
 }

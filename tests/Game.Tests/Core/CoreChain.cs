@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using CalsaLio.Core;
 using CalsaLio.Loader;
 using CalsaLio.Strange;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
 
 namespace Game.Tests.Core
 {
@@ -46,6 +48,14 @@ namespace Game.Tests.Core
         public static T Get<T>()
         {
             return HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+        }
+
+        /// <summary>
+        /// The audio sources that played the clip.
+        /// </summary>
+        public static AudioSource[] Sounds(string clip)
+        {
+            return Object.FindObjectsOfType<AudioSource>().Where(s => s.clip != null && s.clip.name == clip).ToArray();
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Game.Tests.Core
         }
 
         [Fact]
-        public void A_close_button_closes_its_own_window_and_a_fade_click_closes_the_top_one()
+        public void A_close_button_closes_its_own_window_with_the_close_sound_and_a_fade_click_closes_the_top_one()
         {
             CoreChain.Run();
             var windows = Get<IWindowModel>();
@@ -60,9 +60,11 @@ namespace Game.Tests.Core
             var upper = factory.CreateWindow<AboutWindow>();
             upper.Instance.hideOnFadeClick = true;
             upper.Show();
+            int closeSounds = Sounds("CloseWindow").Length;
 
             AddUnder<CloseWindowButton>(lower.Instance).MyButton.Click();
 
+            Assert.Equal(closeSounds + 1, Sounds("CloseWindow").Length);
             Assert.Equal(count + 1, windows.WindowsCount);
             Assert.Same(upper.Instance, windows.GetTop());
 

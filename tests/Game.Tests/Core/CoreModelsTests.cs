@@ -1,7 +1,7 @@
-using System.Linq;
 using CalsaLio.API;
 using CalsaLio.Audio.API;
 using CalsaLio.Config;
+using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy.API;
 using CalsaLio.Economy.Currency;
@@ -26,6 +26,24 @@ namespace Game.Tests.Core
         public CoreModelsTests()
         {
             Engine.Reset();
+        }
+
+        [Fact]
+        public void A_loss_with_no_continue_to_offer_ends_the_game_and_is_counted_until_the_next_start()
+        {
+            CoreChain.Run();
+            var gameEnd = Get<IGameEndModel>();
+            bool ended = false;
+            Get<GameEndSignal>().AddListener(() => ended = true);
+
+            Get<GameStartSignal>().Dispatch();
+            HApi.Gameplay.LoseGame("spikes");
+
+            Assert.True(ended);
+            Assert.Equal("spikes", gameEnd.DeathReason);
+            Assert.Equal(1, gameEnd.DeathsDuringGameplayCount);
+            Get<GameStartSignal>().Dispatch();
+            Assert.Equal(0, gameEnd.DeathsDuringGameplayCount);
         }
 
         [Fact]
@@ -113,7 +131,7 @@ namespace Game.Tests.Core
 
             AddUnder<CloseApplicationButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click();
 
-            AudioSource click = Object.FindObjectsOfType<AudioSource>().Single(s => s.clip != null && s.clip.name == "ButtonClick");
+            AudioSource click = Assert.Single(Sounds("ButtonClick"));
             Assert.True(click.isPlaying);
             Assert.True(click.mute);
             Assert.True(Application.QuitCalled);

@@ -1,14 +1,15 @@
 using System.Reflection;
 using CalsaLio.Core;
-using CalsaLio.Profile.Avatars;
+using CalsaLio.Loader;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Strange;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Game.Tests.Economy
 {
     /// <summary>
-    /// A fresh app: the Core scene's context as the start makes it; the models come from its bindings.
+    /// A fresh app started at the start's own Core scene; the models come from the Core context's bindings.
     /// </summary>
     public abstract class CoreAppTests
     {
@@ -19,11 +20,14 @@ namespace Game.Tests.Economy
             typeof(PurchasesModel).GetField("storeController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
+        /// <summary>
+        /// The Core scene maps on its first frame and runs its init commands on the next.
+        /// </summary>
         protected static void StartApp()
         {
-            // The Core scene's avatars, as the start wires them (the profile reads their count).
-            Prefabs.Fill(new GameObject("Avatars").AddComponent<AvatarsFactory>());
-            new GameObject("Core", typeof(CoreContextView));
+            Start.Program.DefineScenes();
+            SceneManager.LoadScene(SceneName.CORE);
+            Engine.Step();
             Engine.Step();
         }
 

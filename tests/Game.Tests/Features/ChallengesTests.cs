@@ -1,15 +1,20 @@
 using System.Collections.Generic;
 using CalsaLio.API;
 using CalsaLio.Challenges.API.Models;
-using Game.Tests.Economy;
+using Game.Tests.Core;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class ChallengesTests : CoreAppTests
+    public class ChallengesTests
     {
-        public ChallengesTests() => StartApp();
+        public ChallengesTests()
+        {
+            Engine.Reset();
+            CoreChain.Run();
+        }
 
         [Fact]
         public void StartedChallengeReachesTheGameAndItsCompletionIsKept()

@@ -10,16 +10,21 @@ using CalsaLio.LetterCollection.API.Signals;
 using CalsaLio.LetterCollection.Implementation;
 using CalsaLio.LetterCollection.Implementation.Signals;
 using CalsaLio.LetterCollection.Implementation.View;
-using Game.Tests.Economy;
+using Game.Tests.Core;
 using MoPub;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class LetterQuestTests : CoreAppTests
+    public class LetterQuestTests
     {
-        public LetterQuestTests() => StartApp();
+        public LetterQuestTests()
+        {
+            Engine.Reset();
+            CoreChain.Run();
+        }
 
         private static ILetterQuestModel Quest => Get<ILetterQuestModel>();
 

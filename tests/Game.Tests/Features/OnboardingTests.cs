@@ -2,14 +2,20 @@ using CalsaLio.Core.Signals;
 using CalsaLio.GameplayUI.Config;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Statistics.API;
-using Game.Tests.Economy;
+using Game.Tests.Core;
+using UnityEngine;
 using Xunit;
+using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class OnboardingTests : CoreAppTests
+    public class OnboardingTests
     {
-        public OnboardingTests() => StartApp();
+        public OnboardingTests()
+        {
+            Engine.Reset();
+            CoreChain.Run();
+        }
 
         [Fact]
         public void ElementShowsOnlyOnceItsRuleHoldsAndItsNotificationIsQueuedOnce()

@@ -2,15 +2,20 @@ using System.Collections.Generic;
 using CalsaLio.API;
 using CalsaLio.Leaderboards;
 using CalsaLio.Profile;
-using Game.Tests.Economy;
+using Game.Tests.Core;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class ProfileTests : CoreAppTests
+    public class ProfileTests
     {
-        public ProfileTests() => StartApp();
+        public ProfileTests()
+        {
+            Engine.Reset();
+            CoreChain.Run();
+        }
 
         [Fact]
         public void NicknameChangeIsKeptAndABlankOneKeepsTheOld()

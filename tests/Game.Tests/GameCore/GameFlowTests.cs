@@ -5,18 +5,14 @@ using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using UnityEngine;
+using Game.Tests.Economy;
 using Xunit;
 using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.GameCore
 {
-    public class GameFlowTests
+    public class GameFlowTests : CoreAppTests
     {
-        public GameFlowTests()
-        {
-            Engine.Reset();
-        }
-
         [Fact]
         public void Reading_the_context_builds_each_part_once()
         {

@@ -3,6 +3,7 @@ using System.Reflection;
 using Game.Tests.Core;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.Challenges;
+using H.Games.Rollercoaster.Paths.Parts;
 using UnityEngine;
 
 namespace Game.Tests.GameCore
@@ -27,13 +28,15 @@ namespace Game.Tests.GameCore
         }
 
         /// <summary>
-        /// Adds the challenge to the scene's challenge config and activates it.
+        /// Adds the challenge (with no parts of its own unless given) to the scene's challenge config and
+        /// activates it.
         /// </summary>
         public static void StartChallenge(GameContext context, ChallengeData challenge)
         {
             var config = (ChallengeControllerConfig)typeof(GameContext)
                 .GetField("challengeControllerConfig", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(context);
             challenge.Id = "test";
+            challenge.PartData = challenge.PartData ?? new ChallengePartData();
             config.Challenges = (config.Challenges ?? new ChallengeData[0]).Append(challenge).ToArray();
             context.ChallengeController.ActivateChallenge("test");
         }

@@ -32,7 +32,7 @@ namespace Game.Tests.Purchases
         [Fact]
         public void TheStoreStartsWithTheConfiguredCatalogue()
         {
-            StoreStandIn.SetPrice("com.example.game.vip", 4.99m, "EUR");
+            StoreStandIn.SetPrice("vip", 4.99m, "EUR");
             StartApp();
             var ready = 0;
             HApi.Purchases.OnInitialized += () => ready++;
@@ -112,8 +112,8 @@ namespace Game.Tests.Purchases
         public void ARestoreGrantsEachOwnedProductOnce()
         {
             Application.isEditor = true;
-            StoreStandIn.Own("com.example.game.skin_paid");
-            StoreStandIn.Own("com.example.game.remove_ads");
+            StoreStandIn.Own("skin_paid");
+            StoreStandIn.Own("remove_ads");
             StartApp();
             var restored = new List<string>();
             var unlocked = new List<string>();
@@ -123,7 +123,7 @@ namespace Game.Tests.Purchases
             Engine.Step();
             Engine.Step();
 
-            Assert.Equal(new[] { "skin_paid", "remove_ads" }, restored);
+            Assert.Equal(new[] { "remove_ads", "skin_paid" }, restored);
             Assert.Equal(new[] { "skin_paid" }, unlocked);
             Assert.Equal("skin_0", Economy.GetActiveCustomizationItemID("skin"));
             Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);

@@ -6,6 +6,7 @@ namespace CalsaLio.Utils.UI
     /// <summary>
     /// Raises its RectTransform above its start position, e.g. over an ad banner.
     /// </summary>
+    [RequireComponent(typeof(RectTransform))]
     public class VerticalPositionChanger : View
     {
         private RectTransform rect;

@@ -13,7 +13,7 @@ namespace CalsaLio.LetterCollection.Implementation.View
         private bool isPlaceholder;
 
         /// <summary>
-        /// Writes the letter into both the main and the shadow text; each write also clears
+        /// Writes the letter into both the main and the shadow text; a real letter also clears
         /// placeholder mode.
         /// </summary>
         public void SetLetter(char letter)
@@ -38,8 +38,7 @@ namespace CalsaLio.LetterCollection.Implementation.View
         }
 
         /// <summary>
-        /// Turning the placeholder on blanks the letter, but SetLetter clears the flag again, so
-        /// after this call isPlaceholder ends up false.
+        /// Turning the placeholder on blanks and hides the letter.
         /// </summary>
         public void EnablePlaceholder(bool isEnabled)
         {
@@ -66,7 +65,7 @@ namespace CalsaLio.LetterCollection.Implementation.View
         {
             text.text = letter.ToString();
             // Any real letter leaves placeholder mode, so the text becomes visible below.
-            EnablePlaceholder(false);
+            if (letter != ' ') EnablePlaceholder(false);
             text.gameObject.SetActive(!isPlaceholder);
         }
     }

@@ -19,7 +19,7 @@ namespace CalsaLio.Challenges.Implementation.View.Popup
 		public string ChallengeId { get; private set; }
 
 		/// <summary>
-		/// Shows the screen of the state and hands the challenge id to every popup button.
+		/// Shows the screen of the state.
 		/// </summary>
 		public void Setup(ChallengePopupState state, string challengeId, string description)
 		{
@@ -30,8 +30,6 @@ namespace CalsaLio.Challenges.Implementation.View.Popup
 			failScreen.SetActive(state == ChallengePopupState.Fail);
 			pauseScreen.SetActive(state == ChallengePopupState.Pause);
 			completeScreen.SetActive(state == ChallengePopupState.Complete);
-			foreach (var button in GetComponentsInChildren<ChallengePopupButtonBase>(true))
-				button.ChallengeId = challengeId;
 		}
 	}
 }

@@ -3,10 +3,10 @@ using CalsaLio.Strange;
 namespace CalsaLio.Challenges.Implementation.View.Popup
 {
 	/// <summary>
-	/// Base of the popup buttons; the popup sets the challenge they act on.
+	/// Base of the popup buttons; they act on the challenge of the popup they sit in.
 	/// </summary>
 	public abstract class ChallengePopupButtonBase : HButton
 	{
-		public string ChallengeId { get; set; }
+		public string ChallengeId => GetComponentInParent<ChallengePopup>().ChallengeId;
 	}
 }

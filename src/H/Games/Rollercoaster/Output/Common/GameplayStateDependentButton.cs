@@ -10,7 +10,6 @@ namespace H.Games.Rollercoaster.Output.Common {
     [RequireComponent(typeof(Button))]
     public class GameplayStateDependentButton : MonoBehaviour {
         [SerializeField] private float animationDelay;
-        [SerializeField] private GameplayController gameplayController;
         [SerializeField] protected GameContext gameContext;
 
         private Animator animator;
@@ -22,16 +21,13 @@ namespace H.Games.Rollercoaster.Output.Common {
         }
 
         private void OnEnable() {
-            gameplayController.OnGameStarted += ProcessGameStarted;
+            gameContext.GameStateController.OnStateChanged += ProcessGameStateChanged;
             gameContext.ChallengeController.OnChallengeActivated += HandleChallengeActivated;
         }
 
         private void OnDisable() {
-            if (gameplayController != null) {
-                gameplayController.OnGameStarted -= ProcessGameStarted;
-            }
-
             if (gameContext != null) {
+                gameContext.GameStateController.OnStateChanged -= ProcessGameStateChanged;
                 gameContext.ChallengeController.OnChallengeActivated -= HandleChallengeActivated;
             }
         }
@@ -39,7 +35,8 @@ namespace H.Games.Rollercoaster.Output.Common {
         /// <summary>
         /// Input is cut at once while the hide animation waits animationDelay seconds.
         /// </summary>
-        private void ProcessGameStarted() {
+        private void ProcessGameStateChanged(GameStateEnum state) {
+            if (state != GameStateEnum.Playing) return;
             button.interactable = false;
             StartCoroutine(HideAnimation());
         }

@@ -1,0 +1,161 @@
+using System.Linq;
+using System.Reflection;
+using CalsaLio.API;
+using CalsaLio.Development.API.Models;
+using CalsaLio.Loader;
+using Cinemachine;
+using H.Games.Rollercoaster.Cameras;
+using H.Games.Rollercoaster.Common.Framework;
+using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.Core;
+using H.Games.Rollercoaster.Customizing;
+using H.Games.Rollercoaster.Gameplay;
+using H.Games.Rollercoaster.Gameplay.Challenges;
+using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Config;
+using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Game;
+using H.Games.Rollercoaster.MagneticPowerUp.Scripts.View;
+using H.Games.Rollercoaster.Maths;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using Game.Tests.Economy;
+using Xunit;
+using static Game.Tests.Core.CoreChain;
+
+namespace Game.Tests.GameCore
+{
+    public class GamePartsTests : CoreAppTests
+    {
+        private static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+        [Fact]
+        public void The_developer_actions_turn_a_death_into_a_continue_add_score_and_chromakey_hides_its_objects()
+        {
+            SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                if (scene.name == SceneName.GAMEPLAY) new GameObject("Sign").AddComponent<ChromakeyObject>();
+            };
+            var context = GameScene.Run();
+            var actions = Get<IDevCustomActionsModel>().GetCustomActions();
+
+            actions.Single(a => a.Key.Trim() == "Always continue").Value();
+            actions.Single(a => a.Key.Trim() == "Score +100").Value();
+            GameScene.Tap();
+            context.PlayerHealthController.Kill();
+            HApi.Development.SwitchChromakeyState(Color.white, true);
+
+            Assert.Equal(GameStateEnum.ContinueIdle, context.GameStateController.State);
+            Assert.Equal(100, context.ScoreController.Score);
+            Assert.False(Object.FindObjectOfType<ChromakeyObject>(true).gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void The_framework_wrapper_keeps_custom_saves_and_coins_and_serves_the_configs()
+        {
+            GameScene.Run();
+            var framework = new FrameworkWrapper(ScriptableObject.CreateInstance<FrameworkWrapperConfig>());
+            int coins = framework.SoftCurrency;
+
+            framework.AddSoftCurrency(5);
+            framework.Save(new MagnetPowerUpData { GamesCount = 7 });
+
+            Assert.Equal(coins + 5, HApi.Economy.GetSoftCurrency());
+            Assert.Equal(7, framework.Load<MagnetPowerUpData>().GamesCount);
+            var config = ScriptableObject.CreateInstance<MagnetPowerUpConfig>();
+            Assert.Same(HApi.Utils.GetConfig<MagnetPowerUpConfig>(), framework.GetConfig(config));
+        }
+
+        [Fact]
+        public void The_camera_zooms_out_with_speed_and_tilts_during_a_tilting_challenge()
+        {
+            var context = GameScene.Run();
+            var zoom = Object.FindObjectOfType<CameraDistanceController>();
+            var lens = zoom.GetComponent<CinemachineVirtualCamera>();
+            float size = lens.m_Lens.OrthographicSize;
+
+            Field<Rigidbody2D>(zoom, "targetBody").velocity = new Vector2(30, 0);
+            var tilt = ScriptableObject.CreateInstance<CameraRotatorConfig>();
+            tilt.TargetAngleRange = new FloatRange { Min = 10, Max = 10 };
+            tilt.UpdateAngleInterval = 0.1f;
+            tilt.MinUpdateAngleDiff = 1;
+            tilt.RotationSpeed = 4;
+            GameScene.StartChallenge(context, new ChallengeData { CameraRotatorConfig = tilt });
+            Engine.Run(1);
+
+            Assert.True(lens.m_Lens.OrthographicSize > size);
+            Assert.Equal(4, lens.m_Lens.Dutch);
+        }
+
+        [Fact]
+        public void The_magnet_trial_ends_after_its_games()
+        {
+            var context = GameScene.Run();
+            var magnet = context.MagnetPowerUpController;
+            var states = context.GameStateController;
+
+            states.StartGame();
+            states.EndGame();
+            Assert.True(magnet.IsTrial);
+            for (int i = 0; i < 2; i++)
+            {
+                states.StartGame();
+                states.EndGame();
+            }
+
+            Assert.True(magnet.IsTrial);
+            states.StartGame();
+            states.EndGame();
+            Assert.False(magnet.IsActive);
+            Assert.True(magnet.CanShowPurchaseBanner);
+        }
+
+        [Fact]
+        public void The_magnet_pulls_while_playing_on_its_trial_only()
+        {
+            var context = GameScene.Run();
+            var effect = Field<GameObject>(Object.FindObjectOfType<Magnet>(), "magnetEffect");
+
+            GameScene.Tap();
+            Assert.False(effect.activeSelf);
+
+            context.GameStateController.EndGame();
+            context.GameStateController.StartGame();
+            Assert.True(effect.activeSelf);
+        }
+
+        [Fact]
+        public void The_magnet_button_opens_the_buy_panel_and_a_paid_purchase_owns_the_magnet()
+        {
+            var context = GameScene.Run();
+            var panel = Object.FindObjectOfType<MagnetPanelView>();
+
+            Object.FindObjectOfType<MagnetButtonView>().MyButton.Click();
+            Assert.True(panel.GetComponent<Animator>().GetBool("shown"));
+            Field<UnityEngine.UI.Button>(panel, "actionButton").Click();
+            StoreStandIn.Pay();
+            Engine.Step();
+
+            Assert.False(panel.GetComponent<Animator>().GetBool("shown"));
+            Assert.True(context.MagnetPowerUpController.IsPurchased);
+        }
+
+        [Fact]
+        public void A_bought_vip_subscription_owns_the_magnet_now_and_after_a_restart()
+        {
+            var context = GameScene.Run();
+
+            context.VipSubscriptionController.StartPurchase();
+            StoreStandIn.Pay();
+            Engine.Step();
+            Assert.True(context.MagnetPowerUpController.IsPurchased);
+
+            HApi.Gameplay.RestartGame();
+            Engine.Run(1);
+            var restarted = Object.FindObjectOfType<GameContext>();
+
+            Assert.NotSame(context, restarted);
+            Assert.Equal(VipSubscriptionControllerStateEnum.Used, restarted.VipSubscriptionController.State);
+        }
+    }
+}
