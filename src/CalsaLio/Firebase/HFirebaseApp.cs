@@ -4,7 +4,7 @@ namespace CalsaLio.Firebase
 	using UnityEngine;
 
 	/// <summary>
-	/// The game's Firebase app, made once from the production settings of the config.
+	/// Makes the game's Firebase app from the production settings of the config.
 	/// </summary>
 	public static class HFirebaseApp
 	{
@@ -13,7 +13,7 @@ namespace CalsaLio.Firebase
 		/// </summary>
 		public static void Create(FirebaseConfig config)
 		{
-			if (config == null || config.production == null || string.IsNullOrEmpty(config.production.databaseURL))
+			if (config == null || string.IsNullOrEmpty(config.production?.databaseURL))
 			{
 				Debug.LogWarning("[Firebase] No Firebase project configured; the app is not created.");
 				return;

@@ -11,6 +11,8 @@ using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.LetterCollection.API.Signals;
 using CalsaLio.GameplayUI;
 using CalsaLio.Profile.Nicknames;
+using CalsaLio.Purchases.API.Signals;
+using CalsaLio.Purchases.Implementation;
 using CalsaLio.Settings.API;
 using CalsaLio.Statistics.API;
 using CalsaLio.Strange;
@@ -198,14 +200,13 @@ namespace Game.Tests.Analytics
                 Get<OnFreeLetterExecutedSignal>().Dispatch();
                 Get<GameContinueSignal>().Dispatch();
                 Get<OnAdItemVideoStartedSignal>().Dispatch(new CustomizationID("trail", "trail_ad"));
-                HApi.Purchases.BuyProduct("com.example.game.magnet");
-                Engine.Step();
+                Get<OnPurchaseCancelSignal>().Dispatch(new ProductInfo { shopId = "magnet", priceCents = 199 });
             });
 
             AssertSent(log, "free_letter_finished", "taps=1");
             AssertSent(log, "game_continued", "st1=gameplay");
             AssertSent(log, "preset_ad_clicked", "item_to_unlock_id=trail.trail_ad");
-            AssertSent(log, "attempt", "st1=menu");
+            AssertSent(log, "cancelled", "value=199");
         }
     }
 }

@@ -1,7 +1,9 @@
 using System.Reflection;
 using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
+using CalsaLio.Strange;
 using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Contexts;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using UnityEngine;
@@ -20,6 +22,8 @@ namespace Game.Tests.GameCore
             string log = Log(() => context = GameScene.Run());
 
             Assert.DoesNotContain("Exception", log);
+            Assert.NotNull(HContext.GetContext<GameCanvasContext>());
+            Assert.NotNull(HContext.GetContext<PaidItemsContext>().OnPurchaseSuccessSignal);
             foreach (PropertyInfo property in typeof(GameContext).GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
             {
                 object first = property.GetValue(context);

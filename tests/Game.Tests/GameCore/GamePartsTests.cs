@@ -67,14 +67,15 @@ namespace Game.Tests.GameCore
         }
 
         [Fact]
-        public void The_camera_zooms_out_with_speed_and_tilts_during_a_tilting_challenge()
+        public void The_camera_zooms_out_with_speed_looks_ahead_and_tilts_during_a_tilting_challenge()
         {
             var context = GameScene.Run();
             var zoom = Object.FindObjectOfType<CameraDistanceController>();
             var lens = zoom.GetComponent<CinemachineVirtualCamera>();
             float size = lens.m_Lens.OrthographicSize;
 
-            Field<Rigidbody2D>(zoom, "targetBody").velocity = new Vector2(30, 0);
+            var body = Field<Rigidbody2D>(zoom, "targetBody");
+            body.velocity = new Vector2(30, 0);
             var tilt = ScriptableObject.CreateInstance<CameraRotatorConfig>();
             tilt.TargetAngleRange = new FloatRange { Min = 10, Max = 10 };
             tilt.UpdateAngleInterval = 0.1f;
@@ -84,6 +85,7 @@ namespace Game.Tests.GameCore
             Engine.Run(1);
 
             Assert.True(lens.m_Lens.OrthographicSize > size);
+            Assert.True(Object.FindObjectOfType<FakeTarget>().transform.position.x > body.transform.position.x + 2);
             Assert.Equal(4, lens.m_Lens.Dutch);
         }
 
@@ -111,7 +113,7 @@ namespace Game.Tests.GameCore
         }
 
         [Fact]
-        public void The_magnet_pulls_while_playing_on_its_trial_only()
+        public void The_magnet_switches_on_while_playing_on_its_trial_only()
         {
             var context = GameScene.Run();
             var effect = Field<GameObject>(Object.FindObjectOfType<Magnet>(), "magnetEffect");
@@ -127,6 +129,7 @@ namespace Game.Tests.GameCore
         [Fact]
         public void The_magnet_button_opens_the_buy_panel_and_a_paid_purchase_owns_the_magnet()
         {
+            Application.isEditor = true;
             var context = GameScene.Run();
             var panel = Object.FindObjectOfType<MagnetPanelView>();
 
@@ -143,6 +146,7 @@ namespace Game.Tests.GameCore
         [Fact]
         public void A_bought_vip_subscription_owns_the_magnet_now_and_after_a_restart()
         {
+            Application.isEditor = true;
             var context = GameScene.Run();
 
             context.VipSubscriptionController.StartPurchase();

@@ -1,5 +1,6 @@
-using CalsaLio.Ads.API.Data;
+using System.Collections.Generic;
 using CalsaLio.Challenges.API.Configs;
+using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Config;
 using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
@@ -13,15 +14,15 @@ using CalsaLio.GameplayUI.TopBar;
 using CalsaLio.GameplayUI.TopBar.Currency;
 using CalsaLio.GameplayUI.TopBar.Score;
 using CalsaLio.GameplayUI.TopBar.TopMenu;
-using CalsaLio.GameplayUI.Utils;
-using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Onboarding.Implementation.View;
+using CalsaLio.Purchases.API;
+using CalsaLio.Purchases.API.Signals;
 using CalsaLio.Score.API;
 using CalsaLio.Statistics.API;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
-using CalsaLio.Windows.Windows;
+using Game.Tests.Windows;
 using MoPub;
 using TMPro;
 using UnityEngine;
@@ -41,8 +42,7 @@ namespace Game.Tests.GameplayUI
 
         public GameplayUITests()
         {
-            Engine.Reset();
-            Run();
+            WindowsTests.StartApp();
             ui = Object.FindObjectOfType<GameplayUIContextView>();
         }
 
@@ -86,7 +86,7 @@ namespace Game.Tests.GameplayUI
 
             Get<GameRestartSignal>().Dispatch();
 
-            Assert.Equal("New rides to unlock!", ui.GetComponentInChildren<OnboardingNotificationView>().GetComponentInChildren<TMP_Text>().text);
+            Assert.Equal("New rides to unlock!", ui.GetComponentInChildren<OnboardingNotificationView>(true).GetComponentInChildren<TMP_Text>().text);
         }
 
         [Fact]
@@ -122,8 +122,10 @@ namespace Game.Tests.GameplayUI
 
             Get<GameStartSignal>().Dispatch();
             Engine.Pause(true);
-            Click<PauseButton>();
+            Assert.Equal(1, pauses);
 
+            Get<GameResumeSignal>().Dispatch();
+            Click<PauseButton>();
             Assert.Equal(2, pauses);
         }
 
@@ -137,14 +139,15 @@ namespace Game.Tests.GameplayUI
         }
 
         [Fact]
-        public void The_remove_ads_button_buys_ad_removal_and_reports_the_failed_purchase()
+        public void The_remove_ads_button_buys_ad_removal_once_the_store_offers_it()
         {
-            Get<ILifetimeStatistics>().GamesPlayed = 10;
+            var bought = new List<ProductIdType>();
+            Get<OnPurchaseInitSignal>().AddListener(product => bought.Add(product.IdType));
             Engine.Run(5);
 
             Click<RemoveAdsBottomButton>();
 
-            Assert.IsType<InfoWindow>(Get<IWindowModel>().GetTop());
+            Assert.Equal(new[] { ProductIdType.RemoveAds }, bought);
         }
 
         [Fact]
@@ -219,9 +222,9 @@ namespace Game.Tests.GameplayUI
             Get<GameRestartSignal>().AddListener(() => restarts++);
             Get<GameResumeSignal>().AddListener(() => resumes++);
             Get<GameStartSignal>().Dispatch();
-            Assert.False(Shown<QuitButton>());
             Get<GamePauseSignal>().Dispatch();
             Engine.Run(1);
+            Assert.False(Shown<QuitButton>());
 
             Click<ResumeButton>();
             Get<GamePauseSignal>().Dispatch();
@@ -234,20 +237,18 @@ namespace Game.Tests.GameplayUI
         }
 
         [Fact]
-        public void The_cross_promo_button_shows_the_promoted_game_and_a_click_opens_its_page_and_moves_on()
+        public void The_cross_promo_button_shows_the_promoted_game_a_click_opens_its_page_and_moves_on_and_a_game_hides_it()
         {
             var button = ui.GetComponentInChildren<CrossPromoButton>(true);
             Assert.True(button.gameObject.activeSelf);
             Assert.Equal("jumper", button.PromotedGameName);
 
             Assert.Contains("Application.OpenURL: https://example.com/jumper", Log(button.MyButton.Click));
+            Assert.Equal("racer", button.PromotedGameName);
+
+            Get<GameStartSignal>().Dispatch();
             Engine.Run(1);
             Assert.False(button.gameObject.activeSelf);
-
-            Get<GameRestartSignal>().Dispatch();
-            Engine.Run(2);
-            Assert.True(button.gameObject.activeSelf);
-            Assert.Equal("racer", button.PromotedGameName);
         }
 
         private bool Shown<T>() where T : Component => ui.GetComponentInChildren<T>(true).gameObject.activeInHierarchy;

@@ -1,6 +1,8 @@
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
+using System.Linq;
 using CalsaLio.API;
+using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Utils.Extensions;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.API.Signals;
@@ -159,6 +161,10 @@ namespace Game.Tests.Output
         {
             var tutorial = Find<H.Games.Rollercoaster.Output.Misc.TutorialController>().transform.FindDeepChild("tutorial").gameObject;
             var particles = Find<ChallengeParticles>().GetComponentInChildren<ParticleSystem>(true);
+            Find<ChallengesButton>().transform.position = new Vector3(0f, 321f);
+            Engine.Step();
+            System.Console.WriteLine("DBG " + Find<ChallengesButton>().GetComponent<RectTransform>() + " arrows " + string.Join(",", Object.FindObjectsOfType<InvitationArrow>().Select(a => a.transform.parent.name + ":" + a.gameObject.activeInHierarchy + ":" + a.transform.position.y)) + " state " + context.GameStateController.State);
+            Assert.Equal(321f, Find<InvitationArrow>().transform.position.y);
 
             context.ChallengeController.ActivateChallenge("challenge_3");
             context.ChallengeController.OnChallengeCompleted();

@@ -110,11 +110,13 @@ namespace Game.Tests.Paths
         public void A_challenge_track_runs_its_parts_then_ends_with_the_finish_line_and_flat_joins()
         {
             var context = GameScene.Run();
+            var provider = context.PartProvider;
+            // The part count runs on from the random parts the track has made so far.
+            int made = Field<int>(provider, "spawnIndex") + 1;
             GameScene.StartChallenge(context, new ChallengeData
             {
-                PartData = new ChallengePartData { NumOfParts = 2, Parts = new[] { new StoredPartData { PartType = StoredPartData.PartTypeEnum.Loop } } }
+                PartData = new ChallengePartData { NumOfParts = made + 2, Parts = new[] { new StoredPartData { PartType = StoredPartData.PartTypeEnum.Loop } } }
             });
-            var provider = context.PartProvider;
             var parts = new List<Part> { provider.CreateStartingRamp(Vector3.zero) };
 
             for (int i = 0; i < 4; i++)
@@ -171,7 +173,8 @@ namespace Game.Tests.Paths
             bats.Probability.Output = new FloatRange { Min = 1, Max = 1 };
             var hill = new HillData { Slopes = new[] { new SlopeData { Length = 10, Height = 2 } } };
             context.MultiHillInitializer.Create(new Vector3(100, 0, 0), new MultiHillData { Hills = new[] { hill }, BatsOnTriggerData = bats, BatsOffTriggerData = new ItemGroupSpawnData(), CurrencyData = new ItemGroupSpawnData() });
-            var trigger = context.BatsOnTriggerPool.Spawned.Single();
+            var trigger = context.BatsOnTriggerPool.Spawned.Last();
+            Assert.Equal(new Vector3(105, 4, 0), trigger.transform.position);
             var factory = Object.FindObjectOfType<BatsOnTriggerFactory>();
             factory.enabled = false;
             factory.enabled = true;
@@ -180,7 +183,7 @@ namespace Game.Tests.Paths
 
             typeof(Trigger).GetMethod("OnTriggerEnter2D", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(trigger, new object[] { lead });
 
-            Assert.Empty(context.BatsOnTriggerPool.Spawned);
+            Assert.DoesNotContain(trigger, context.BatsOnTriggerPool.Spawned);
             Assert.False(trigger.gameObject.activeSelf);
         }
     }

@@ -58,11 +58,19 @@ namespace Game.Tests.Windows
 
         public WindowsTests()
         {
+            StartApp();
+            windows = Get<IWindowModel>();
+        }
+
+        /// <summary>
+        /// A fresh program run from Splash.
+        /// </summary>
+        internal static void StartApp()
+        {
             Engine.Reset();
             // PurchasesModel keeps its store connection in a static field (it outlives a model); a new app has none.
             typeof(PurchasesModel).GetField("storeController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Run();
-            windows = Get<IWindowModel>();
         }
 
         [Fact]
@@ -155,7 +163,7 @@ namespace Game.Tests.Windows
             var economy = Get<IEconomyModel>();
             ShowBottomBar();
             Click<CustomizationButton>();
-            var gift = Top<CustomizationWindow>().GetComponentInChildren<RetentionBonusButton>();
+            var gift = AddView<RetentionBonusButton>(Top<CustomizationWindow>());
 
             gift.MyButton.Click();
             Assert.Equal(0, economy.SoftCurrency);

@@ -29,15 +29,13 @@ namespace CalsaLio.Economy.ContextBinding
             injectionBinder.Bind<ICurrencyBonusModel>().To<CurrencyBonusModel>().ToSingleton().CrossContext();
             injectionBinder.Bind<IAdItemsModel>().To<AdItemsModel>().ToSingleton().CrossContext();
 
-            // signals
+            // signals (CollectCurrencyBonusSignal and RetentionBonusCollectedSignal are bound by CoreContext)
             injectionBinder.Bind<OnSoftCurrencySignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnCustomizationUnlockedSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnCustomizationActivatedSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnCustomizationUnlockFailedSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<RetentionBonusTimerUpdateSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<RetentionBonusChangedSignal>().ToSingleton().CrossContext();
-            injectionBinder.Bind<RetentionBonusCollectedSignal>().ToSingleton().CrossContext();
-            injectionBinder.Bind<CollectCurrencyBonusSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnCurrencyBonusStatusSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnAdItemVideoStartedSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<OnAdItemVideoCompletedSignal>().ToSingleton().CrossContext();

@@ -6,13 +6,12 @@ using UnityEngine;
 namespace CalsaLio.Economy.Customization
 {
 	/// <summary>
-	/// Window listing the customization items, with the retention gift button.
+	/// Window listing the customization items.
 	/// </summary>
 	public class CustomizationWindow : Window
 	{
 		[SerializeField] private CustomizationItemButton itemPrefab;
 		[SerializeField] private Transform itemsRoot;
-		[SerializeField] private RetentionBonusButton retentionBonusButton;
 
 		public readonly List<CustomizationItemButton> Items = new List<CustomizationItemButton>();
 

@@ -1,3 +1,4 @@
+using System;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
 using CalsaLio.GameplayUI.Config;
@@ -5,7 +6,6 @@ using CalsaLio.GameplayUI.Content.Continue;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Onboarding.Implementation.Models;
 using CalsaLio.Strange;
-using System;
 
 namespace CalsaLio.GameplayUI.Utils
 {

@@ -6,8 +6,8 @@ using UnityEngine.Events;
 namespace H.Games.Rollercoaster.Gameplay
 {
     /// <summary>
-    /// The VIP subscription: enabled and priced by its remote config, bought when the store reports
-    /// the subscription active at start or a purchase of it completes.
+    /// The VIP subscription: enabled and priced by its remote config, bought while the store reports
+    /// the subscription active or once a purchase of it completes.
     /// </summary>
     public class VipSubscriptionController : IVipSubscriptionController
     {
@@ -15,15 +15,19 @@ namespace H.Games.Rollercoaster.Gameplay
         public UnityAction OnSubscriptionDeactivated { get; set; }
 
         private readonly VipSubscriptionConfig config;
+        private bool? purchased;
 
         public VipSubscriptionController(VipSubscriptionConfig config, IFrameworkWrapper framework)
         {
             this.config = config;
-            IsPurchased = HApi.Purchases.GetSubscriptionStatus(config.PurchaseId) == SubscriptionStatus.Active;
         }
 
         public bool IsEnabled => config.IsEnabled;
-        public bool IsPurchased { get; private set; }
+        /// <summary>
+        /// The store's subscription state (read live, as the store may start after this) until a
+        /// purchase completes or returns here.
+        /// </summary>
+        public bool IsPurchased => purchased ?? HApi.Purchases.GetSubscriptionStatus(PurchaseId) == SubscriptionStatus.Active;
         public string PurchaseId => config.PurchaseId;
         public int PassengersBonusLevel => config.PassengersBonusLevel;
 
@@ -39,13 +43,13 @@ namespace H.Games.Rollercoaster.Gameplay
 
         public void CompletePurchase()
         {
-            IsPurchased = true;
+            purchased = true;
             OnSubscriptionActivated?.Invoke();
         }
 
         public void ReturnPurchase()
         {
-            IsPurchased = false;
+            purchased = false;
             OnSubscriptionDeactivated?.Invoke();
         }
     }

@@ -1,3 +1,4 @@
+using H.Games.Rollercoaster.Common.Accelerations;
 using H.Games.Rollercoaster.Common.Analytics;
 using H.Games.Rollercoaster.Configs;
 using CalsaLio.API;

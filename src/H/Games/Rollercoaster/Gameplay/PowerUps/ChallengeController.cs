@@ -313,9 +313,6 @@ namespace H.Games.Rollercoaster.Gameplay.Challenges
                     if (OnTimeUpdated != null)
                         OnTimeUpdated(Time);
                 }
-
-                if (OnChallengeContinued != null)
-                    OnChallengeContinued();
             }
         }
 

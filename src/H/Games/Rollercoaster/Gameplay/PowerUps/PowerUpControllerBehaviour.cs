@@ -2,7 +2,6 @@ using System.Collections;
 using H.Games.Rollercoaster.Common.Analytics;
 using H.Games.Rollercoaster.Common.Wrappers;
 using H.Games.Rollercoaster.Context;
-using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Gameplay.Common;
 using H.Games.Rollercoaster.Output;
