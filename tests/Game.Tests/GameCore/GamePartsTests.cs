@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using CalsaLio.API;
 using CalsaLio.Development.API.Models;
 using CalsaLio.Loader;
@@ -21,14 +20,12 @@ using UnityEngine.SceneManagement;
 using Game.Tests.Economy;
 using Xunit;
 using static Game.Tests.Core.CoreChain;
+using static Game.Tests.GameCore.GameScene;
 
 namespace Game.Tests.GameCore
 {
     public class GamePartsTests : CoreAppTests
     {
-        private static T Field<T>(object target, string name) =>
-            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-
         [Fact]
         public void The_developer_actions_turn_a_death_into_a_continue_add_score_and_chromakey_hides_its_objects()
         {

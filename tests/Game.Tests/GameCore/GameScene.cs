@@ -28,13 +28,18 @@ namespace Game.Tests.GameCore
         }
 
         /// <summary>
+        /// A private serialized field of the object, as the scene wired it.
+        /// </summary>
+        public static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+        /// <summary>
         /// Adds the challenge (with no parts of its own unless given) to the scene's challenge config and
         /// activates it.
         /// </summary>
         public static void StartChallenge(GameContext context, ChallengeData challenge)
         {
-            var config = (ChallengeControllerConfig)typeof(GameContext)
-                .GetField("challengeControllerConfig", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(context);
+            var config = Field<ChallengeControllerConfig>(context, "challengeControllerConfig");
             challenge.Id = "test";
             challenge.PartData = challenge.PartData ?? new ChallengePartData();
             config.Challenges = (config.Challenges ?? new ChallengeData[0]).Append(challenge).ToArray();

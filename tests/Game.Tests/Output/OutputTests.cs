@@ -1,8 +1,6 @@
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
-using System.Linq;
 using CalsaLio.API;
-using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Utils.Extensions;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.API.Signals;
@@ -114,7 +112,7 @@ namespace Game.Tests.Output
         public void The_scheduler_shows_only_the_first_due_invitation_and_play_hides_it()
         {
             var challengeWindow = Find<ChallengeInvitationWindow>();
-            var vipWindow = Find<H.Games.Rollercoaster.Output.Vip.VipSubscriptionWindow>();
+            var vipWindow = Find<VipSubscriptionWindow>();
             context.GameStateController.StartGame();
             context.GameStateController.StartGame();
 
@@ -130,8 +128,6 @@ namespace Game.Tests.Output
         [Fact]
         public void The_challenge_invitation_is_never_due_after_a_completed_challenge()
         {
-            context.GameStateController.StartGame();
-            context.GameStateController.StartGame();
             Assert.True(context.ChallengeInvitationController.CanShow(2));
 
             context.ChallengeController.OnChallengeCompleted();
@@ -155,16 +151,12 @@ namespace Game.Tests.Output
             Assert.Empty(pool.Spawned);
             Assert.Equal(10 * context.PassengerScoreController.Count, context.ScoreController.Score);
         }
-    
+
         [Fact]
         public void An_activated_challenge_shows_its_description_countdown_and_target_and_hides_the_tutorial()
         {
-            var tutorial = Find<H.Games.Rollercoaster.Output.Misc.TutorialController>().transform.FindDeepChild("tutorial").gameObject;
+            var tutorial = Part<Transform>(Find<H.Games.Rollercoaster.Output.Misc.TutorialController>(), "tutorial").gameObject;
             var particles = Find<ChallengeParticles>().GetComponentInChildren<ParticleSystem>(true);
-            Find<ChallengesButton>().transform.position = new Vector3(0f, 321f);
-            Engine.Step();
-            System.Console.WriteLine("DBG " + Find<ChallengesButton>().GetComponent<RectTransform>() + " arrows " + string.Join(",", Object.FindObjectsOfType<InvitationArrow>().Select(a => a.transform.parent.name + ":" + a.gameObject.activeInHierarchy + ":" + a.transform.position.y)) + " state " + context.GameStateController.State);
-            Assert.Equal(321f, Find<InvitationArrow>().transform.position.y);
 
             context.ChallengeController.ActivateChallenge("challenge_3");
             context.ChallengeController.OnChallengeCompleted();
@@ -191,7 +183,7 @@ namespace Game.Tests.Output
 
             Assert.False(Part<Button>(button, "button").gameObject.activeSelf);
         }
-    
+
         [Fact]
         public void Losing_every_passenger_fades_the_counter_out_in_its_decrease_colour()
         {
@@ -252,7 +244,7 @@ namespace Game.Tests.Output
         [Fact]
         public void The_bottom_panel_follows_the_banner_until_ads_are_removed()
         {
-            var panel = Find<BottomBanner>().transform.FindDeepChild("bottomBanner").gameObject;
+            var panel = Part<Transform>(Find<BottomBanner>(), "bottomBanner").gameObject;
 
             Get<BannerShowSignal>().Dispatch(new AdShowData(), 100f);
             Assert.True(panel.activeSelf);

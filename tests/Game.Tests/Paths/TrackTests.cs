@@ -16,20 +16,12 @@ using H.Games.Rollercoaster.Paths.Triggers;
 using UnityEngine;
 using Game.Tests.Economy;
 using Xunit;
+using static Game.Tests.GameCore.GameScene;
 
 namespace Game.Tests.Paths
 {
     public class TrackTests : CoreAppTests
     {
-        private static T Field<T>(object target, string name)
-        {
-            for (System.Type type = target.GetType(); ; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null) return (T)field.GetValue(target);
-            }
-        }
-
         private static void AssertJoined(List<Part> parts)
         {
             for (int i = 1; i < parts.Count; i++)

@@ -12,6 +12,7 @@ using CalsaLio.Challenges.Implementation.View.Popup.Pause;
 using CalsaLio.Challenges.Implementation.View.Popup.Start;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy;
+using CalsaLio.Economy.AdItems.API;
 using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.Economy.Customization;
 using CalsaLio.Feedback.API;
@@ -155,6 +156,11 @@ namespace Game.Tests.Windows
 
             Item("skin_0").MyButton.Click();
             Assert.Equal("skin_0", economy.GetActiveCustomizationItemID("skin"));
+
+            AdNetwork.Fill("AdItem");
+            Item("trail_ad").MyButton.Click();
+            AdNetwork.Close(AdEnd.Finished);
+            Assert.Equal(1, Get<IAdItemsModel>().GetWatchedAdsCount(Item("trail_ad").Id));
         }
 
         [Fact]
