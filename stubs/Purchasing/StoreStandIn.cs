@@ -32,9 +32,6 @@ namespace UnityEngine.Purchasing
             currency = isoCurrencyCode;
         }
 
-        /// <summary>Stand-in only: the product (by its store id, the config's shopId) was bought before on this account; initialize delivers it again.</summary>
-        public static void Own(string id) => owned.Add(id);
-
         /// <summary>Stand-in only: the buyer pays the purchase in progress; the store hands it to ProcessPurchase.</summary>
         public static void Pay()
         {

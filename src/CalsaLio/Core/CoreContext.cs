@@ -56,7 +56,6 @@ namespace CalsaLio.Core
 	/// <summary>
 	/// The root context of the Core scene, made first: it binds the models and signals the other
 	/// contexts share, runs each area's bind and init commands, then loads GameplayUI and Gameplay.
-	/// Each area adds its lines in its own section below.
 	/// </summary>
 	public class CoreContext : HContext
 	{
@@ -69,7 +68,7 @@ namespace CalsaLio.Core
 			Debug.Log("[CoreContext] mapBindings()");
 
 			// Cross-context models and services.
-			// --- F-core (core flow, score, statistics, save, audio, config) ---
+			// Core
 			injectionBinder.Bind<IGameEndModel>().To<GameEndModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<ISessionStatistics>().To<SessionStatisticsModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<ILifetimeStatistics>().To<LifetimeStatisticsModel>().ToSingleton().CrossContext();
@@ -82,8 +81,7 @@ namespace CalsaLio.Core
 			injectionBinder.Bind<IAudioPlayerModel>().To<AudioPlayerModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IConfigService>().To<ConfigProxyService>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IRemoteConfigService>().To<RemoteConfigService>().ToSingleton().CrossContext();
-			// --- F-econ (economy, purchases) ---
-			// --- F-ads (ads, challenges, letters, onboarding, profile, leaderboards) ---
+			// Ads and features
 			injectionBinder.Bind<IFullscreenAdsProviderService>().To<MopubFullscreenAdsService>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IBannerAdsProviderService>().To<MopubBannerAdsService>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IAdsEnabledModel>().To<AdsEnabledModel>().ToSingleton().CrossContext();
@@ -96,14 +94,13 @@ namespace CalsaLio.Core
 			injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<AvatarsFactory>().ToValue(Object.FindObjectOfType<AvatarsFactory>()).CrossContext();
 			injectionBinder.Bind<ILeaderboardModel>().To<LeaderboardModel>().ToSingleton().CrossContext();
-			// --- F-winui (windows, gameplay UI) ---
+			// Windows and gameplay UI
 			injectionBinder.Bind<IContinueTimerModel>().To<ContinueTimerModel>().ToSingleton().CrossContext();
-			// --- F-analytics (analytics, API, development, firebase, auth) ---
+			// Analytics, development, auth
 			injectionBinder.Bind<IAuthService>().To<AuthService>().ToSingleton().CrossContext();
-			// --- G-core / G-play / G-out (game) ---
 
 			// Cross-context signals, bound before any context binds commands to them.
-			// --- F-core ---
+			// Core
 			CrossContextSignal<GameStartSignal>();
 			CrossContextSignal<GameEndSignal>();
 			CrossContextSignal<GameLostSignal>();
@@ -117,10 +114,11 @@ namespace CalsaLio.Core
 			CrossContextSignal<CurrentLevelChangeSignal>();
 			CrossContextSignal<UpdateBestScoreSignal>();
 			CrossContextSignal<OnConfigChangeSignal>();
-			// --- F-econ ---
-			// --- F-ads ---
+			// Ads and features
 			CrossContextSignal<OnAdShowSignal>();
 			CrossContextSignal<OnAdCompleteSignal>();
+			CrossContextSignal<OnAdClickSignal>();
+			CrossContextSignal<BannerClickSignal>();
 			CrossContextSignal<BannerShowSignal>();
 			CrossContextSignal<BannerHideSignal>();
 			CrossContextSignal<ShowCustomAdSignal>();
@@ -139,108 +137,89 @@ namespace CalsaLio.Core
 			CrossContextSignal<AvatarChangedSignal>();
 			CrossContextSignal<NicknameChangedSignal>();
 			CrossContextSignal<OnLeaderboardChangeSignal>();
-			// --- F-winui ---
+			// Windows and gameplay UI
 			CrossContextSignal<OnContinueStartSignal>();
 			CrossContextSignal<OnContinueUpdateSignal>();
 			CrossContextSignal<OnContinueCompleteSignal>();
 			CrossContextSignal<ToggleTopBarVisibilitySignal>();
-			// --- F-analytics ---
+			// Analytics, development, auth
 			CrossContextSignal<CollectCurrencyBonusSignal>();
 			CrossContextSignal<RetentionBonusCollectedSignal>();
-			// --- G-core / G-play / G-out ---
 
 			// Bind commands, run in this order when the context maps.
 			commandBinder.Bind<HMapContextBindingsSignal>()
-				// --- F-core ---
+				// Core
 				.To<BindScoreCommand>()
-				// --- F-econ ---
+				// Economy and purchases
 				.To<BindEconomyCommand>()
 				.To<BindPaidItemsCommand>()
 				.To<BindPurchasesCommand>()
-				// --- F-ads ---
+				// Ads and features
 				.To<BindOnboardingCommand>()
-				// --- F-winui ---
-				// --- F-analytics ---
+				// Analytics, development, auth
 				.To<BindAnalyticsCommand>()
 				.To<BindDevelopmentCommand>()
-				// --- G-core / G-play / G-out ---
 				.InSequence();
 
 			// Init commands, run in this order once every context binding exists.
 			commandBinder.Bind<HPostContextBindingsSignal>()
-				// --- F-core (configs first: the other inits read them) ---
+				// Core (configs first: the other inits read them)
 				.To<InitConfigCommand>()
 				.To<InitAudioSettingsCommand>()
 				.To<InitStatisticsCommand>()
-				// --- F-econ (economy before purchases: restored items unlock into the loaded save) ---
+				// Economy and purchases (economy before purchases: restored items unlock into the loaded save)
 				.To<InitEconomyCommand>()
 				.To<InitPurchasesCommand>()
-				// --- F-ads (onboarding last: its rules read the others) ---
+				// Ads and features (onboarding last: its rules read the others)
 				.To<InitAdsCommand>()
 				.To<InitChallengesCommand>()
 				.To<InitLetterQuestCommand>()
 				.To<InitProfileCommand>()
 				.To<InitLeaderboardCommand>()
 				.To<InitOnboardingModelCommand>()
-				// --- F-winui ---
+				// Windows and gameplay UI
 				.To<InitContinueTimerCommand>()
-				// --- F-analytics ---
+				// Analytics, development, auth
 				.To<CreateFirebaseAppCommand>()
 				.To<InitAuthCommand>()
 				.To<InitAnalyticsCommand>()
 				.To<OnAppStartAnalyticsEventCommand>()
 				.To<AddBannerActions>()
-				// --- G-core / G-play / G-out ---
-				// --- F-core (keep last: HApi, then the scenes) ---
+				// Core (keep last: HApi, then the scenes)
 				.To<InitHApiCommand>()
 				.To<LoadGameplayUICommand>()
 				.To<LoadGameplayCommand>()
 				.InSequence();
 
-			// Signal -> commands: one binding per signal (a second Bind replaces the first), so every
-			// area adds its commands to the shared chain in its section.
+			// Signal -> commands: one binding per signal (a second Bind replaces the first).
 			commandBinder.Bind<GameStartSignal>()
-				// --- F-core ---
+				// Core
 				.To<ResetCurrentScoreCommand>()
 				.To<UpdateLastGameStartTimeCommand>()
-				// --- F-econ ---
-				// --- F-ads ---
-				// --- F-analytics ---
+				// Analytics, development, auth
 				.To<GameStartAnalyticsCommand>()
-				// --- G-core / G-play / G-out ---
 				.InSequence();
 			commandBinder.Bind<GameEndSignal>()
-				// --- F-core (the last score is recorded before the best is updated) ---
+				// Core (the last score is recorded before the best is updated)
 				.To<UpdateLastGameScoreCommand>()
 				.To<UpdateBestScoreCommand>()
-				// --- F-econ ---
-				// --- F-ads ---
+				// Ads and features
 				.To<RefreshOnboardingStatesCommand>()
 				.To<ShowInterstitialCommand>()
-				// --- F-analytics (after the games count went up) ---
+				// Analytics, development, auth (after the games count went up)
 				.To<GameEndAnalyticsCommand>()
 				.To<GamesCountingAnalyticsCommand>()
-				// --- G-core / G-play / G-out ---
 				.InSequence();
 			commandBinder.Bind<GameRestartSignal>()
-				// --- F-core ---
 				.To<ResetCurrentScoreCommand>()
-				// --- F-econ ---
-				// --- F-ads ---
-				// --- F-analytics ---
-				// --- G-core / G-play / G-out ---
-				// --- F-core (keep last: reloads Gameplay) ---
 				.To<LoadGameplayCommand>()
 				.InSequence();
 			commandBinder.Bind<UpdateBestScoreSignal>()
-				// --- F-core ---
 				.To<UpdateBestScoreCommand>()
 				.InSequence();
-			// --- F-econ (other signals) ---
-			// --- F-ads (other signals) ---
+			// Ads and features
 			commandBinder.Bind<ShowCustomAdSignal>().To<ShowCustomAdCommand>();
-			// --- F-winui (other signals) ---
-			// --- F-analytics (other signals: GameLost, GamePause, GameResume, EndLevel...) ---
+			// Analytics, development, auth
 			commandBinder.Bind<GameLostSignal>().To<GameLostAnalyticsCommand>();
 			commandBinder.Bind<GamePauseSignal>().To<GamePauseAnalyticsCommand>();
 			commandBinder.Bind<GameResumeSignal>().To<GameResumeAnalyticsCommand>();
@@ -248,11 +227,12 @@ namespace CalsaLio.Core
 			commandBinder.Bind<OnAdShowSignal>().To<AdShowAnalyticsCommand>();
 			commandBinder.Bind<OnAdCompleteSignal>().To<AdCompleteAnalyticsCommand>();
 			commandBinder.Bind<BannerShowSignal>().To<BannerAdShowAnalyticsCommand>();
+			commandBinder.Bind<OnAdClickSignal>().To<AdClickAnalyticsCommand>();
+			commandBinder.Bind<BannerClickSignal>().To<BannerAdClickAnalyticsCommand>();
 			commandBinder.Bind<AvatarChangedSignal>().To<AvatarChangedAnalyticsCommand>();
 			commandBinder.Bind<NicknameChangedSignal>().To<NicknameChangedAnalyticsCommand>();
 			commandBinder.Bind<CollectCurrencyBonusSignal>().To<CurrencyBonusCollectedAnalyticsCommand>();
 			commandBinder.Bind<RetentionBonusCollectedSignal>().To<RetentionBonusCollectedAnalyticsCommand>();
-			// --- G-core / G-play / G-out (other signals) ---
 		}
 
 		/// <summary>

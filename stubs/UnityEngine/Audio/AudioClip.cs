@@ -3,5 +3,7 @@ namespace UnityEngine
 {
     public class AudioClip : Object
     {
+        /// <summary>Blank: 0 seconds.</summary>
+        public float length => 0f;
     }
 }

@@ -3,15 +3,24 @@ namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
+        private bool playing;
+        private float end;
+
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = true;
+        /// <summary>From Play until Stop; a non-looping source stops once its clip's length has passed (unscaled time).</summary>
+        public bool isPlaying => playing && (loop || Time.unscaledTime <= end);
 
-        public void Stop() => isPlaying = false;
+        public void Play()
+        {
+            playing = true;
+            end = Time.unscaledTime + (clip == null ? 0f : clip.length);
+        }
+
+        public void Stop() => playing = false;
     }
 }

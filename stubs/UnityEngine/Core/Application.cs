@@ -11,8 +11,8 @@ namespace UnityEngine
     {
         private static string dataPath;
 
-        /// <summary>False (a device build) unless a test sets it (stand-in only setter; Engine.Reset sets it back).</summary>
-        public static bool isEditor { get; set; }
+        /// <summary>False: a device build.</summary>
+        public static bool isEditor => false;
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static string identifier => "com.example.game";
 
@@ -44,6 +44,6 @@ namespace UnityEngine
 
         public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
 
-        internal static void Reset() => QuitCalled = isEditor = false;
+        internal static void Reset() => QuitCalled = false;
     }
 }

@@ -125,7 +125,7 @@ namespace Game.Tests.Analytics
         }
 
         [Fact]
-        public void Ads_shown_completed_and_banners_send_their_events()
+        public void Ads_shown_completed_clicked_and_banners_send_their_events()
         {
             Run();
             var data = new AdShowData { placement = AdPlacement.Continue, provider = "mopub" };
@@ -135,12 +135,16 @@ namespace Game.Tests.Analytics
                 Get<OnAdShowSignal>().Dispatch(data);
                 Get<OnAdCompleteSignal>().Dispatch(new AdResultData { placement = AdPlacement.Continue, result = AdResult.Finished, provider = "mopub" });
                 Get<BannerShowSignal>().Dispatch(data, 0f);
+                Get<OnAdClickSignal>().Dispatch(data);
+                Get<BannerClickSignal>().Dispatch(data);
             });
 
             AssertSent(log, "video_started", "st3=mopub");
             AssertSent(log, "video_finished", "rewarded=True");
             AssertSent(log, "AdImpression", "ad_type=rewarded_video");
             AssertSent(log, "ad_displayed", "st2=banner");
+            AssertSent(log, "AdClick", "ad_type=rewarded_video");
+            AssertSent(log, "ad_clicked", "st2=banner");
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System.Reflection;
 using CalsaLio.API;
 using CalsaLio.Audio.API;
 using CalsaLio.Config;
@@ -11,7 +10,6 @@ using CalsaLio.Quit;
 using CalsaLio.Score.API;
 using CalsaLio.Settings.API;
 using CalsaLio.Statistics.API;
-using CalsaLio.Utils;
 using CalsaLio.Windows;
 using Firebase.RemoteConfig;
 using H.Games.Rollercoaster.Configs;
@@ -132,8 +130,6 @@ namespace Game.Tests.Core
             Get<IAudioSettingsModel>().SwitchSfx(false);
 
             AddUnder<CloseApplicationButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click();
-            // A quit is final for the app's singletons; the tests after this one start a new app.
-            typeof(HSingleton<CoroutineManager>).GetField("isQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 
             AudioSource click = Assert.Single(Sounds("ButtonClick"));
             Assert.True(click.isPlaying);

@@ -1,7 +1,8 @@
-using System.Reflection;
+using CalsaLio.Config;
 using CalsaLio.Core;
 using CalsaLio.Loader;
 using CalsaLio.Purchases.Implementation;
+using CalsaLio.Purchases.Implementation.Configs;
 using CalsaLio.Strange;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -16,8 +17,6 @@ namespace Game.Tests.Economy
         protected CoreAppTests()
         {
             Engine.Reset();
-            // PurchasesModel keeps its store connection in a static field (it outlives a model); a new app has none.
-            typeof(PurchasesModel).GetField("storeController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>
@@ -32,5 +31,11 @@ namespace Game.Tests.Economy
         }
 
         protected static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+        /// <summary>
+        /// The configured product. Receipt validation refuses every purchase here, so tests of what follows a purchase
+        /// begin with the signals PurchasesModel dispatches for a validated one, carrying this.
+        /// </summary>
+        protected static ProductInfo Product(string id) => Get<IConfigService>().GetConfig<ProductsConfig>().GetProductInfo(id);
     }
 }

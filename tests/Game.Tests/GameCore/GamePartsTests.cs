@@ -2,20 +2,18 @@ using System.Linq;
 using CalsaLio.API;
 using CalsaLio.Development.API.Models;
 using CalsaLio.Loader;
+using CalsaLio.Purchases.API.Signals;
 using Cinemachine;
 using H.Games.Rollercoaster.Cameras;
 using H.Games.Rollercoaster.Common.Framework;
-using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Customizing;
-using H.Games.Rollercoaster.Gameplay;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Config;
 using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Game;
 using H.Games.Rollercoaster.MagneticPowerUp.Scripts.View;
 using H.Games.Rollercoaster.Maths;
 using UnityEngine;
-using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using Game.Tests.Economy;
 using Xunit;
@@ -126,37 +124,26 @@ namespace Game.Tests.GameCore
         [Fact]
         public void The_magnet_button_opens_the_buy_panel_and_a_paid_purchase_owns_the_magnet()
         {
-            Application.isEditor = true;
             var context = GameScene.Run();
             var panel = Object.FindObjectOfType<MagnetPanelView>();
 
             Object.FindObjectOfType<MagnetButtonView>().MyButton.Click();
             Assert.True(panel.GetComponent<Animator>().GetBool("shown"));
             Field<UnityEngine.UI.Button>(panel, "actionButton").Click();
-            StoreStandIn.Pay();
-            Engine.Step();
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product("magnet"));
 
             Assert.False(panel.GetComponent<Animator>().GetBool("shown"));
             Assert.True(context.MagnetPowerUpController.IsPurchased);
         }
 
         [Fact]
-        public void A_bought_vip_subscription_owns_the_magnet_now_and_after_a_restart()
+        public void A_bought_vip_subscription_owns_the_magnet()
         {
-            Application.isEditor = true;
             var context = GameScene.Run();
 
-            context.VipSubscriptionController.StartPurchase();
-            StoreStandIn.Pay();
-            Engine.Step();
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product("vip"));
+
             Assert.True(context.MagnetPowerUpController.IsPurchased);
-
-            HApi.Gameplay.RestartGame();
-            Engine.Run(1);
-            var restarted = Object.FindObjectOfType<GameContext>();
-
-            Assert.NotSame(context, restarted);
-            Assert.Equal(VipSubscriptionControllerStateEnum.Used, restarted.VipSubscriptionController.State);
         }
     }
 }

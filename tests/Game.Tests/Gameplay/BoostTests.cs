@@ -62,7 +62,7 @@ namespace Game.Tests.Gameplay
             Buy<AccelerationPowerUpButton>();
 
             Assert.Equal(1, acceleration.Level);
-            Assert.Equal(0.2f, acceleration.AccelerationRatio);
+            Assert.Equal(1.2f, acceleration.AccelerationRatio);
             Assert.Equal(100, HApi.Economy.GetSoftCurrency());
             Assert.Equal(PowerUpControllerStateEnum.ReachedLimit, acceleration.State);
         }

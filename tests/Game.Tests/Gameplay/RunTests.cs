@@ -1,9 +1,7 @@
 using System.Linq;
 using System.Reflection;
-using CalsaLio.API;
 using CalsaLio.Score.API;
 using Game.Tests.GameCore;
-using H.Games.Rollercoaster.Configs;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Gameplay.Player;
@@ -75,8 +73,6 @@ namespace Game.Tests.Gameplay
         [Fact]
         public void A_crash_drops_the_flight_points_and_costs_a_step_of_health()
         {
-            // Remote values under which a crash at full speed is worth more than one step.
-            HApi.Utils.GetConfig<GameCustomConfig>().CrashAngleToDamage.Output.Max = 4f;
             player.velocity = new Vector2(20f, 0f);
 
             Fly(1.05f, Vector2.left);
@@ -162,11 +158,10 @@ namespace Game.Tests.Gameplay
             player.velocity = new Vector2(10.5f, 0f);
             OnTrack(path, true);
             Engine.Run(0.3f);
+            Assert.Contains(Sounds("TrolleyEngine"), s => Mathf.Abs(s.pitch - 1.15f) < 0.01f);
             context.PlayerHealthController.Damage(1.5f);
 
-            var sources = Object.FindObjectsOfType<AudioSource>();
-            Assert.Contains(sources, s => s.clip.name == "TrolleyEngine" && Mathf.Abs(s.pitch - 1.15f) < 0.01f);
-            Assert.Contains(sources, s => s.clip.name == "PlayerDamage" && s.isPlaying);
+            Assert.Contains(Sounds("PlayerDamage"), s => s.isPlaying);
         }
 
         [Fact]

@@ -1,10 +1,7 @@
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
-using CalsaLio.API;
 using CalsaLio.Utils.Extensions;
-using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.API.Signals;
-using CalsaLio.Purchases.Implementation.Configs;
 using Cinemachine;
 using Game.Tests.Core;
 using Game.Tests.Economy;
@@ -22,7 +19,6 @@ using H.Games.Rollercoaster.Output.Vip;
 using MoPub;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -221,7 +217,6 @@ namespace Game.Tests.Output
         [Fact]
         public void The_vip_window_sells_the_subscription_and_its_expiry_takes_it_back()
         {
-            Application.isEditor = true;
             var button = Find<VipSubscriptionButton>();
             var window = Find<VipSubscriptionWindow>();
             var vip = context.VipSubscriptionController;
@@ -231,13 +226,12 @@ namespace Game.Tests.Output
             Assert.StartsWith("3 days free, Then ", Part<TextMeshProUGUI>(window, "actionButtonDescriptionLabel").text);
 
             window.ActionButton.Click();
-            StoreStandIn.Pay();
-            Engine.Step();
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product(vip.PurchaseId));
             Assert.True(vip.IsPurchased);
             Assert.False(Shown(window));
             Assert.True(Part<Transform>(button, "usedPart").gameObject.activeSelf);
 
-            Get<OnSubscriptionExpiredSignal>().Dispatch(HApi.Utils.GetConfig<ProductsConfig>().GetProductInfo(vip.PurchaseId));
+            Get<OnSubscriptionExpiredSignal>().Dispatch(Product(vip.PurchaseId));
             Assert.False(vip.IsPurchased);
         }
 
@@ -249,9 +243,7 @@ namespace Game.Tests.Output
             Get<BannerShowSignal>().Dispatch(new AdShowData(), 100f);
             Assert.True(panel.activeSelf);
 
-            Application.isEditor = true;
-            HApi.Purchases.BuyProduct(HApi.Utils.GetConfig<ProductsConfig>().GetProductInfo(ProductIdType.RemoveAds).ProductId);
-            StoreStandIn.Pay();
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product("remove_ads"));
             Get<BannerShowSignal>().Dispatch(new AdShowData(), 100f);
             Assert.False(panel.activeSelf);
         }

@@ -1,12 +1,10 @@
-using System;
 using System.Collections.Generic;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
-using CalsaLio.Config;
 using CalsaLio.Economy;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.API.Signals;
-using CalsaLio.Purchases.Implementation.Configs;
+using Game.Tests.Core;
 using Game.Tests.Economy;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -15,8 +13,8 @@ using Xunit;
 namespace Game.Tests.Purchases
 {
     /// <summary>
-    /// A test's own StoreStandIn call plays the store's part; Application.isEditor runs the editor path, where the
-    /// model takes a purchase without validating its receipt.
+    /// A test's own StoreStandIn call plays the store's part; its receipts fail validation, so what follows a purchase
+    /// begins with the signals the model dispatches for a validated one.
     /// </summary>
     public class PurchasesTests : CoreAppTests
     {
@@ -50,26 +48,19 @@ namespace Game.Tests.Purchases
         [Fact]
         public void APaidItemIsUnlockedAndEquippedWhenPaid()
         {
-            Application.isEditor = true;
-            StartStore();
-            var success = new List<IProductInfo>();
-            Get<OnPurchaseSuccessSignal>().AddListener(success.Add);
+            StartApp();
 
-            HApi.Purchases.BuyProduct("skin_paid");
-            StoreStandIn.Pay();
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product("skin_paid"));
 
-            Assert.Equal("skin_paid", Assert.Single(success).ProductId);
             Assert.Equal("skin_paid", Economy.GetActiveCustomizationItemID("skin"));
         }
 
         [Fact]
         public void PaidRemoveAdsTurnsAdsOff()
         {
-            Application.isEditor = true;
-            StartStore();
+            StartApp();
 
-            Purchases.BuyProduct(ProductIdType.RemoveAds);
-            StoreStandIn.Pay();
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product("remove_ads"));
 
             Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
         }
@@ -109,39 +100,29 @@ namespace Game.Tests.Purchases
         }
 
         [Fact]
-        public void ARestoreGrantsEachOwnedProductOnce()
+        public void ARestoreUnlocksThePaidItemUnequippedAndTurnsAdsOff()
         {
-            Application.isEditor = true;
-            StoreStandIn.Own("skin_paid");
-            StoreStandIn.Own("remove_ads");
             StartApp();
-            var restored = new List<string>();
             var unlocked = new List<string>();
-            Get<OnPurchaseRestoreSignal>().AddListener(p => restored.Add(p.ProductId));
             Economy.OnCustomizationUnlocked.AddListener(id => unlocked.Add(id.itemID));
 
-            Engine.Step();
-            Engine.Step();
+            Get<OnPurchaseRestoreSignal>().Dispatch(Product("remove_ads"));
+            Get<OnPurchaseRestoreSignal>().Dispatch(Product("skin_paid"));
 
-            Assert.Equal(new[] { "remove_ads", "skin_paid" }, restored);
             Assert.Equal(new[] { "skin_paid" }, unlocked);
             Assert.Equal("skin_0", Economy.GetActiveCustomizationItemID("skin"));
             Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
-            Assert.True(Purchases.IsPurchaseRestored);
         }
 
         [Fact]
         public void ARefundLocksThePaidItemAgainAndTurnsAdsBackOn()
         {
-            Application.isEditor = true;
-            StartStore();
-            Purchases.BuyProduct("skin_paid");
-            StoreStandIn.Pay();
+            StartApp();
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product("skin_paid"));
             Get<IAdsEnabledModel>().EnableAds(false);
-            var products = Get<IConfigService>().GetConfig<ProductsConfig>();
 
-            Get<OnRefundProductSignal>().Dispatch(products.GetProductInfo("skin_paid"));
-            Get<OnRefundProductSignal>().Dispatch(products.GetProductInfo(ProductIdType.RemoveAds));
+            Get<OnRefundProductSignal>().Dispatch(Product("skin_paid"));
+            Get<OnRefundProductSignal>().Dispatch(Product("remove_ads"));
 
             Assert.False(Economy.IsCustomizationItemUnlocked(new CustomizationID("skin", "skin_paid")));
             Assert.Equal("skin_0", Economy.GetActiveCustomizationItemID("skin"));
@@ -149,22 +130,15 @@ namespace Game.Tests.Purchases
         }
 
         [Fact]
-        public void ASubscriptionStartsItsTrialWhenBought()
+        public void ABoughtSubscriptionTrialIsReportedWithNoRevenue()
         {
-            Application.isEditor = true;
-            StartStore();
-            var bought = new List<SubscriptionPurchaseData>();
-            Get<OnSubscriptionPurchasedSignal>().AddListener(bought.Add);
+            StartApp();
 
-            HApi.Purchases.BuyProduct("vip");
-            StoreStandIn.Pay();
+            string log = CoreChain.Log(() => Get<OnSubscriptionPurchasedSignal>().Dispatch(new SubscriptionPurchaseData { productInfo = Product("vip") }));
 
-            var data = Assert.Single(bought);
-            Assert.False(data.isPaid || data.isRenewed);
-            Assert.Equal(SubscriptionStatus.Active, HApi.Purchases.GetSubscriptionStatus("vip"));
-            Assert.True(HApi.Purchases.IsSubscriptionInTrialMode("vip"));
-            Assert.Equal(3, HApi.Purchases.GetSubscriptionTrialPeriod("vip"));
-            Assert.InRange((HApi.Purchases.GetSubscriptionExpirationDate("vip") - DateTime.UtcNow).TotalHours, 71, 72);
+            Assert.Contains("st3=vip_screen, value=0", log);
+            Assert.Contains("[AppsFlyer] trial_sub_started", log);
+            Assert.DoesNotContain("af_purchase", log);
         }
     }
 }

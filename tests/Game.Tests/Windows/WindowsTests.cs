@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
 using CalsaLio.Audio.API;
@@ -29,7 +28,6 @@ using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Profile;
 using CalsaLio.Profile.Avatars;
 using CalsaLio.Profile.Nicknames;
-using CalsaLio.Purchases.Implementation;
 using CalsaLio.Quit;
 using CalsaLio.Rate.API;
 using CalsaLio.Rate.Implementation;
@@ -69,8 +67,6 @@ namespace Game.Tests.Windows
         internal static void StartApp()
         {
             Engine.Reset();
-            // PurchasesModel keeps its store connection in a static field (it outlives a model); a new app has none.
-            typeof(PurchasesModel).GetField("storeController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Run();
         }
 

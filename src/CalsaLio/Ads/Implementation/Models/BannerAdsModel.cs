@@ -7,7 +7,7 @@ using JetBrains.Annotations;
 namespace CalsaLio.Ads.Implementation.Models
 {
     /// <summary>
-    /// The bottom banner, only while ads are on; relays its show and hide as signals.
+    /// The bottom banner, only while ads are on; relays its show, hide and click as signals.
     /// </summary>
     [UsedImplicitly]
     public class BannerAdsModel : IBannerAdsModel
@@ -16,15 +16,19 @@ namespace CalsaLio.Ads.Implementation.Models
         [Inject] private IAdsEnabledModel adsEnabledModel;
         [Inject] private BannerShowSignal bannerShowSignal;
         [Inject] private BannerHideSignal bannerHideSignal;
+        [Inject] private BannerClickSignal bannerClickSignal;
 
         public bool IsBannerShown { get; private set; }
         public float LastShownBannerHeight { get; private set; }
+
+        private AdShowData BannerData => new AdShowData { placement = AdPlacement.Banner, provider = provider.ProviderID };
 
         [PostConstruct]
         public void PostConstruct()
         {
             provider.OnBannerShow += OnBannerShow;
             provider.OnBannerHide += OnBannerHide;
+            provider.OnBannerClick += () => bannerClickSignal.Dispatch(BannerData);
         }
 
         public void CreateBanner()
@@ -48,7 +52,7 @@ namespace CalsaLio.Ads.Implementation.Models
         {
             IsBannerShown = true;
             LastShownBannerHeight = pxHeight;
-            bannerShowSignal.Dispatch(new AdShowData { placement = AdPlacement.Banner, provider = provider.ProviderID }, pxHeight);
+            bannerShowSignal.Dispatch(BannerData, pxHeight);
         }
 
         private void OnBannerHide()

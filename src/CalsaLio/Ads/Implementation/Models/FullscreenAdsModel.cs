@@ -16,12 +16,14 @@ namespace CalsaLio.Ads.Implementation.Models
         [Inject] private IFullscreenAdsProviderService provider;
         [Inject] private IAdsEnabledModel adsEnabledModel;
         [Inject] private OnAdShowSignal onAdShowSignal;
+        [Inject] private OnAdClickSignal onAdClickSignal;
         [Inject] public OnAdCompleteSignal OnAdComplete { get; set; }
 
         [PostConstruct]
         public void PostConstruct()
         {
             provider.OnAdComplete += OnAdComplete.Dispatch;
+            provider.OnAdClick += onAdClickSignal.Dispatch;
         }
 
         public bool IsAdReady(AdPlacement placement)
