@@ -1,4 +1,4 @@
-// Stand-in for Firebase.FirebaseApp and Firebase.AppOptions (Firebase SDK): the app is made from the options and logged; nothing connects.
+// Stand-in for Firebase.FirebaseApp and Firebase.AppOptions (Firebase SDK): making the app logs the options' project; nothing connects.
 using System;
 
 namespace Firebase
@@ -12,12 +12,10 @@ namespace Firebase
 
     public sealed class FirebaseApp
     {
-        public AppOptions Options { get; private set; }
-
         public static FirebaseApp Create(AppOptions options)
         {
             UnityEngine.Debug.Log("[Firebase] App created for project " + options.ProjectId + ".");
-            return new FirebaseApp { Options = options };
+            return new FirebaseApp();
         }
     }
 }

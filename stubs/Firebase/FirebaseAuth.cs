@@ -7,11 +7,6 @@ namespace Firebase.Auth
     public class FirebaseUser
     {
         public string UserId { get; }
-
-        public FirebaseUser(string userId)
-        {
-            UserId = userId;
-        }
     }
 
     public sealed class FirebaseAuth

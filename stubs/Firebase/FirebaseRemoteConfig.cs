@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace Firebase.RemoteConfig
 {
-    public enum ValueSource { StaticValue, DefaultValue, RemoteValue }
+    public enum ValueSource { StaticValue, RemoteValue }
 
     public struct ConfigValue
     {

@@ -8,8 +8,7 @@ namespace MoPub
     public enum AdEnd
     {
         Finished,
-        Skipped,
-        Failed
+        Skipped
     }
 
     public static class AdNetwork

@@ -68,7 +68,6 @@ namespace CalsaLio.Core
 			Debug.Log("[CoreContext] mapBindings()");
 
 			// Cross-context models and services.
-			// Core
 			injectionBinder.Bind<IGameEndModel>().To<GameEndModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<ISessionStatistics>().To<SessionStatisticsModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<ILifetimeStatistics>().To<LifetimeStatisticsModel>().ToSingleton().CrossContext();
@@ -81,7 +80,6 @@ namespace CalsaLio.Core
 			injectionBinder.Bind<IAudioPlayerModel>().To<AudioPlayerModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IConfigService>().To<ConfigProxyService>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IRemoteConfigService>().To<RemoteConfigService>().ToSingleton().CrossContext();
-			// Ads and features
 			injectionBinder.Bind<IFullscreenAdsProviderService>().To<MopubFullscreenAdsService>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IBannerAdsProviderService>().To<MopubBannerAdsService>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IAdsEnabledModel>().To<AdsEnabledModel>().ToSingleton().CrossContext();
@@ -94,13 +92,10 @@ namespace CalsaLio.Core
 			injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<AvatarsFactory>().ToValue(Object.FindObjectOfType<AvatarsFactory>()).CrossContext();
 			injectionBinder.Bind<ILeaderboardModel>().To<LeaderboardModel>().ToSingleton().CrossContext();
-			// Windows and gameplay UI
 			injectionBinder.Bind<IContinueTimerModel>().To<ContinueTimerModel>().ToSingleton().CrossContext();
-			// Analytics, development, auth
 			injectionBinder.Bind<IAuthService>().To<AuthService>().ToSingleton().CrossContext();
 
 			// Cross-context signals, bound before any context binds commands to them.
-			// Core
 			CrossContextSignal<GameStartSignal>();
 			CrossContextSignal<GameEndSignal>();
 			CrossContextSignal<GameLostSignal>();
@@ -114,7 +109,6 @@ namespace CalsaLio.Core
 			CrossContextSignal<CurrentLevelChangeSignal>();
 			CrossContextSignal<UpdateBestScoreSignal>();
 			CrossContextSignal<OnConfigChangeSignal>();
-			// Ads and features
 			CrossContextSignal<OnAdShowSignal>();
 			CrossContextSignal<OnAdCompleteSignal>();
 			CrossContextSignal<OnAdClickSignal>();
@@ -137,55 +131,47 @@ namespace CalsaLio.Core
 			CrossContextSignal<AvatarChangedSignal>();
 			CrossContextSignal<NicknameChangedSignal>();
 			CrossContextSignal<OnLeaderboardChangeSignal>();
-			// Windows and gameplay UI
 			CrossContextSignal<OnContinueStartSignal>();
 			CrossContextSignal<OnContinueUpdateSignal>();
 			CrossContextSignal<OnContinueCompleteSignal>();
 			CrossContextSignal<ToggleTopBarVisibilitySignal>();
-			// Analytics, development, auth
 			CrossContextSignal<CollectCurrencyBonusSignal>();
 			CrossContextSignal<RetentionBonusCollectedSignal>();
 
 			// Bind commands, run in this order when the context maps.
 			commandBinder.Bind<HMapContextBindingsSignal>()
-				// Core
 				.To<BindScoreCommand>()
-				// Economy and purchases
 				.To<BindEconomyCommand>()
 				.To<BindPaidItemsCommand>()
 				.To<BindPurchasesCommand>()
-				// Ads and features
 				.To<BindOnboardingCommand>()
-				// Analytics, development, auth
 				.To<BindAnalyticsCommand>()
 				.To<BindDevelopmentCommand>()
 				.InSequence();
 
 			// Init commands, run in this order once every context binding exists.
 			commandBinder.Bind<HPostContextBindingsSignal>()
-				// Core (configs first: the other inits read them)
+				// Configs first: the other inits read them.
 				.To<InitConfigCommand>()
 				.To<InitAudioSettingsCommand>()
 				.To<InitStatisticsCommand>()
-				// Economy and purchases (economy before purchases: restored items unlock into the loaded save)
+				// Economy before purchases: restored items unlock into the loaded save.
 				.To<InitEconomyCommand>()
 				.To<InitPurchasesCommand>()
-				// Ads and features (onboarding last: its rules read the others)
 				.To<InitAdsCommand>()
 				.To<InitChallengesCommand>()
 				.To<InitLetterQuestCommand>()
 				.To<InitProfileCommand>()
 				.To<InitLeaderboardCommand>()
+				// Onboarding after the features: its rules read them.
 				.To<InitOnboardingModelCommand>()
-				// Windows and gameplay UI
 				.To<InitContinueTimerCommand>()
-				// Analytics, development, auth
 				.To<CreateFirebaseAppCommand>()
 				.To<InitAuthCommand>()
 				.To<InitAnalyticsCommand>()
 				.To<OnAppStartAnalyticsEventCommand>()
 				.To<AddBannerActions>()
-				// Core (keep last: HApi, then the scenes)
+				// Last: HApi, then the scenes.
 				.To<InitHApiCommand>()
 				.To<LoadGameplayUICommand>()
 				.To<LoadGameplayCommand>()
@@ -193,20 +179,17 @@ namespace CalsaLio.Core
 
 			// Signal -> commands: one binding per signal (a second Bind replaces the first).
 			commandBinder.Bind<GameStartSignal>()
-				// Core
 				.To<ResetCurrentScoreCommand>()
 				.To<UpdateLastGameStartTimeCommand>()
-				// Analytics, development, auth
 				.To<GameStartAnalyticsCommand>()
 				.InSequence();
 			commandBinder.Bind<GameEndSignal>()
-				// Core (the last score is recorded before the best is updated)
+				// The last score is recorded before the best is updated.
 				.To<UpdateLastGameScoreCommand>()
 				.To<UpdateBestScoreCommand>()
-				// Ads and features
 				.To<RefreshOnboardingStatesCommand>()
 				.To<ShowInterstitialCommand>()
-				// Analytics, development, auth (after the games count went up)
+				// Analytics after the games count went up.
 				.To<GameEndAnalyticsCommand>()
 				.To<GamesCountingAnalyticsCommand>()
 				.InSequence();
@@ -217,9 +200,7 @@ namespace CalsaLio.Core
 			commandBinder.Bind<UpdateBestScoreSignal>()
 				.To<UpdateBestScoreCommand>()
 				.InSequence();
-			// Ads and features
 			commandBinder.Bind<ShowCustomAdSignal>().To<ShowCustomAdCommand>();
-			// Analytics, development, auth
 			commandBinder.Bind<GameLostSignal>().To<GameLostAnalyticsCommand>();
 			commandBinder.Bind<GamePauseSignal>().To<GamePauseAnalyticsCommand>();
 			commandBinder.Bind<GameResumeSignal>().To<GameResumeAnalyticsCommand>();

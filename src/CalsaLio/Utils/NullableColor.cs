@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 namespace CalsaLio.Utils
 {
@@ -9,7 +8,5 @@ namespace CalsaLio.Utils
     [Serializable]
     public struct NullableColor
     {
-        [SerializeField] private bool hasValue;
-        [SerializeField] private Color color;
     }
 }

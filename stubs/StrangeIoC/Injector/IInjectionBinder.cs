@@ -1,5 +1,4 @@
 // Stand-in for StrangeIoC's IInstanceProvider and IInjectionBinder: what callers see of a context's injection binder.
-using System;
 using strange.extensions.injector.impl;
 
 namespace strange.framework.api
@@ -7,7 +6,6 @@ namespace strange.framework.api
     public interface IInstanceProvider
     {
         T GetInstance<T>();
-        object GetInstance(Type key);
     }
 }
 

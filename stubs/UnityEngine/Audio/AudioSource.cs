@@ -12,7 +12,7 @@ namespace UnityEngine
         public bool loop { get; set; }
         public bool mute { get; set; }
 
-        /// <summary>From Play until Stop; a non-looping source stops once its clip's length has passed (unscaled time).</summary>
+        /// <summary>From Play on; a non-looping source stops once its clip's length has passed (unscaled time).</summary>
         public bool isPlaying => playing && (loop || Time.unscaledTime <= end);
 
         public void Play()
@@ -20,7 +20,5 @@ namespace UnityEngine
             playing = true;
             end = Time.unscaledTime + (clip == null ? 0f : clip.length);
         }
-
-        public void Stop() => playing = false;
     }
 }

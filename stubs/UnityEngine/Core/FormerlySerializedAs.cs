@@ -1,12 +1,9 @@
-// Stand-in for UnityEngine.Serialization (Unity engine): the namespace the code imports; the old-name marker.
+// Stand-in for UnityEngine.Serialization (Unity engine): the namespace the code imports; the old-name marker no field uses.
 using System;
 
 namespace UnityEngine.Serialization
 {
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class FormerlySerializedAsAttribute : Attribute
     {
-        public string oldName { get; }
-        public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.GameObject (Unity engine): components, activity, tag, layer, scene.
+// Stand-in for UnityEngine.GameObject (Unity engine): components, activity, tag, layer.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,7 +34,6 @@ namespace UnityEngine
         /// <summary>Active in a loaded scene: the state in which the engine sends messages.</summary>
         internal bool Live => !destroyed && activeInHierarchy && Root.home != null && Root.home.isLoaded;
         internal GameObject Root => transform.parent == null ? this : transform.parent.gameObject.Root;
-        public Scene scene => new Scene(Root.home);
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
 

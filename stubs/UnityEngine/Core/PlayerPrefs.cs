@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.PlayerPrefs (Unity engine): ints, floats and strings kept in PlayerPrefs.json under Application.persistentDataPath.
+// Stand-in for UnityEngine.PlayerPrefs (Unity engine): ints and strings kept in PlayerPrefs.json under Application.persistentDataPath.
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -11,7 +11,6 @@ namespace UnityEngine
         private sealed class Store
         {
             public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
-            public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
             public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
         }
 
@@ -22,12 +21,10 @@ namespace UnityEngine
         private static Store Data => store ??= File.Exists(FilePath) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(FilePath)) : new Store();
 
         public static int GetInt(string key, int defaultValue = 0) => Data.ints.TryGetValue(key, out int v) ? v : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => Data.floats.TryGetValue(key, out float v) ? v : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Data.strings.TryGetValue(key, out string v) ? v : defaultValue;
-        public static bool HasKey(string key) => Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key);
+        public static bool HasKey(string key) => Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key);
 
         public static void SetInt(string key, int value) { Remove(key); Data.ints[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { Remove(key); Data.floats[key] = value; Save(); }
         public static void SetString(string key, string value) { Remove(key); Data.strings[key] = value; Save(); }
 
         public static void DeleteKey(string key)
@@ -39,14 +36,7 @@ namespace UnityEngine
         private static void Remove(string key)
         {
             Data.ints.Remove(key);
-            Data.floats.Remove(key);
             Data.strings.Remove(key);
-        }
-
-        public static void DeleteAll()
-        {
-            store = new Store();
-            Save();
         }
 
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Data));

@@ -55,6 +55,7 @@ namespace UnityEngine
 
         /// <summary>The types of the loaded assemblies that use the stand-ins (and of the stand-ins), by name.</summary>
         internal static IEnumerable<Type> GameTypes() => AppDomain.CurrentDomain.GetAssemblies()
+            .Concat(Assembly.GetEntryAssembly()?.GetReferencedAssemblies().Select(Assembly.Load) ?? Enumerable.Empty<Assembly>()).Distinct()
             .Where(a => a == typeof(Object).Assembly || a.GetReferencedAssemblies().Any(n => n.Name == typeof(Object).Assembly.GetName().Name))
             .SelectMany(a => a.GetTypes()).OrderBy(t => t.FullName, StringComparer.Ordinal);
 

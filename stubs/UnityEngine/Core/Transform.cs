@@ -14,11 +14,7 @@ namespace UnityEngine
 
         internal Transform() { }
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Transform parent => parentTransform;
 
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
@@ -80,10 +76,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 forward => rotation * Vector3.forward;
-
         /// <summary>Rotates about the local axes, by euler degrees or by an angle about an axis.</summary>
         public void Rotate(float xAngle, float yAngle, float zAngle) => localRot = localRot * Quaternion.Euler(xAngle, yAngle, zAngle);
 
@@ -134,7 +126,7 @@ namespace UnityEngine
     {
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
+        public Vector2 sizeDelta { get; } = new Vector2(100f, 100f);
 
         public Vector2 anchoredPosition
         {
@@ -146,7 +138,6 @@ namespace UnityEngine
         {
             anchorMin = from.anchorMin;
             anchorMax = from.anchorMax;
-            sizeDelta = from.sizeDelta;
         }
     }
 }

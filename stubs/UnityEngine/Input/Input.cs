@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Input (Unity engine): key and mouse state that the start and tests set (SetKey, SetMouseButton, mousePosition); no touch screen.
+// Stand-in for UnityEngine.Input (Unity engine): mouse button state that tests set (SetMouseButton); no key is pressed and the pointer stays at the origin; no touch screen.
 using System;
 using System.Collections.Generic;
 
@@ -16,12 +16,11 @@ namespace UnityEngine
             {
                 held.Clear();
                 pressFrame.Clear();
-                mousePosition = Vector3.zero;
             };
         }
 
-        /// <summary>Pointer position in pixels; settable (stand-in only).</summary>
-        public static Vector3 mousePosition { get; set; }
+        /// <summary>Pointer position in pixels.</summary>
+        public static Vector3 mousePosition { get; }
 
         /// <summary>Always 0: the console has no touch screen; the pointer is the mouse.</summary>
         public static int touchCount => 0;
@@ -33,9 +32,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => held.Contains(Mouse0 + button);
 
         public static bool GetMouseButtonDown(int button) => Down(Mouse0 + button);
-
-        /// <summary>Stand-in only: presses or releases a key; GetKeyDown is true until the next frame ends.</summary>
-        public static void SetKey(KeyCode key, bool pressed) => Set((int)key, pressed);
 
         /// <summary>Stand-in only: presses or releases a mouse button (0 = left/touch); GetMouseButtonDown is true until the next frame ends.</summary>
         public static void SetMouseButton(int button, bool pressed) => Set(Mouse0 + button, pressed);

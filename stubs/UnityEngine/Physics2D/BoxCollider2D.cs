@@ -3,6 +3,6 @@ namespace UnityEngine
 {
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size { get; set; } = Vector2.one;
+        public Vector2 size { get; } = Vector2.one;
     }
 }

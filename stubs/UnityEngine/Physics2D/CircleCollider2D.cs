@@ -3,6 +3,6 @@ namespace UnityEngine
 {
     public class CircleCollider2D : Collider2D
     {
-        public float radius { get; set; } = 0.5f;
+        public float radius { get; } = 0.5f;
     }
 }

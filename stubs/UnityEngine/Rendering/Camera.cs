@@ -9,7 +9,7 @@ namespace UnityEngine
         public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
 
         public bool orthographic { get; set; } = true;
-        public float orthographicSize { get; set; } = 5f;
+        public float orthographicSize { get; } = 5f;
         public Color backgroundColor { get; set; }
         public Matrix4x4 projectionMatrix { get; set; } = Matrix4x4.Scale(Vector3.one);
         public int pixelWidth => Screen.width;

@@ -1,15 +1,14 @@
-// Stand-in for UnityEngine.ParticleSystem (Unity engine): keeps its play state and module settings; emits nothing.
+// Stand-in for UnityEngine.ParticleSystem (Unity engine): keeps its play state and emission settings; emits nothing.
 namespace UnityEngine
 {
     public class ParticleSystem : Component
     {
         private float rate = 10f;
         private bool emitting = true;
-        private Color startColor = Color.white;
 
         public bool isPlaying { get; private set; }
         public EmissionModule emission => new EmissionModule(this);
-        public MainModule main => new MainModule(this);
+        public MainModule main => new MainModule();
 
         public void Play() => isPlaying = true;
 
@@ -26,14 +25,10 @@ namespace UnityEngine
             public MinMaxCurve rateOverTime { get => system.rate; set => system.rate = value.constant; }
         }
 
-        /// <summary>A view of the system's main settings: writes go to the system.</summary>
+        /// <summary>The system's main settings: the start colour is not kept (nothing reads it).</summary>
         public struct MainModule
         {
-            private readonly ParticleSystem system;
-
-            internal MainModule(ParticleSystem system) => this.system = system;
-
-            public MinMaxGradient startColor { set => system.startColor = value.color; }
+            public MinMaxGradient startColor { set { } }
         }
 
         public struct MinMaxCurve
@@ -45,9 +40,7 @@ namespace UnityEngine
 
         public struct MinMaxGradient
         {
-            internal Color color;
-
-            public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient { color = color };
+            public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient();
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Screen (Unity engine): a phone screen's size and dpi; settable by the start and tests; Engine.Reset restores them.
+// Stand-in for UnityEngine.Screen (Unity engine): a phone screen's size and dpi; tests may set the width, which Engine.Reset restores.
 namespace UnityEngine
 {
     public static class Screen
@@ -10,14 +10,12 @@ namespace UnityEngine
         }
 
         public static int width { get; set; }
-        public static int height { get; set; }
-        public static float dpi { get; set; }
+        public static int height => 1920;
+        public static float dpi => 480f;
 
         private static void Defaults()
         {
             width = 1080;
-            height = 1920;
-            dpi = 480f;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace UnityEngine.SceneManagement
         }
 
         /// <summary>Loads in the next frame, as Unity does.</summary>
-        public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => LoadSceneAsync(sceneName, mode);
+        public static void LoadScene(string sceneName) => LoadSceneAsync(sceneName);
 
         /// <summary>Loads at the start of the next frame: Awake/OnEnable of its objects, then sceneLoaded; null if the scene is not defined.</summary>
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.ColorBlock (Unity UI): a selectable's tint per state, plain data.
+// Stand-in for UnityEngine.UI.ColorBlock (Unity UI): a selectable's tints, which the code only hands on; holds nothing.
 using System;
 
 namespace UnityEngine.UI
@@ -6,9 +6,5 @@ namespace UnityEngine.UI
     [Serializable]
     public struct ColorBlock
     {
-        public Color normalColor;
-        public Color highlightedColor;
-        public Color pressedColor;
-        public Color disabledColor;
     }
 }

@@ -8,22 +8,16 @@ using CalsaLio.Config;
 using CalsaLio.Core.Signals;
 using CalsaLio.GameplayUI;
 using CalsaLio.Utils.UI;
-using Game.Tests.Core;
 using MoPub;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Ads
 {
-    public class AdsTests
+    public class AdsTests : AppTests
     {
-        public AdsTests()
-        {
-            Engine.Reset();
-            CoreChain.Run();
-        }
+        public AdsTests() => Run();
 
         [Fact]
         public void RemovedAdsStayOffAfterARestartUnlessOverriddenForTheSession()

@@ -20,17 +20,11 @@ using CalsaLio.GameplayUI.TopBar.TopMenu;
 using CalsaLio.Windows;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Analytics
 {
-    public class AnalyticsTests
+    public class AnalyticsTests : AppTests
     {
-        public AnalyticsTests()
-        {
-            Engine.Reset();
-        }
-
         /// <summary>
         /// The event reached the stand-in of each of the three services, with the parameter.
         /// </summary>
@@ -195,9 +189,7 @@ namespace Game.Tests.Analytics
         public void Taps_letters_continue_ad_items_and_purchases_feed_their_events()
         {
             Run();
-            Input.SetMouseButton(0, true);
-            Engine.Step();
-            Input.SetMouseButton(0, false);
+            Tap();
 
             string log = Log(() =>
             {

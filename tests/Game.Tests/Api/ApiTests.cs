@@ -9,22 +9,17 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests.Api
 {
-    public class ApiTests
+    public class ApiTests : AppTests
     {
-        public ApiTests()
-        {
-            Engine.Reset();
-        }
+        public ApiTests() => Run();
 
         [Fact]
         public void An_HApi_call_reaches_its_model_and_a_signal_raises_its_HApi_event()
         {
-            Run();
             int balance = Get<IEconomyModel>().SoftCurrency;
             bool? paused = null;
             HApi.Gameplay.OnGamePause += value => paused = value;
@@ -39,7 +34,6 @@ namespace Game.Tests.Api
         [Fact]
         public void Five_taps_open_the_development_panel_whose_buttons_work()
         {
-            Run();
             bool ran = false;
             HApi.Development.AddCustomDevAction("Test action", () => ran = true);
             IPointerClickHandler activator = Object.FindObjectOfType<DevPanelActivator>();
@@ -67,7 +61,6 @@ namespace Game.Tests.Api
         [Fact]
         public void Signing_in_answers_not_signed_in_so_the_player_stays_offline()
         {
-            Run();
             var auth = Get<IAuthService>();
             bool authenticated = false;
             auth.OnAuthenticate.AddListener(() => authenticated = true);

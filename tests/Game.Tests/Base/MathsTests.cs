@@ -58,7 +58,7 @@ namespace Game.Tests.Base
         }
 
         [Fact]
-        public void BeziersCurves_keeps_exact_end_points()
+        public void BeziersCurves_keeps_exact_end_points_and_gives_two_points_at_zero_density()
         {
             var controls = new[] { new Vector3(0.1f, 0.3f), new Vector3(3.7f, 9.1f), new Vector3(7.3f, -2.9f), new Vector3(11.3f, 0.7f) };
 
@@ -67,16 +67,7 @@ namespace Game.Tests.Base
             Assert.True(points.Length > 2);
             Assert.True(points[0].Equals(controls[0]));
             Assert.True(points[points.Length - 1].Equals(controls[3]));
-        }
-
-        [Fact]
-        public void BeziersCurves_gives_two_points_at_zero_density()
-        {
-            var controls = new[] { Vector3.zero, Vector3.up, Vector3.right };
-
-            Vector3[] points = BeziersCurves.GetCurve(controls, 0f);
-
-            Assert.Equal(new[] { Vector3.zero, Vector3.right }, points);
+            Assert.Equal(new[] { controls[0], controls[3] }, BeziersCurves.GetCurve(controls, 0f));
         }
     }
 }

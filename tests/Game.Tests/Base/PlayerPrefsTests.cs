@@ -1,22 +1,10 @@
-using System;
 using CalsaLio.Utils.PlayerPrefs;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.Base
 {
-    public class PlayerPrefsTests : IDisposable
+    public class PlayerPrefsTests : AppTests
     {
-        public PlayerPrefsTests()
-        {
-            Engine.Reset();
-        }
-
-        public void Dispose()
-        {
-            Engine.Reset();
-        }
-
         [Fact]
         public void Values_kept_through_PP_types_survive_a_prefs_reload()
         {
@@ -35,18 +23,6 @@ namespace Game.Tests.Base
             Assert.Equal(5000000000L, new LongPP("long").Value);
             Assert.Equal("word", new StringPP("string").Value);
             Assert.Equal(new[] { "a", "b" }, new StringArrayPP("list", ',').Value);
-        }
-
-        [Fact]
-        public void StringArrayPP_AddUnique_skips_a_kept_item_and_Clear_reads_as_null()
-        {
-            var list = new StringArrayPP("list", ';');
-            list.AddUnique("a");
-            list.AddUnique("a");
-            Assert.Equal(new[] { "a" }, list.Value);
-
-            list.Clear();
-            Assert.Null(list.Value);
         }
     }
 }

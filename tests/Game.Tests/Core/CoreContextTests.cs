@@ -18,26 +18,19 @@ using CalsaLio.Windows.Data;
 using CalsaLio.Windows.Factory;
 using CalsaLio.Windows.Windows;
 using TMPro;
-using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests.Core
 {
-    public class CoreContextTests
+    public class CoreContextTests : AppTests
     {
-        public CoreContextTests()
-        {
-            Engine.Reset();
-        }
-
         [Fact]
         public void The_chain_from_Splash_reaches_Gameplay_with_every_context_mapped_and_no_exception()
         {
-            string log = Log(() => CoreChain.Run());
+            string log = Log(() => Run());
 
             Assert.DoesNotContain("Exception", log);
             Assert.True(SceneManager.GetSceneByName(SceneName.GAMEPLAY).isLoaded);
@@ -51,7 +44,7 @@ namespace Game.Tests.Core
         [Fact]
         public void A_close_button_closes_its_own_window_with_the_close_sound_and_a_fade_click_closes_the_top_one()
         {
-            CoreChain.Run();
+            Run();
             var windows = Get<IWindowModel>();
             var factory = Object.FindObjectOfType<WindowFactory>();
             int count = windows.WindowsCount;
@@ -76,7 +69,7 @@ namespace Game.Tests.Core
         [Fact]
         public void The_info_window_shows_its_buttons_and_a_button_runs_its_action()
         {
-            CoreChain.Run();
+            Run();
             bool clicked = false;
 
             HApi.Utils.ShowInfoWindow("Title", "Text", new[] { new ButtonData("Ok", () => clicked = true), new ButtonData("Later", null) });
@@ -91,7 +84,7 @@ namespace Game.Tests.Core
         [Fact]
         public void The_async_loader_shows_while_an_ad_plays_and_hides_when_it_completes()
         {
-            CoreChain.Run();
+            Run();
             var windows = Get<IWindowModel>();
 
             Get<OnAdShowSignal>().Dispatch(new AdShowData());
@@ -104,7 +97,7 @@ namespace Game.Tests.Core
         [Fact]
         public void The_rate_window_is_held_back_until_the_last_game_scores_enough_of_the_best()
         {
-            CoreChain.Run();
+            Run();
             var score = Get<IScoreModel>();
             Get<ILifetimeStatistics>().GamesPlayed = 50;
             score.CurrentScore = 100;

@@ -5,7 +5,6 @@ using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy.API;
 using CalsaLio.Economy.Currency;
-using CalsaLio.Loader;
 using CalsaLio.Quit;
 using CalsaLio.Score.API;
 using CalsaLio.Settings.API;
@@ -16,22 +15,16 @@ using H.Games.Rollercoaster.Configs;
 using TMPro;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests.Core
 {
-    public class CoreModelsTests
+    public class CoreModelsTests : AppTests
     {
-        public CoreModelsTests()
-        {
-            Engine.Reset();
-        }
-
         [Fact]
         public void A_loss_with_no_continue_to_offer_ends_the_game_and_is_counted_until_the_next_start()
         {
-            CoreChain.Run();
+            Run();
             var gameEnd = Get<IGameEndModel>();
             bool ended = false;
             Get<GameEndSignal>().AddListener(() => ended = true);
@@ -49,7 +42,7 @@ namespace Game.Tests.Core
         [Fact]
         public void A_game_end_records_the_last_score_before_the_best_which_only_rises()
         {
-            CoreChain.Run();
+            Run();
             var score = Get<IScoreModel>();
 
             Get<GameStartSignal>().Dispatch();
@@ -67,7 +60,7 @@ namespace Game.Tests.Core
         [Fact]
         public void UpdateBestScore_sets_the_best_that_the_best_score_label_shows()
         {
-            CoreChain.Run();
+            Run();
             var label = new GameObject("Best").AddComponent<TextMeshProUGUI>();
             label.gameObject.AddComponent<BestScoreView>();
 
@@ -80,7 +73,7 @@ namespace Game.Tests.Core
         [Fact]
         public void A_game_is_counted_with_its_duration_and_the_currency_earned_in_it()
         {
-            CoreChain.Run();
+            Run();
             var lifetime = Get<ILifetimeStatistics>();
             var gameplay = Get<IGameplayStatistics>();
             int games = lifetime.GamesPlayed;
@@ -100,7 +93,7 @@ namespace Game.Tests.Core
         [Fact]
         public void A_custom_save_survives_a_prefs_reload()
         {
-            CoreChain.Run();
+            Run();
 
             HApi.Gameplay.SetCustomSave(new Vector2(3, 4));
             PlayerPrefs.Reload();
@@ -111,7 +104,7 @@ namespace Game.Tests.Core
         [Fact]
         public void A_saved_setting_survives_a_prefs_reload_and_an_unsaved_one_does_not()
         {
-            CoreChain.Run();
+            Run();
             var settings = Get<IAudioSettingsModel>();
 
             settings.SwitchMusic(false);
@@ -126,7 +119,7 @@ namespace Game.Tests.Core
         [Fact]
         public void The_close_application_button_quits_with_the_click_sound_muted_while_sfx_are_off()
         {
-            CoreChain.Run();
+            Run();
             Get<IAudioSettingsModel>().SwitchSfx(false);
 
             AddUnder<CloseApplicationButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click();
@@ -140,7 +133,7 @@ namespace Game.Tests.Core
         [Fact]
         public void The_clear_data_button_has_the_analytics_services_clear_their_data()
         {
-            CoreChain.Run();
+            Run();
 
             string log = Log(() => AddUnder<ClearDataButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click());
 
@@ -152,7 +145,7 @@ namespace Game.Tests.Core
         {
             FirebaseRemoteConfig.SetRemoteValue("GameCustomConfig", "{\"NumOfContinueTrolleys\":7}");
             bool changed = false;
-            CoreChain.Run(SceneName.CORE, 1f / 60);
+            RunCore(1);
             Get<OnConfigChangeSignal>().AddListener(() => changed = true);
 
             Engine.Run(1f);

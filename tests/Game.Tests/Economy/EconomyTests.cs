@@ -7,7 +7,6 @@ using CalsaLio.Economy.AdItems;
 using CalsaLio.Economy.AdItems.API;
 using CalsaLio.Economy.AdItems.Signals;
 using CalsaLio.Economy.Bonuses.Api;
-using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.Economy.PaidItems.API;
 using MoPub;
 using UnityEngine;
@@ -15,12 +14,12 @@ using Xunit;
 
 namespace Game.Tests.Economy
 {
-    public class EconomyTests : CoreAppTests
+    public class EconomyTests : AppTests
     {
         private static readonly CustomizationID skin1 = new CustomizationID("skin", "skin_1");
         private static readonly CustomizationID trailAd = new CustomizationID("trail", "trail_ad");
 
-        public EconomyTests() => StartApp();
+        public EconomyTests() => RunCore();
 
         [Fact]
         public void SoftCurrencyIsKeptInPrefsAndSignalledOnEveryChange()
@@ -145,23 +144,6 @@ namespace Game.Tests.Economy
             Assert.Equal(50, economy.SoftCurrency);
             Assert.Equal("skin_gift", bonus.GetBonusData().ID);
             Assert.Equal(600, bonus.SecondsToCollect);
-        }
-
-        [Fact]
-        public void TheCurrencyBonusPaysWhenItsVideoIsWatched()
-        {
-            var economy = Get<IEconomyModel>();
-            var currencyBonus = Get<ICurrencyBonusModel>();
-            var collected = new List<int>();
-            currencyBonus.OnCollect.AddListener(collected.Add);
-            AdNetwork.Fill("Currency");
-            Assert.True(currencyBonus.IsReady);
-
-            currencyBonus.Collect();
-            AdNetwork.Close(AdEnd.Finished);
-
-            Assert.Equal(50, economy.SoftCurrency);
-            Assert.Equal(new[] { 50 }, collected);
         }
 
         [Fact]

@@ -1,20 +1,14 @@
 using System.Collections.Generic;
 using CalsaLio.API;
 using CalsaLio.Challenges.API.Models;
-using Game.Tests.Core;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class ChallengesTests
+    public class ChallengesTests : AppTests
     {
-        public ChallengesTests()
-        {
-            Engine.Reset();
-            CoreChain.Run();
-        }
+        public ChallengesTests() => Run();
 
         [Fact]
         public void StartedChallengeReachesTheGameAndItsCompletionIsKept()

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
@@ -10,21 +9,15 @@ using CalsaLio.LetterCollection.API.Signals;
 using CalsaLio.LetterCollection.Implementation;
 using CalsaLio.LetterCollection.Implementation.Signals;
 using CalsaLio.LetterCollection.Implementation.View;
-using Game.Tests.Core;
 using MoPub;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class LetterQuestTests
+    public class LetterQuestTests : AppTests
     {
-        public LetterQuestTests()
-        {
-            Engine.Reset();
-            CoreChain.Run();
-        }
+        public LetterQuestTests() => Run();
 
         private static ILetterQuestModel Quest => Get<ILetterQuestModel>();
 
@@ -47,8 +40,7 @@ namespace Game.Tests.Features
 
             Assert.True(HApi.Gameplay.TryGetLetter(out GameObject letter, null));
             // The engine sends no trigger messages: the trolley's contact is the test's own.
-            typeof(LetterPickup).GetMethod("OnTriggerEnter2D", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(letter.GetComponent<LetterPickup>(), new object[] { new GameObject("Trolley").AddComponent<BoxCollider2D>() });
+            Send(letter.GetComponent<LetterPickup>(), "OnTriggerEnter2D", new GameObject("Trolley").AddComponent<BoxCollider2D>());
 
             Assert.Equal(word[0], letter.GetComponent<LetterPickup>().Letter);
             Assert.Equal(new[] { word[0] }, collected);

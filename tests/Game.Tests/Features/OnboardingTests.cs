@@ -2,20 +2,13 @@ using CalsaLio.Core.Signals;
 using CalsaLio.GameplayUI.Config;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Statistics.API;
-using Game.Tests.Core;
-using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class OnboardingTests
+    public class OnboardingTests : AppTests
     {
-        public OnboardingTests()
-        {
-            Engine.Reset();
-            CoreChain.Run();
-        }
+        public OnboardingTests() => Run();
 
         [Fact]
         public void ElementShowsOnlyOnceItsRuleHoldsAndItsNotificationIsQueuedOnce()

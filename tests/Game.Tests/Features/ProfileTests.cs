@@ -2,20 +2,14 @@ using System.Collections.Generic;
 using CalsaLio.API;
 using CalsaLio.Leaderboards;
 using CalsaLio.Profile;
-using Game.Tests.Core;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Features
 {
-    public class ProfileTests
+    public class ProfileTests : AppTests
     {
-        public ProfileTests()
-        {
-            Engine.Reset();
-            CoreChain.Run();
-        }
+        public ProfileTests() => Run();
 
         [Fact]
         public void NicknameChangeIsKeptAndABlankOneKeepsTheOld()

@@ -7,13 +7,11 @@ using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Contexts;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using UnityEngine;
-using Game.Tests.Economy;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.GameCore
 {
-    public class GameFlowTests : CoreAppTests
+    public class GameFlowTests : AppTests
     {
         [Fact]
         public void Reading_the_context_builds_each_part_once()
@@ -38,8 +36,8 @@ namespace Game.Tests.GameCore
             var states = GameScene.Run().GameStateController;
             int played = states.GamesPlayed;
 
-            GameScene.Tap();
-            GameScene.Tap();
+            Tap();
+            Tap();
 
             Assert.Equal(GameStateEnum.Playing, states.State);
             Assert.Equal(played + 1, states.GamesPlayed);
@@ -66,7 +64,7 @@ namespace Game.Tests.GameCore
         public void Death_fails_the_run_and_reports_the_loss()
         {
             var context = GameScene.Run();
-            GameScene.Tap();
+            Tap();
 
             context.PlayerHealthController.Kill();
 
@@ -79,7 +77,7 @@ namespace Game.Tests.GameCore
         {
             var context = GameScene.Run();
             GameScene.StartChallenge(context, new ChallengeData { IgnoreDeath = true });
-            GameScene.Tap();
+            Tap();
 
             context.PlayerHealthController.Kill();
 
@@ -91,7 +89,7 @@ namespace Game.Tests.GameCore
         public void The_framework_continue_pauses_rebuilds_and_resumes_and_a_tap_plays_on()
         {
             var context = GameScene.Run();
-            GameScene.Tap();
+            Tap();
             context.PlayerHealthController.Kill();
 
             Get<GameContinueSignal>().Dispatch();
@@ -101,7 +99,7 @@ namespace Game.Tests.GameCore
             Engine.Run(0.1f);
             Assert.False(context.PauseController.Paused);
             Assert.True(context.PlayerHealthController.Health > 0);
-            GameScene.Tap();
+            Tap();
             Assert.Equal(GameStateEnum.ContinuePlaying, context.GameStateController.State);
         }
 

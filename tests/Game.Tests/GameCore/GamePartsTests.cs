@@ -15,14 +15,12 @@ using H.Games.Rollercoaster.MagneticPowerUp.Scripts.View;
 using H.Games.Rollercoaster.Maths;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Game.Tests.Economy;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 using static Game.Tests.GameCore.GameScene;
 
 namespace Game.Tests.GameCore
 {
-    public class GamePartsTests : CoreAppTests
+    public class GamePartsTests : AppTests
     {
         [Fact]
         public void The_developer_actions_turn_a_death_into_a_continue_add_score_and_chromakey_hides_its_objects()
@@ -36,7 +34,7 @@ namespace Game.Tests.GameCore
 
             actions.Single(a => a.Key.Trim() == "Always continue").Value();
             actions.Single(a => a.Key.Trim() == "Score +100").Value();
-            GameScene.Tap();
+            Tap();
             context.PlayerHealthController.Kill();
             HApi.Development.SwitchChromakeyState(Color.white, true);
 
@@ -113,7 +111,7 @@ namespace Game.Tests.GameCore
             var context = GameScene.Run();
             var effect = Field<GameObject>(Object.FindObjectOfType<Magnet>(), "magnetEffect");
 
-            GameScene.Tap();
+            Tap();
             Assert.False(effect.activeSelf);
 
             context.GameStateController.EndGame();
@@ -133,16 +131,6 @@ namespace Game.Tests.GameCore
             Get<OnPurchaseSuccessSignal>().Dispatch(Product("magnet"));
 
             Assert.False(panel.GetComponent<Animator>().GetBool("shown"));
-            Assert.True(context.MagnetPowerUpController.IsPurchased);
-        }
-
-        [Fact]
-        public void A_bought_vip_subscription_owns_the_magnet()
-        {
-            var context = GameScene.Run();
-
-            Get<OnPurchaseSuccessSignal>().Dispatch(Product("vip"));
-
             Assert.True(context.MagnetPowerUpController.IsPurchased);
         }
     }

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Reflection;
-using Game.Tests.Core;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.Paths.Parts;
@@ -9,22 +8,14 @@ using UnityEngine;
 namespace Game.Tests.GameCore
 {
     /// <summary>
-    /// The program run from Splash up to its Gameplay scene, and a player's tap on it.
+    /// The program run from Splash up to its Gameplay scene.
     /// </summary>
     internal static class GameScene
     {
         public static GameContext Run()
         {
-            CoreChain.Run();
+            AppTests.Run();
             return Object.FindObjectOfType<GameContext>();
-        }
-
-        public static void Tap()
-        {
-            Input.SetMouseButton(0, true);
-            Engine.Step();
-            Input.SetMouseButton(0, false);
-            Engine.Step();
         }
 
         /// <summary>

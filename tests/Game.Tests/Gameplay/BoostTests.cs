@@ -15,21 +15,15 @@ using MoPub;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Gameplay
 {
     /// <summary>
     /// Power-ups bought through their Output buttons, the store's choices and the paid items.
     /// </summary>
-    public class BoostTests
+    public class BoostTests : AppTests
     {
         private GameContext context;
-
-        public BoostTests()
-        {
-            Engine.Reset();
-        }
 
         /// <summary>
         /// A tap on the power-up's button, once its state has been polled.
@@ -74,7 +68,7 @@ namespace Game.Tests.Gameplay
             WatchAd();
             var coin = context.CurrencyPool.FetchNext();
 
-            RunTests.Send(coin, "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
+            Send(coin, "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
 
             Assert.Equal(2, HApi.Economy.GetSoftCurrency());
         }

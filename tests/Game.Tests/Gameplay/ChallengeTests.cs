@@ -11,21 +11,19 @@ using H.Games.Rollercoaster.Paths.Parts;
 using H.Games.Rollercoaster.Utilities;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 
 namespace Game.Tests.Gameplay
 {
     /// <summary>
     /// The game side of a challenge the framework starts, with the scene's challenge data.
     /// </summary>
-    public class ChallengeTests
+    public class ChallengeTests : AppTests
     {
         private readonly GameContext context;
         private readonly ChallengeController challenge;
 
         public ChallengeTests()
         {
-            Engine.Reset();
             context = GameScene.Run();
             challenge = context.ChallengeController;
         }
@@ -42,7 +40,7 @@ namespace Game.Tests.Gameplay
             Engine.Run(1f);
             Assert.Equal(10f, challenge.Time);
 
-            GameScene.Tap();
+            Tap();
             Engine.Run(3f);
             context.PlayerHealthController.Kill();
             Get<GameContinueSignal>().Dispatch();
@@ -51,7 +49,7 @@ namespace Game.Tests.Gameplay
             Assert.Equal(12f, challenge.Time, 0);
 
             RunTests.OnTrack(new GameObject("Path") { tag = TagsManager.Path }.AddComponent<Collider2D>(), true);
-            GameScene.Tap();
+            Tap();
             Engine.Run(14f);
             Assert.True(challenge.ChallengeFailed);
             Assert.Equal(1, failed);
@@ -63,13 +61,13 @@ namespace Game.Tests.Gameplay
             int completed = 0;
             Get<ChallengeCompleteSignal>().AddListener(() => completed++);
             Get<IChallengesModel>().Start("challenge_3");
-            GameScene.Tap();
+            Tap();
 
             context.ScoreController.IncreaseScore(500, false);
             Engine.Run(1.1f);
             var finish = Object.FindObjectOfType<FinishActivator>(true).GetComponent<BoxActivator>();
             finish.gameObject.SetActive(true);
-            RunTests.Send(finish, "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
+            Send(finish, "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
 
             Assert.True(challenge.ChallengeCompleted);
             Assert.Equal(1, completed);

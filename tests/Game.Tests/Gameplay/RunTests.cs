@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using CalsaLio.Score.API;
 using Game.Tests.GameCore;
 using H.Games.Rollercoaster.Context;
@@ -8,7 +7,6 @@ using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Utilities;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 using TrolleyAnimator = H.Games.Rollercoaster.Gameplay.Player.Skins.TrolleyAnimator;
 using TrolleyStateEnum = H.Games.Rollercoaster.Gameplay.Player.Skins.TrolleyStateEnum;
 
@@ -18,7 +16,7 @@ namespace Game.Tests.Gameplay
     /// The run in the Gameplay scene: the stand-in runs no physics, so the tests call the code's trigger and
     /// collision handlers and set the player's velocity.
     /// </summary>
-    public class RunTests
+    public class RunTests : AppTests
     {
         private readonly GameContext context;
         private readonly Rigidbody2D player;
@@ -26,18 +24,9 @@ namespace Game.Tests.Gameplay
 
         public RunTests()
         {
-            Engine.Reset();
             context = GameScene.Run();
             player = Object.FindObjectOfType<PlayerController>().GetComponent<Rigidbody2D>();
             path = new GameObject("Path") { tag = TagsManager.Path }.AddComponent<Collider2D>();
-        }
-
-        /// <summary>
-        /// Sends a physics message the engine would send.
-        /// </summary>
-        internal static void Send(Component target, string message, object argument)
-        {
-            target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new[] { argument });
         }
 
         internal static void OnTrack(Collider2D path, bool on)
@@ -109,7 +98,7 @@ namespace Game.Tests.Gameplay
         [Fact]
         public void A_failed_run_adds_its_score_to_the_average()
         {
-            GameScene.Tap();
+            Tap();
             context.ScoreController.IncreaseScore(90, false);
 
             context.PlayerHealthController.Kill();
@@ -136,7 +125,7 @@ namespace Game.Tests.Gameplay
         [Fact]
         public void Each_health_step_loses_the_next_car_and_the_third_loses_the_lead_and_ends_the_run()
         {
-            GameScene.Tap();
+            Tap();
             var lost = new System.Collections.Generic.List<string>();
             foreach (var car in Object.FindObjectsOfType<TrolleyController>())
             {

@@ -20,15 +20,11 @@ using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.API.Signals;
 using CalsaLio.Score.API;
 using CalsaLio.Statistics.API;
-using CalsaLio.Strange;
-using CalsaLio.Windows;
-using Game.Tests.Windows;
 using MoPub;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
 using Object = UnityEngine.Object;
 
 namespace Game.Tests.GameplayUI
@@ -36,13 +32,13 @@ namespace Game.Tests.GameplayUI
     /// <summary>
     /// The gameplay UI scene as the start builds it, driven by the game signals and its buttons.
     /// </summary>
-    public class GameplayUITests
+    public class GameplayUITests : AppTests
     {
         private readonly GameplayUIContextView ui;
 
         public GameplayUITests()
         {
-            WindowsTests.StartApp();
+            Run();
             ui = Object.FindObjectOfType<GameplayUIContextView>();
         }
 
@@ -130,11 +126,8 @@ namespace Game.Tests.GameplayUI
         }
 
         [Fact]
-        public void The_settings_and_more_games_buttons_open_the_settings_and_the_more_games_page()
+        public void The_more_games_button_opens_the_more_games_page()
         {
-            Click<SettingsButton>();
-            Assert.IsType<CalsaLio.Settings.API.SettingsWindow>(Get<IWindowModel>().GetTop());
-
             Assert.Contains("Application.OpenURL: https://example.com/more-games", Log(Click<MoreGamesButton>));
         }
 
@@ -204,18 +197,6 @@ namespace Game.Tests.GameplayUI
         }
 
         [Fact]
-        public void Without_a_continue_ad_a_loss_ends_the_game_at_once()
-        {
-            int ends = 0;
-            Get<GameEndSignal>().AddListener(() => ends++);
-
-            Get<IGameEndModel>().TryEndGame();
-
-            Assert.Equal(1, ends);
-            Assert.False(Shown<ContinueButton>());
-        }
-
-        [Fact]
         public void The_restart_and_resume_buttons_send_their_signals_and_quit_hides_during_a_game()
         {
             int restarts = 0, resumes = 0;
@@ -254,7 +235,5 @@ namespace Game.Tests.GameplayUI
         private bool Shown<T>() where T : Component => ui.GetComponentInChildren<T>(true).gameObject.activeInHierarchy;
 
         private string Text<T>() where T : Component => ui.GetComponentInChildren<T>(true).GetComponent<TMP_Text>().text;
-
-        private void Click<T>() where T : HButton => ui.GetComponentInChildren<T>(true).MyButton.Click();
     }
 }

@@ -3,16 +3,13 @@ using CalsaLio.Ads.API.Signals;
 using CalsaLio.Utils.Extensions;
 using CalsaLio.Purchases.API.Signals;
 using Cinemachine;
-using Game.Tests.Core;
-using Game.Tests.Economy;
-using H.Games.Rollercoaster.Common.View;
+using Game.Tests.GameCore;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Gameplay.PowerUps;
 using H.Games.Rollercoaster.Gameplay.Scores;
 using H.Games.Rollercoaster.Output;
 using H.Games.Rollercoaster.Output.Challenges;
-using H.Games.Rollercoaster.Output.Common;
 using H.Games.Rollercoaster.Output.Misc;
 using H.Games.Rollercoaster.Output.PowerUps;
 using H.Games.Rollercoaster.Output.Vip;
@@ -28,14 +25,13 @@ namespace Game.Tests.Output
     /// <summary>
     /// The start's Gameplay scene, driven through its controllers' events.
     /// </summary>
-    public class OutputTests : CoreAppTests
+    public class OutputTests : AppTests
     {
         private readonly GameContext context;
 
         public OutputTests()
         {
-            CoreChain.Run();
-            context = Object.FindObjectOfType<GameContext>();
+            context = GameScene.Run();
         }
 
         private static T Find<T>() where T : Object => Object.FindObjectOfType<T>(true);
@@ -215,7 +211,7 @@ namespace Game.Tests.Output
         }
 
         [Fact]
-        public void The_vip_window_sells_the_subscription_and_its_expiry_takes_it_back()
+        public void The_vip_window_sells_the_subscription_that_owns_the_magnet_and_its_expiry_takes_it_back()
         {
             var button = Find<VipSubscriptionButton>();
             var window = Find<VipSubscriptionWindow>();
@@ -228,6 +224,7 @@ namespace Game.Tests.Output
             window.ActionButton.Click();
             Get<OnPurchaseSuccessSignal>().Dispatch(Product(vip.PurchaseId));
             Assert.True(vip.IsPurchased);
+            Assert.True(context.MagnetPowerUpController.IsPurchased);
             Assert.False(Shown(window));
             Assert.True(Part<Transform>(button, "usedPart").gameObject.activeSelf);
 

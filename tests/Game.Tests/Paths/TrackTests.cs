@@ -1,26 +1,22 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Game.Tests.GameCore;
 using H.Games.Rollercoaster.Configs.Gameplay.Paths.Groups;
-using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.Gameplay.Currencies;
 using H.Games.Rollercoaster.Maths;
 using H.Games.Rollercoaster.Paths;
 using H.Games.Rollercoaster.Paths.Activators;
 using H.Games.Rollercoaster.Paths.Data.Parts;
-using H.Games.Rollercoaster.Paths.Data.Segments;
 using H.Games.Rollercoaster.Paths.Parts;
 using H.Games.Rollercoaster.Paths.Triggers;
 using UnityEngine;
-using Game.Tests.Economy;
 using Xunit;
 using static Game.Tests.GameCore.GameScene;
 
 namespace Game.Tests.Paths
 {
-    public class TrackTests : CoreAppTests
+    public class TrackTests : AppTests
     {
         private static void AssertJoined(List<Part> parts)
         {
@@ -173,7 +169,7 @@ namespace Game.Tests.Paths
             var lead = new GameObject("Lead") { tag = "LeadTrolley" }.AddComponent<BoxCollider2D>();
             lead.isTrigger = true;
 
-            typeof(Trigger).GetMethod("OnTriggerEnter2D", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(trigger, new object[] { lead });
+            Send(trigger, "OnTriggerEnter2D", lead);
 
             Assert.DoesNotContain(trigger, context.BatsOnTriggerPool.Spawned);
             Assert.False(trigger.gameObject.activeSelf);

@@ -4,8 +4,6 @@ using CalsaLio.API;
 using CalsaLio.Economy;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.API.Signals;
-using Game.Tests.Core;
-using Game.Tests.Economy;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -16,22 +14,18 @@ namespace Game.Tests.Purchases
     /// A test's own StoreStandIn call plays the store's part; its receipts fail validation, so what follows a purchase
     /// begins with the signals the model dispatches for a validated one.
     /// </summary>
-    public class PurchasesTests : CoreAppTests
+    public class PurchasesTests : AppTests
     {
         private static IPurchasesModel Purchases => Get<IPurchasesModel>();
         private static IEconomyModel Economy => Get<IEconomyModel>();
 
-        private static void StartStore()
-        {
-            StartApp();
-            Engine.Step();
-        }
+        private static void StartStore() => RunCore(3);
 
         [Fact]
         public void TheStoreStartsWithTheConfiguredCatalogue()
         {
             StoreStandIn.SetPrice("vip", 4.99m, "EUR");
-            StartApp();
+            RunCore();
             var ready = 0;
             HApi.Purchases.OnInitialized += () => ready++;
             Assert.False(Purchases.IsProductAvailable("magnet"));
@@ -48,7 +42,7 @@ namespace Game.Tests.Purchases
         [Fact]
         public void APaidItemIsUnlockedAndEquippedWhenPaid()
         {
-            StartApp();
+            RunCore();
 
             Get<OnPurchaseSuccessSignal>().Dispatch(Product("skin_paid"));
 
@@ -58,7 +52,7 @@ namespace Game.Tests.Purchases
         [Fact]
         public void PaidRemoveAdsTurnsAdsOff()
         {
-            StartApp();
+            RunCore();
 
             Get<OnPurchaseSuccessSignal>().Dispatch(Product("remove_ads"));
 
@@ -102,7 +96,7 @@ namespace Game.Tests.Purchases
         [Fact]
         public void ARestoreUnlocksThePaidItemUnequippedAndTurnsAdsOff()
         {
-            StartApp();
+            RunCore();
             var unlocked = new List<string>();
             Economy.OnCustomizationUnlocked.AddListener(id => unlocked.Add(id.itemID));
 
@@ -117,7 +111,7 @@ namespace Game.Tests.Purchases
         [Fact]
         public void ARefundLocksThePaidItemAgainAndTurnsAdsBackOn()
         {
-            StartApp();
+            RunCore();
             Get<OnPurchaseSuccessSignal>().Dispatch(Product("skin_paid"));
             Get<IAdsEnabledModel>().EnableAds(false);
 
@@ -132,9 +126,9 @@ namespace Game.Tests.Purchases
         [Fact]
         public void ABoughtSubscriptionTrialIsReportedWithNoRevenue()
         {
-            StartApp();
+            RunCore();
 
-            string log = CoreChain.Log(() => Get<OnSubscriptionPurchasedSignal>().Dispatch(new SubscriptionPurchaseData { productInfo = Product("vip") }));
+            string log = Log(() => Get<OnSubscriptionPurchasedSignal>().Dispatch(new SubscriptionPurchaseData { productInfo = Product("vip") }));
 
             Assert.Contains("st3=vip_screen, value=0", log);
             Assert.Contains("[AppsFlyer] trial_sub_started", log);

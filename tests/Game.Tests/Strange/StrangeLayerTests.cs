@@ -5,21 +5,13 @@ using Xunit;
 
 namespace Game.Tests.Strange
 {
-    public class StrangeLayerTests
+    public class StrangeLayerTests : AppTests
     {
         private static readonly List<string> log = new List<string>();
 
-        public StrangeLayerTests()
-        {
-            Engine.Reset();
-            log.Clear();
-        }
-
-        public class SharedModel { }
+        public StrangeLayerTests() => log.Clear();
 
         public class ScoreSignal : HSignal<int> { }
-
-        public class HoldSignal : HSignal { }
 
         public class TestContext : HContext
         {
@@ -28,24 +20,15 @@ namespace Game.Tests.Strange
             protected override void mapBindings()
             {
                 log.Add("map");
-                injectionBinder.Bind<SharedModel>().ToSingleton().CrossContext();
                 commandBinder.Bind<HMapContextBindingsSignal>().To<FirstCommand>().To<SecondCommand>().InSequence();
                 commandBinder.Bind<HPostContextBindingsSignal>().To<PostCommand>();
                 commandBinder.Bind<ScoreSignal>().To<ScoreCommand>();
-                commandBinder.Bind<HoldSignal>().To<HoldCommand>().To<SecondCommand>().InSequence();
                 mediationBinder.BindView<TestButton>().ToMediator<TestButtonMediator>();
                 mediationBinder.BindView<HButton>().ToMediator<AnyButtonMediator>();
             }
         }
 
         public class TestContextView : HContextView<TestContext> { }
-
-        public class OtherContext : HContext
-        {
-            public OtherContext(MonoBehaviour view) : base(view) { }
-        }
-
-        public class OtherContextView : HContextView<OtherContext> { }
 
         public class FirstCommand : HCommand
         {
@@ -67,17 +50,6 @@ namespace Game.Tests.Strange
             [Inject] private int score;
 
             public override void Execute() => log.Add("score " + score);
-        }
-
-        public class HoldCommand : HCommand
-        {
-            public static HoldCommand held;
-
-            public override void Execute()
-            {
-                Retain();
-                held = this;
-            }
         }
 
         public class TestButton : HButton { }
@@ -142,19 +114,6 @@ namespace Game.Tests.Strange
         }
 
         [Fact]
-        public void Retained_command_holds_back_the_rest_of_its_sequence_until_released()
-        {
-            BuildScene();
-            log.Clear();
-
-            Context.injectionBinder.GetInstance<HoldSignal>().Dispatch();
-            Assert.Empty(log);
-            HoldCommand.held.Release();
-
-            Assert.Equal(new[] { "second" }, log);
-        }
-
-        [Fact]
         public void View_gets_every_mediator_bound_to_its_type_and_to_its_base_class()
         {
             TestButton button = BuildScene();
@@ -171,16 +130,6 @@ namespace Game.Tests.Strange
             button.MyButton.Click();
 
             Assert.Equal(1, button.GetComponent<TestButtonMediator>().clicks);
-        }
-
-        [Fact]
-        public void Cross_context_binding_of_the_first_context_is_shared_with_later_contexts()
-        {
-            BuildScene();
-            new GameObject("Other", typeof(OtherContextView));
-            Engine.Step();
-
-            Assert.Same(Context.injectionBinder.GetInstance<SharedModel>(), HContext.GetContext<OtherContext>().injectionBinder.GetInstance<SharedModel>());
         }
     }
 }

@@ -15,7 +15,6 @@ using CalsaLio.Economy.AdItems.API;
 using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.Economy.Customization;
 using CalsaLio.Feedback.API;
-using CalsaLio.GameplayUI;
 using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.GameplayUI.Content;
 using CalsaLio.GameplayUI.TopBar.TopMenu;
@@ -43,31 +42,20 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static Game.Tests.Core.CoreChain;
-using Object = UnityEngine.Object;
 
 namespace Game.Tests.Windows
 {
     /// <summary>
     /// Each window opened through its own trigger in the running program, its buttons pressed.
     /// </summary>
-    public class WindowsTests
+    public class WindowsTests : AppTests
     {
         private readonly IWindowModel windows;
 
         public WindowsTests()
         {
-            StartApp();
-            windows = Get<IWindowModel>();
-        }
-
-        /// <summary>
-        /// A fresh program run from Splash.
-        /// </summary>
-        internal static void StartApp()
-        {
-            Engine.Reset();
             Run();
+            windows = Get<IWindowModel>();
         }
 
         [Fact]
@@ -138,7 +126,7 @@ namespace Game.Tests.Windows
             ShowBottomBar();
 
             Click<CustomizationButton>();
-            var items = Top<CustomizationWindow>().Items;
+            var items = Top<CustomizationWindow>().GetComponentsInChildren<CustomizationItemButton>();
             CustomizationItemButton Item(string id) => items.First(i => i.Id.itemID == id);
 
             Assert.Equal(CustomizationButtonState.Selected, Item("skin_0").State);
@@ -210,7 +198,7 @@ namespace Game.Tests.Windows
             var bonus = AddView<CurrencyBonusButton>(result);
             bonus.MyButton.Click();
             AdNetwork.Close(AdEnd.Finished);
-            Assert.True(Get<IEconomyModel>().SoftCurrency > 0);
+            Assert.Equal(50, Get<IEconomyModel>().SoftCurrency);
             Assert.False(bonus.gameObject.activeSelf);
 
             AddUnder<ResultCollectButton>(result).MyButton.Click();
@@ -272,9 +260,9 @@ namespace Game.Tests.Windows
             var challenges = Get<IChallengesModel>();
             ShowBottomBar();
             Click<ChallengesButton>();
-            Assert.Equal(3, Top<ChallengesWindow>().Items.Count);
+            Assert.Equal(3, Top<ChallengesWindow>().GetComponentsInChildren<ChallengeItemButton>().Length);
 
-            Top<ChallengesWindow>().Items[1].MyButton.Click();
+            Top<ChallengesWindow>().GetComponentsInChildren<ChallengeItemButton>()[1].MyButton.Click();
             var popup = Top<ChallengePopup>();
             Assert.Equal(ChallengePopupState.Start, popup.ActiveState);
             AddUnder<ChallengeStartButton>(popup).MyButton.Click();
@@ -346,12 +334,6 @@ namespace Game.Tests.Windows
         }
 
         private T Top<T>() where T : Window => Assert.IsType<T>(windows.GetTop());
-
-        /// <summary>
-        /// Taps the gameplay UI's button of that type.
-        /// </summary>
-        private static void Click<T>() where T : HButton
-            => Object.FindObjectOfType<GameplayUIContextView>().GetComponentInChildren<T>().MyButton.Click();
 
         /// <summary>
         /// A view under parent whose serialized references are wired before it wakes.

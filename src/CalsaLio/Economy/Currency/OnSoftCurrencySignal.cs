@@ -1,5 +1,6 @@
 using CalsaLio.Strange;
 using CalsaLio.Economy.API;
+
 namespace CalsaLio.Economy.Currency
 {
     /// <summary>

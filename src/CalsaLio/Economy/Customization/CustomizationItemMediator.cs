@@ -2,7 +2,6 @@ using CalsaLio.API;
 using CalsaLio.Economy.AdItems.API;
 using CalsaLio.Economy.BlockedItems.Api;
 using CalsaLio.Economy.Bonuses.Api;
-using CalsaLio.Economy.Currency;
 using CalsaLio.Economy.API;
 using CalsaLio.Economy.PaidItems.API;
 using CalsaLio.Purchases.API;

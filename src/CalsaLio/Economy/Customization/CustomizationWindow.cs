@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using CalsaLio.API;
 using CalsaLio.Windows;
 using UnityEngine;
@@ -12,8 +11,6 @@ namespace CalsaLio.Economy.Customization
 	{
 		[SerializeField] private CustomizationItemButton itemPrefab;
 		[SerializeField] private Transform itemsRoot;
-
-		public readonly List<CustomizationItemButton> Items = new List<CustomizationItemButton>();
 
 		/// <summary>
 		/// The template stays inactive, so only set-up copies register with the context.
@@ -29,7 +26,6 @@ namespace CalsaLio.Economy.Customization
 			var item = Instantiate(itemPrefab, itemsRoot);
 			item.Setup(id, icon);
 			item.gameObject.SetActive(true);
-			Items.Add(item);
 		}
 	}
 }

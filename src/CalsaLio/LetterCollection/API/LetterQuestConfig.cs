@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CalsaLio.API;
 using CalsaLio.Config;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
 using UnityEngine;
 
 namespace CalsaLio.LetterCollection.API
@@ -15,12 +15,12 @@ namespace CalsaLio.LetterCollection.API
         [SerializeField] private bool isEnabled = true;
         [SerializeField] private WordInfoData wordInfo = new WordInfoData();
         [SerializeField] private LetterInfoData letterInfo = new LetterInfoData();
-        [SerializeField] private List<Reward> rewards = new List<Reward>();
+        [SerializeField] private List<RetentionBonusConfig.Bonus> rewards = new List<RetentionBonusConfig.Bonus>();
 
         public bool IsEnabled => isEnabled;
         public WordInfoData WordInfo => wordInfo;
         public LetterInfoData LetterInfo => letterInfo;
-        public List<Reward> Rewards => rewards;
+        public List<RetentionBonusConfig.Bonus> Rewards => rewards;
 
         [Serializable]
         public class WordInfoData
@@ -40,18 +40,6 @@ namespace CalsaLio.LetterCollection.API
             public int LettersPerGame = 1;
             public int SecondsBetweenLetters = 10;
             public int FreeLettersPerWord = 1;
-        }
-
-        /// <summary>
-        /// An item when item names one, otherwise amount coins.
-        /// </summary>
-        [Serializable]
-        public class Reward
-        {
-            public CustomizationID item;
-            public int amount;
-
-            public bool IsItem => item != null && !string.IsNullOrEmpty(item.itemID);
         }
     }
 }

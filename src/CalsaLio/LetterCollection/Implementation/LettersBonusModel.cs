@@ -58,11 +58,7 @@ namespace CalsaLio.LetterCollection.Implementation
             for (var i = 0; i < rewards.Count && current == null; i++)
             {
                 var index = (start + i) % rewards.Count;
-                var reward = rewards[index];
-                if (!reward.IsItem)
-                    current = new SoftCurrencyBonusData(reward.amount, 0);
-                else if (!economy.IsCustomizationItemUnlocked(reward.item))
-                    current = new ItemBonusData(reward.item, 0);
+                current = rewards[index].GetBonusData(economy);
                 rewardIndex.Value = index;
             }
         }

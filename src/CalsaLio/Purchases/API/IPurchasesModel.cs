@@ -1,5 +1,4 @@
 using System;
-using UnityEngine.Events;
 
 namespace CalsaLio.Purchases.API
 {
@@ -8,9 +7,6 @@ namespace CalsaLio.Purchases.API
     /// </summary>
     public interface IPurchasesModel
     {
-        event UnityAction OnPurchasesInitialized;
-        bool IsInitialized { get; }
-        bool IsPurchaseRestored { get; }
         void Init();
         void BuyProduct(ProductIdType productIdType);
         void BuyProduct(string productId);
@@ -19,7 +15,6 @@ namespace CalsaLio.Purchases.API
         /// <summary>
         /// isoFormat gives the currency code and the amount ("EUR 20"); empty for an unknown product.
         /// </summary>
-        string GetLocalizedPrice(ProductIdType productIdType, bool isoFormat);
         string GetLocalizedPrice(string productId, bool isoFormat);
         void RestorePurchases();
         SubscriptionStatus GetSubscriptionStatus(string subscriptionId);

@@ -39,8 +39,8 @@ namespace CalsaLio.Purchases.Implementation
 
         [Inject] private OnPurchaseInitSignal onPurchaseInit;
 
-        [Inject] private OnGPPurchaseRestoreSignal onGPPurchaseRestore;
-        [Inject] private OnPurchaseRestoreSignal onPurchaseRestore;
+        [Inject] private OnGPPurchaseRestoreSignal onPurchaseRestore;
+        [Inject] private OnPurchaseRestoreSignal onRestore;
         [Inject] private OnIOSPurchaseRestorationInitSignal iosRestorationInit;
         [Inject] private OnRefundProductSignal onRefundProduct;
         [Inject] private OnPurchasesModelInitializedSignal onInitialized;
@@ -343,16 +343,17 @@ namespace CalsaLio.Purchases.Implementation
                     }
                     else
                     {
-                        // Restored purchases are granted on every platform; the store-specific
-                        // signals go out only on Android and iPhone.
+                        // Restored purchases raise signals only on Android and iPhone; other
+                        // platforms raise nothing.
                         IsPurchaseRestored = true;
-                        onPurchaseRestore.Dispatch(productInfo);
                         if (Application.platform == RuntimePlatform.Android)
                         {
-                            onGPPurchaseRestore.Dispatch(productInfo);
+                            onPurchaseRestore.Dispatch(productInfo);
+                            onRestore.Dispatch(productInfo);
                         }
                         else if (Application.platform == RuntimePlatform.IPhonePlayer)
                         {
+                            onRestore.Dispatch(productInfo);
                             iosRestoreComplete.Dispatch(productInfo);
                         }
                     }

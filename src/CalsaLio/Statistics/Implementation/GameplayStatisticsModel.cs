@@ -1,5 +1,4 @@
 using CalsaLio.Core.Signals;
-using CalsaLio.Economy.API;
 using CalsaLio.Economy.Currency;
 using CalsaLio.Statistics.API;
 using JetBrains.Annotations;

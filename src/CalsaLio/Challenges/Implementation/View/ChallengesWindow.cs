@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using CalsaLio.Windows;
 using UnityEngine;
 
@@ -12,13 +11,19 @@ namespace CalsaLio.Challenges.Implementation.View
 		[SerializeField] private ChallengeItemButton itemPrefab;
 		[SerializeField] private Transform itemsRoot;
 
-		public readonly List<ChallengeItemButton> Items = new List<ChallengeItemButton>();
+		/// <summary>
+		/// The template stays inactive, so only set-up copies register with the context.
+		/// </summary>
+		protected override void Awake()
+		{
+			itemPrefab.gameObject.SetActive(false);
+			base.Awake();
+		}
 
 		public ChallengeItemButton AddItem()
 		{
 			var item = Instantiate(itemPrefab, itemsRoot);
 			item.gameObject.SetActive(true);
-			Items.Add(item);
 			return item;
 		}
 	}

@@ -1,5 +1,6 @@
 using CalsaLio.Strange;
 using CalsaLio.API;
+
 namespace CalsaLio.Economy.AdItems.Signals
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using CalsaLio.Strange;
 using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
+
 namespace CalsaLio.Economy.Bonuses.RetentionBonus
 {
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CalsaLio.API;
 using CalsaLio.Config;
+using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
 using UnityEngine;
 
 namespace CalsaLio.Economy.Bonuses.RetentionBonus
@@ -23,6 +24,12 @@ namespace CalsaLio.Economy.Bonuses.RetentionBonus
             public int secondsToClaim;
 
             public bool IsItem => item != null && !string.IsNullOrEmpty(item.itemID);
+
+            /// <summary>
+            /// Null for an item already unlocked.
+            /// </summary>
+            public IBonusData GetBonusData(IEconomyModel economy) => !IsItem ? new SoftCurrencyBonusData(amount, secondsToClaim)
+                : economy.IsCustomizationItemUnlocked(item) ? null : (IBonusData)new ItemBonusData(item, secondsToClaim);
         }
 
         public List<Bonus> bonuses = new List<Bonus>();

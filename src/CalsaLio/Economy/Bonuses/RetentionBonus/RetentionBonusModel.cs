@@ -79,15 +79,7 @@ namespace CalsaLio.Economy.Bonuses.RetentionBonus
             for (var i = 0; i < count && current == null; i++)
             {
                 currentIndex = (bonusIndex + i) % count;
-                var bonus = config.bonuses[currentIndex];
-                if (!bonus.IsItem)
-                {
-                    current = new SoftCurrencyBonusData(bonus.amount, bonus.secondsToClaim);
-                }
-                else if (!economy.IsCustomizationItemUnlocked(bonus.item))
-                {
-                    current = new ItemBonusData(bonus.item, bonus.secondsToClaim);
-                }
+                current = config.bonuses[currentIndex].GetBonusData(economy);
             }
 
             if (!keepProgress || secondsLeft < 0)

@@ -3,7 +3,7 @@ using CalsaLio.Economy.BlockedItems.Api;
 namespace H.Games.Rollercoaster.Gameplay
 {
     /// <summary>
-    /// The VIP store's place in the game graph; nothing in the game reads it yet.
+    /// The VIP store's place in the game graph; nothing in the game reads it.
     /// </summary>
     public class VipStoreController
     {

@@ -3,8 +3,8 @@ using CalsaLio.Strange;
 namespace CalsaLio.Economy.Bonuses.Currency.Commands
 {
 	/// <summary>
-	/// Nothing is left to bind here: the currency bonus model and its signals are bound in the Core
-	/// context, and its button with the result window (BindResultWindowCommand).
+	/// Binds nothing: the currency bonus model and its signals are bound in the Core context, and its
+	/// button with the result window (BindResultWindowCommand).
 	/// </summary>
 	public class BindCurrencyBonusWindowCommand : HBindCommand
 	{

@@ -100,7 +100,7 @@ namespace CalsaLio.GameplayUI.Content.CrossPromo.Implementation.View
         }
         
         /// <summary>
-        /// Hides at once through the hide-complete handler; the motion comes only from SlideOut.
+        /// Raises the hide-complete handler without deactivating the GameObject itself.
         /// </summary>
         public override float Hide(float delay = 0, bool shouldAnimate = true)
         {
