@@ -96,15 +96,5 @@ namespace Game.Tests
         /// </summary>
         public static void Send(Component target, string message, object argument) =>
             target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new[] { argument });
-
-        /// <summary>
-        /// A new component on an object under the parent, added there so its view finds that context.
-        /// </summary>
-        public static T AddUnder<T>(Component parent) where T : Component
-        {
-            var gameObject = new GameObject(typeof(T).Name);
-            gameObject.transform.SetParent(parent.transform, false);
-            return gameObject.AddComponent<T>();
-        }
     }
 }

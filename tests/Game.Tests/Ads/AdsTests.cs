@@ -104,7 +104,7 @@ namespace Game.Tests.Ads
         [Fact]
         public void BottomPanelsRiseOverTheBannerUntilItHides()
         {
-            var panel = AddUnder<VerticalPositionChanger>(Object.FindObjectOfType<GameplayUIContextView>()).GetComponent<RectTransform>();
+            var panel = Object.FindObjectOfType<VerticalPositionChanger>().GetComponent<RectTransform>();
             AdNetwork.FillBanner(120);
 
             Get<IBannerAdsModel>().CreateBanner();

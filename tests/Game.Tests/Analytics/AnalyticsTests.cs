@@ -165,8 +165,8 @@ namespace Game.Tests.Analytics
 
             string log = Log(() =>
             {
-                AddUnder<AboutButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click();
-                AddUnder<SettingsButton>(Object.FindObjectOfType<GameplayUIContextView>()).MyButton.Click();
+                Click<SettingsButton>();
+                Object.FindObjectOfType<AboutButton>().MyButton.Click();
             });
 
             AssertSent(log, "about_clicked", "st2=options");

@@ -55,7 +55,7 @@ namespace Game.Tests.Core
             upper.Show();
             int closeSounds = Sounds("CloseWindow").Length;
 
-            AddUnder<CloseWindowButton>(lower.Instance).MyButton.Click();
+            lower.Instance.GetComponentInChildren<CloseWindowButton>().MyButton.Click();
 
             Assert.Equal(closeSounds + 1, Sounds("CloseWindow").Length);
             Assert.Equal(count + 1, windows.WindowsCount);
@@ -67,7 +67,7 @@ namespace Game.Tests.Core
         }
 
         [Fact]
-        public void The_info_window_shows_its_buttons_and_a_button_runs_its_action()
+        public void The_info_window_shows_its_buttons_and_a_button_runs_its_action_and_closes_it()
         {
             Run();
             bool clicked = false;
@@ -75,10 +75,11 @@ namespace Game.Tests.Core
             HApi.Utils.ShowInfoWindow("Title", "Text", new[] { new ButtonData("Ok", () => clicked = true), new ButtonData("Later", null) });
 
             var window = Assert.IsType<InfoWindow>(Get<IWindowModel>().GetTop());
-            InfoButton[] buttons = window.GetComponentsInChildren<InfoButton>().Where(b => Label(b) != "").ToArray();
+            InfoButton[] buttons = window.GetComponentsInChildren<InfoButton>();
             Assert.Equal(new[] { "Ok", "Later" }, buttons.Select(Label));
             buttons[0].GetComponentInChildren<Button>().Click();
             Assert.True(clicked);
+            Assert.Null(Get<IWindowModel>().GetTop());
         }
 
         [Fact]

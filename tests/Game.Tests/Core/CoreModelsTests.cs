@@ -1,3 +1,4 @@
+using System.Linq;
 using CalsaLio.API;
 using CalsaLio.Audio.API;
 using CalsaLio.Config;
@@ -5,6 +6,8 @@ using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy.API;
 using CalsaLio.Economy.Currency;
+using CalsaLio.GameplayUI.Content;
+using CalsaLio.GameplayUI.TopBar.TopMenu;
 using CalsaLio.Quit;
 using CalsaLio.Score.API;
 using CalsaLio.Settings.API;
@@ -122,9 +125,10 @@ namespace Game.Tests.Core
             Run();
             Get<IAudioSettingsModel>().SwitchSfx(false);
 
-            AddUnder<CloseApplicationButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click();
+            Click<QuitButton>();
+            Object.FindObjectOfType<QuitWindow>().GetComponentInChildren<CloseApplicationButton>().MyButton.Click();
 
-            AudioSource click = Assert.Single(Sounds("ButtonClick"));
+            AudioSource click = Sounds("ButtonClick").Last();
             Assert.True(click.isPlaying);
             Assert.True(click.mute);
             Assert.True(Application.QuitCalled);
@@ -135,7 +139,8 @@ namespace Game.Tests.Core
         {
             Run();
 
-            string log = Log(() => AddUnder<ClearDataButton>(Object.FindObjectOfType<WindowCanvas>()).MyButton.Click());
+            Click<SettingsButton>();
+            string log = Log(() => Object.FindObjectOfType<ClearDataButton>().MyButton.Click());
 
             Assert.Contains("[HBI] Clear data", log);
         }

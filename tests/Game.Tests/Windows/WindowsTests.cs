@@ -38,6 +38,8 @@ using CalsaLio.Statistics.API;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
 using MoPub;
+using H.Games.Rollercoaster.Context;
+using H.Games.Rollercoaster.Core;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -66,7 +68,7 @@ namespace Game.Tests.Windows
 
             Switch<MusicSwitch>(settings).isOn = false;
             Switch<SfxSwitch>(settings).isOn = false;
-            AddUnder<AdsConsentToggle>(settings).GetComponent<Toggle>().isOn = false;
+            Switch<AdsConsentSwitch>(settings).isOn = false;
 
             var audio = Get<IAudioSettingsModel>();
             Assert.False(audio.MusicEnabled);
@@ -80,13 +82,13 @@ namespace Game.Tests.Windows
             Click<SettingsButton>();
             var settings = Top<SettingsWindow>();
 
-            AddUnder<AboutButton>(settings).MyButton.Click();
+            Press<AboutButton>(settings);
             Top<AboutWindow>();
-            AddUnder<PrivacyPolicyButton>(settings).MyButton.Click();
-            AddUnder<CloseWindowButton>(Top<TermsAndConditionsWindow>()).MyButton.Click();
+            Press<PrivacyPolicyButton>(settings);
+            Press<CloseWindowButton>(Top<TermsAndConditionsWindow>());
             Top<AboutWindow>();
 
-            Assert.Contains("Application.OpenURL", Log(() => AddUnder<ContactButton>(settings).MyButton.Click()));
+            Assert.Contains("Application.OpenURL: mailto:", Log(() => Press<ContactButton>(settings)));
         }
 
         [Fact]
@@ -107,15 +109,19 @@ namespace Game.Tests.Windows
             var settings = Top<SettingsWindow>();
             var profile = Get<IProfileModel>();
 
-            var nickname = AddUnder<NicknameView>(settings).GetComponent<TMP_InputField>();
+            var nickname = settings.GetComponentInChildren<NicknameView>().GetComponent<TMP_InputField>();
             nickname.text = "Speedy";
             nickname.onEndEdit.Invoke("Speedy");
             Assert.Equal("Speedy", profile.Nickname);
 
-            AddUnder<AvatarsWindowButton>(settings).MyButton.Click();
-            var avatar = AddView<ChooseAvatarButton>(Top<AvatarsWindow>());
-            avatar.MyButton.Click();
-            Assert.Equal(avatar.AvatarId, profile.Avatar);
+            Press<AvatarsWindowButton>(settings);
+            var picker = Top<AvatarsWindow>();
+            Engine.Run(1);
+            var avatars = picker.GetComponentsInChildren<ChooseAvatarButton>();
+            Assert.Equal(Object.FindObjectOfType<AvatarsFactory>().AvatarsCount, avatars.Length);
+            int next = (profile.Avatar + 1) % avatars.Length;
+            avatars[next].MyButton.Click();
+            Assert.Equal(next, profile.Avatar);
         }
 
         [Fact]
@@ -153,7 +159,7 @@ namespace Game.Tests.Windows
             var economy = Get<IEconomyModel>();
             ShowBottomBar();
             Click<CustomizationButton>();
-            var gift = AddView<RetentionBonusButton>(Top<CustomizationWindow>());
+            var gift = Top<CustomizationWindow>().GetComponentInChildren<RetentionBonusButton>();
 
             gift.MyButton.Click();
             Assert.Equal(0, economy.SoftCurrency);
@@ -168,7 +174,7 @@ namespace Game.Tests.Windows
         {
             Click<QuitButton>();
 
-            AddUnder<CloseWindowButton>(Top<QuitWindow>()).MyButton.Click();
+            Press<CloseWindowButton>(Top<QuitWindow>());
 
             Assert.Null(windows.GetTop());
         }
@@ -181,45 +187,47 @@ namespace Game.Tests.Windows
 
             Get<OnAdCompleteSignal>().Dispatch(new AdResultData { placement = AdPlacement.Default });
             var offer = Top<RemoveAdsWindow>();
-            AddUnder<RemoveAdsWindowButton>(offer).MyButton.Click();
+            Press<RemoveAdsWindowButton>(offer);
 
             Assert.NotSame(offer, windows.GetTop());
         }
 
         [Fact]
-        public void The_result_window_shows_at_game_end_with_the_currency_bonus_and_its_collect_button_restarts()
+        public void After_a_death_the_result_window_gives_the_currency_bonus_and_its_collect_button_starts_a_new_run()
         {
             AdNetwork.Fill("Currency");
-            int restarts = 0;
-            Get<GameRestartSignal>().AddListener(() => restarts++);
+            Tap();
+            Object.FindObjectOfType<GameContext>().PlayerHealthController.Kill();
+            Engine.Run(7);
 
-            Get<GameEndSignal>().Dispatch();
             var result = Top<ResultWindow>();
-            var bonus = AddView<CurrencyBonusButton>(result);
+            var bonus = result.GetComponentInChildren<CurrencyBonusButton>();
+            int coins = Get<IEconomyModel>().SoftCurrency;
             bonus.MyButton.Click();
             AdNetwork.Close(AdEnd.Finished);
-            Assert.Equal(50, Get<IEconomyModel>().SoftCurrency);
+            Assert.Equal(coins + 50, Get<IEconomyModel>().SoftCurrency);
             Assert.False(bonus.gameObject.activeSelf);
 
-            AddUnder<ResultCollectButton>(result).MyButton.Click();
-            Assert.Equal(1, restarts);
+            Press<ResultCollectButton>(result);
             Engine.Run(1);
             Assert.Null(windows.GetTop());
+            Tap();
+            Assert.Equal(GameStateEnum.Playing, Object.FindObjectOfType<GameContext>().GameStateController.State);
         }
 
         [Fact]
         public void Thumbs_up_rates_and_opens_the_store_page_and_thumbs_down_opens_feedback_whose_send_opens_mail()
         {
             AskForRating();
-            string log = Log(() => AddUnder<UpVoteButton>(Top<RateWindow>()).MyButton.Click());
+            string log = Log(() => Press<UpVoteButton>(Top<RateWindow>()));
             Assert.True(Get<IRaterModel>().IsRated);
             Assert.Contains("Application.OpenURL: https://play.google.com/store/apps/details?id=", log);
             Assert.IsNotType<RateWindow>(windows.GetTop());
 
             Get<IRaterModel>().IsRated = false;
             AskForRating();
-            AddUnder<DownVoteButton>(Top<RateWindow>()).MyButton.Click();
-            log = Log(() => AddUnder<SendFeedbackButton>(Top<FeedbackWindow>()).MyButton.Click());
+            Press<DownVoteButton>(Top<RateWindow>());
+            log = Log(() => Press<SendFeedbackButton>(Top<FeedbackWindow>()));
             Assert.Contains("Application.OpenURL: mailto:", log);
             Assert.IsNotType<FeedbackWindow>(windows.GetTop());
         }
@@ -235,21 +243,21 @@ namespace Game.Tests.Windows
 
             int wait = letters.WordData.TimeUntil;
             AdNetwork.Fill("SpeedUpWordTimer");
-            AddUnder<SpeedItUpButton>(window).MyButton.Click();
+            Press<SpeedItUpButton>(window);
             AdNetwork.Close(AdEnd.Finished);
             Assert.True(letters.WordData.TimeUntil < wait);
 
             Engine.Run(wait + 1);
             Assert.Equal(LettersWindowState.LettersContainer, window.State);
             AdNetwork.Fill("FreeLetter");
-            AddUnder<FreeLetterButton>(window).MyButton.Click();
+            Press<FreeLetterButton>(window);
             AdNetwork.Close(AdEnd.Finished);
             Assert.Equal(1, letters.WordData.CollectedString.Length);
 
             while (letters.TryGetLetter(out char letter, true))
                 letters.CollectLetter(letter, true);
             Assert.Equal("Word complete!", window.HeaderText.text);
-            AddUnder<ClaimWordButton>(window).MyButton.Click();
+            Press<ClaimWordButton>(window);
             Assert.Equal(100, Get<IEconomyModel>().SoftCurrency);
             Assert.Equal(LettersWindowState.Timer, window.State);
         }
@@ -265,7 +273,7 @@ namespace Game.Tests.Windows
             Top<ChallengesWindow>().GetComponentsInChildren<ChallengeItemButton>()[1].MyButton.Click();
             var popup = Top<ChallengePopup>();
             Assert.Equal(ChallengePopupState.Start, popup.ActiveState);
-            AddUnder<ChallengeStartButton>(popup).MyButton.Click();
+            Press<ChallengeStartButton>(popup);
             Engine.Run(1);
             Assert.Equal("challenge_2", challenges.ActiveChallenge.ConfigData.Id);
             Assert.Null(windows.GetTop());
@@ -273,7 +281,7 @@ namespace Game.Tests.Windows
             Get<ChallengeCompleteSignal>().Dispatch();
             popup = Top<ChallengePopup>();
             Assert.Equal(ChallengePopupState.Complete, popup.ActiveState);
-            AddUnder<ChallengeCompleteOkButton>(popup).MyButton.Click();
+            Press<ChallengeCompleteOkButton>(popup);
             Assert.False(challenges.IsChallengeActive);
             Assert.True(challenges.IsCompleted("challenge_2"));
             Top<ChallengesWindow>();
@@ -292,7 +300,7 @@ namespace Game.Tests.Windows
             Click<RestartButton>();
             var popup = Top<ChallengePopup>();
             Assert.Equal(ChallengePopupState.Pause, popup.ActiveState);
-            AddUnder<ChallengePauseCancelButton>(popup).MyButton.Click();
+            Press<ChallengePauseCancelButton>(popup);
 
             Assert.False(challenges.IsChallengeActive);
             Assert.Equal(1, restarts);
@@ -336,34 +344,10 @@ namespace Game.Tests.Windows
         private T Top<T>() where T : Window => Assert.IsType<T>(windows.GetTop());
 
         /// <summary>
-        /// A view under parent whose serialized references are wired before it wakes.
+        /// Presses the window's active button of that type.
         /// </summary>
-        private static T AddView<T>(Component parent) where T : Component
-        {
-            var gameObject = new GameObject(typeof(T).Name);
-            gameObject.SetActive(false);
-            gameObject.transform.SetParent(parent.transform, false);
-            var view = gameObject.AddComponent<T>();
-            Prefabs.Fill(view);
-            gameObject.SetActive(true);
-            return view;
-        }
+        private static void Press<T>(Component window) where T : HButton => window.GetComponentInChildren<T>().MyButton.Click();
 
-        /// <summary>
-        /// A switch view under parent with the handle (and its on and off icons) it slides.
-        /// </summary>
-        private static Toggle Switch<T>(Component parent) where T : HSwitch
-        {
-            var gameObject = new GameObject(typeof(T).Name);
-            gameObject.SetActive(false);
-            gameObject.transform.SetParent(parent.transform, false);
-            var handle = new GameObject("Handle").AddComponent<RectTransform>();
-            handle.SetParent(gameObject.transform, false);
-            new GameObject("On").transform.SetParent(handle, false);
-            new GameObject("Off").transform.SetParent(handle, false);
-            gameObject.AddComponent<T>();
-            gameObject.SetActive(true);
-            return gameObject.GetComponent<Toggle>();
-        }
+        private static Toggle Switch<T>(Component window) where T : HSwitch => window.GetComponentInChildren<T>().GetComponent<Toggle>();
     }
 }
