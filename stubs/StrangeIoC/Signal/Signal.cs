@@ -38,6 +38,18 @@ namespace strange.extensions.signal.impl
         public void AddListener(Action listener) => Add(listener);
         public void RemoveListener(Action listener) => Remove(listener);
 
+        /// <summary>A listener removed once it has been called.</summary>
+        public void AddOnce(Action listener)
+        {
+            Action once = null;
+            once = () =>
+            {
+                Remove(once);
+                listener();
+            };
+            Add(once);
+        }
+
         public void Dispatch()
         {
             foreach (Action listener in Listeners)

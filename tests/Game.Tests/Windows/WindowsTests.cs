@@ -7,6 +7,7 @@ using CalsaLio.Challenges.API.Signals;
 using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Challenges.Implementation.View.Popup;
 using CalsaLio.Challenges.Implementation.View.Popup.Complete;
+using CalsaLio.Challenges.Implementation.View.Popup.Fail;
 using CalsaLio.Challenges.Implementation.View.Popup.Pause;
 using CalsaLio.Challenges.Implementation.View.Popup.Start;
 using CalsaLio.Core.Signals;
@@ -263,10 +264,13 @@ namespace Game.Tests.Windows
         }
 
         [Fact]
-        public void A_challenge_starts_from_its_item_popup_and_its_complete_popup_leads_back_to_the_list()
+        public void A_challenge_started_from_its_item_popup_is_a_game_run_and_its_complete_popup_ends_the_run_back_to_the_list()
         {
             var challenges = Get<IChallengesModel>();
             ShowBottomBar();
+            int starts = 0, restarts = 0;
+            Get<GameStartSignal>().AddListener(() => starts++);
+            Get<GameRestartSignal>().AddListener(() => restarts++);
             Click<ChallengesButton>();
             Assert.Equal(3, Top<ChallengesWindow>().GetComponentsInChildren<ChallengeItemButton>().Length);
 
@@ -277,6 +281,8 @@ namespace Game.Tests.Windows
             Engine.Run(1);
             Assert.Equal("challenge_2", challenges.ActiveChallenge.ConfigData.Id);
             Assert.Null(windows.GetTop());
+            Assert.Equal(1, starts);
+            Assert.True(Object.FindObjectOfType<PauseButton>() != null);
 
             Get<ChallengeCompleteSignal>().Dispatch();
             popup = Top<ChallengePopup>();
@@ -284,7 +290,27 @@ namespace Game.Tests.Windows
             Press<ChallengeCompleteOkButton>(popup);
             Assert.False(challenges.IsChallengeActive);
             Assert.True(challenges.IsCompleted("challenge_2"));
+            Assert.Equal(1, restarts);
+            Engine.Run(1);
             Top<ChallengesWindow>();
+        }
+
+        [Fact]
+        public void Retry_after_a_failed_challenge_restarts_the_run_with_the_challenge_started_again_and_its_clock_running()
+        {
+            Get<IChallengesModel>().Start("challenge_2");
+            Tap();
+            Get<ChallengeFailSignal>().Dispatch("Too slow");
+
+            Press<ChallengeFailRetryButton>(Top<ChallengePopup>());
+            Engine.Run(1);
+
+            var context = Object.FindObjectOfType<GameContext>();
+            Assert.Equal("challenge_2", context.ChallengeController.CurrentChallenge.Id);
+            Tap();
+            Engine.Run(1);
+            Assert.Equal(GameStateEnum.Playing, context.GameStateController.State);
+            Assert.True(context.ChallengeController.Time < context.ChallengeController.CurrentChallenge.Duration);
         }
 
         [Fact]
@@ -294,8 +320,7 @@ namespace Game.Tests.Windows
             int restarts = 0;
             Get<GameRestartSignal>().AddListener(() => restarts++);
             challenges.Start("challenge_1");
-            Get<GameStartSignal>().Dispatch();
-            Get<GamePauseSignal>().Dispatch();
+            Click<PauseButton>();
 
             Click<RestartButton>();
             var popup = Top<ChallengePopup>();

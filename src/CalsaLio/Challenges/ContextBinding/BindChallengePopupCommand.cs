@@ -14,7 +14,8 @@ namespace CalsaLio.Challenges.ContextBinding
 {
 	/// <summary>
 	/// Opens the challenge popup on pause, complete and fail, and binds its buttons. Leaving the
-	/// paused challenge also restarts the run.
+	/// challenge (OK after it ends, or leave while paused) also restarts the run; retry restarts it
+	/// with the challenge started again.
 	/// </summary>
 	public class BindChallengePopupCommand : HBindCommand
 	{
@@ -25,10 +26,12 @@ namespace CalsaLio.Challenges.ContextBinding
 			commandBinder.TryBind<ChallengeFailSignal>().To<ShowChallengeFailPopupCommand>();
 
 			mediationBinder.BindView<ChallengeStartButton>().ToMediator<ChallengeStartButtonMediator>().ToMediator<HButtonSoundMediator>();
-			mediationBinder.BindView<ChallengeFailRetryButton>().ToMediator<ChallengeStartButtonMediator>().ToMediator<HButtonSoundMediator>();
-			mediationBinder.BindView<ChallengePauseRetryButton>().ToMediator<ChallengeStartButtonMediator>().ToMediator<HButtonSoundMediator>();
-			mediationBinder.BindView<ChallengeFailOkButton>().ToMediator<ChallengeLeaveButtonMediator>().ToMediator<HButtonSoundMediator>();
-			mediationBinder.BindView<ChallengeCompleteOkButton>().ToMediator<ChallengeLeaveButtonMediator>().ToMediator<HButtonSoundMediator>();
+			mediationBinder.BindView<ChallengeFailRetryButton>().ToMediator<ChallengeRetryButtonMediator>().ToMediator<HButtonSoundMediator>();
+			mediationBinder.BindView<ChallengePauseRetryButton>().ToMediator<ChallengeRetryButtonMediator>().ToMediator<HButtonSoundMediator>();
+			mediationBinder.BindView<ChallengeFailOkButton>().ToMediator<ChallengeLeaveButtonMediator>()
+				.ToMediator<RestartButtonMediator>().ToMediator<HButtonSoundMediator>();
+			mediationBinder.BindView<ChallengeCompleteOkButton>().ToMediator<ChallengeLeaveButtonMediator>()
+				.ToMediator<RestartButtonMediator>().ToMediator<HButtonSoundMediator>();
 			mediationBinder.BindView<ChallengePauseCancelButton>().ToMediator<ChallengeLeaveButtonMediator>()
 				.ToMediator<RestartButtonMediator>().ToMediator<HButtonSoundMediator>();
 		}

@@ -53,7 +53,9 @@ namespace H.Games.Rollercoaster.Core {
     }
 
     private void ProcessChallengeStart(string challengeId) {
+      // The challenge is active before the framework's game start, which a challenge run gets here.
       challengeController.ActivateChallenge(challengeId);
+      HApi.Gameplay.StartGame();
     }
 
     private void HandleInputStarted() {

@@ -5,7 +5,7 @@ using CalsaLio.Windows;
 namespace CalsaLio.Challenges.Implementation.View.Popup
 {
 	/// <summary>
-	/// Start and retry buttons: close every window and (re)start the popup's challenge.
+	/// Start button: closes every window and starts the popup's challenge.
 	/// </summary>
 	public class ChallengeStartButtonMediator : HButtonMediator<ChallengePopupButtonBase>
 	{
