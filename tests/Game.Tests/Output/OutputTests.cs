@@ -1,5 +1,6 @@
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
+using CalsaLio.API;
 using CalsaLio.Utils.Extensions;
 using CalsaLio.Purchases.API.Signals;
 using Cinemachine;
@@ -230,6 +231,20 @@ namespace Game.Tests.Output
 
             Get<OnSubscriptionExpiredSignal>().Dispatch(Product(vip.PurchaseId));
             Assert.False(vip.IsPurchased);
+        }
+
+        [Fact]
+        public void The_vip_subscription_unlocks_the_blocked_skin_while_it_lasts()
+        {
+            var vipSkin = new CustomizationID("skin", "skin_vip");
+            var vip = context.VipSubscriptionController;
+
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product(vip.PurchaseId));
+            Assert.True(HApi.Economy.TrySetActiveCustomizationItem(vipSkin));
+
+            Get<OnSubscriptionExpiredSignal>().Dispatch(Product(vip.PurchaseId));
+            Assert.False(HApi.Economy.IsCustomizationItemUnlocked(vipSkin));
+            Assert.Equal("skin_0", HApi.Economy.GetActiveCustomizationItemID("skin"));
         }
 
         [Fact]

@@ -435,6 +435,7 @@ namespace H.Games.Rollercoaster.Context
             signalListeners.Add(ChallengeController);
             signalListeners.Add(TimeScaleController);
             signalListeners.Add(AverageScoreController);
+            signalListeners.Add(VipStoreController);
         }
 
         private void InitRealTimeItems()
