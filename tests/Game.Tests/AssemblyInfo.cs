@@ -9,8 +9,9 @@ using UnityEngine;
 namespace Game.Tests
 {
     /// <summary>
-    /// Project statics that outlive Engine.Reset: a quit is final for the app's singletons, and PurchasesModel keeps its
-    /// store connection (it outlives a model). Each Reset clears them, so every test starts a new app.
+    /// Project statics that outlive Engine.Reset: a quit is final for the app's singletons, PurchasesModel keeps its
+    /// store connection (it outlives a model), and PauseManager's events keep the models that listen. Each Reset clears
+    /// them, so every test starts a new app.
     /// </summary>
     internal static class TestIsolation
     {
@@ -19,6 +20,7 @@ namespace Game.Tests
         {
             typeof(HSingleton<CoroutineManager>).GetField("isQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             typeof(PurchasesModel).GetField("storeController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(PauseManager).GetField("OnPause", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         };
     }
 }

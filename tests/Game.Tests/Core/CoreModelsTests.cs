@@ -91,6 +91,17 @@ namespace Game.Tests.Core
         }
 
         [Fact]
+        public void Time_spent_is_saved_when_the_app_goes_to_the_background_and_the_time_there_is_not_counted()
+        {
+            Run(seconds: 5f);
+            Engine.Pause(true);
+            Engine.Run(10f);
+            Engine.Pause(false);
+
+            Assert.Equal(4, Get<ITimeSpentStatistics>().GetTime());
+        }
+
+        [Fact]
         public void A_custom_save_survives_a_prefs_reload()
         {
             Run();

@@ -255,6 +255,18 @@ namespace Game.Tests.Windows
         }
 
         [Fact]
+        public void Showing_the_challenges_window_resets_the_games_played_without_it()
+        {
+            Get<GameEndSignal>().Dispatch();
+            ShowBottomBar();
+            Assert.Equal(1, Get<IChallengesWindowStatistics>().GamesPlayedWithoutShown);
+
+            Click<ChallengesButton>();
+
+            Assert.Equal(0, Get<IChallengesWindowStatistics>().GamesPlayedWithoutShown);
+        }
+
+        [Fact]
         public void A_challenge_starts_from_its_item_popup_and_its_complete_popup_leads_back_to_the_list()
         {
             var challenges = Get<IChallengesModel>();

@@ -1,4 +1,5 @@
 using CalsaLio.Statistics.API;
+using CalsaLio.Utils;
 using CalsaLio.Utils.PlayerPrefs;
 using JetBrains.Annotations;
 using UnityEngine;
@@ -6,11 +7,19 @@ using UnityEngine;
 namespace CalsaLio.Statistics.Implementation {
     /// <summary>
     /// Seconds spent in the app: the saved total plus the real time counted since the last mark.
+    /// Saved when the app goes to the background; the time spent there is not counted.
     /// </summary>
     [UsedImplicitly]
     public class TimeSpentStatisticsModel : ITimeSpentStatistics {
         private readonly LongPP savedSeconds = new LongPP("CalsaLio.Statistics.TimeSpent");
         private float countingSince = Time.realtimeSinceStartup;
+
+        public TimeSpentStatisticsModel() {
+            PauseManager.OnPause += paused => {
+                if (paused) UpdateAndSave();
+                else ResetCounting();
+            };
+        }
 
         private long CountedSeconds => (long) (Time.realtimeSinceStartup - countingSince);
 
