@@ -245,6 +245,7 @@ namespace Game.Tests.Windows
             AddUnder<FreeLetterButton>(window).MyButton.Click();
             AdNetwork.Close(AdEnd.Finished);
             Assert.Equal(1, letters.WordData.CollectedString.Length);
+            Assert.Contains(window.LettersWidget.GetComponentsInChildren<Text>(), cell => cell.text == letters.WordData.CollectedString);
 
             while (letters.TryGetLetter(out char letter, true))
                 letters.CollectLetter(letter, true);

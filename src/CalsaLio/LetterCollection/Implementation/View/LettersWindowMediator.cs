@@ -120,8 +120,9 @@ namespace CalsaLio.LetterCollection.Implementation.View
 
 		private void OnLetterCollectedHandler(char letter)
 		{
-			// A single letter only changes the claim status, so just the header and close button
-			// are refreshed.
+			// A single letter changes the word's cells and the claim status, not the state or the
+			// reward.
+			View.LettersWidget.ShowWord(WordData.CollectedString, WordData.CurrentWord.Length);
 			RefreshHeader();
 		}
 		
