@@ -7,8 +7,9 @@ using View = strange.extensions.mediation.impl.View;
 namespace CalsaLio.Strange
 {
 	/// <summary>
-	/// View of the Button on the same object: raises OnClick on its clicks. Show and Hide scale the
-	/// object in and out; without animation they switch it at once and ignore the delay.
+	/// View of the Button on the same object: raises OnClick on its clicks, none while it hides. Show
+	/// and Hide scale the object in and out; without animation they switch it at once and ignore the
+	/// delay.
 	/// </summary>
 	[RequireComponent(typeof(Button))]
 	public class HButton : View
@@ -23,13 +24,18 @@ namespace CalsaLio.Strange
 		public event UnityAction OnShow;
 
 		private Button myButton;
+		private bool hiding;
 
 		public Button MyButton => myButton != null ? myButton : myButton = GetComponent<Button>();
 
 		protected override void Awake()
 		{
 			base.Awake();
-			MyButton.onClick.AddListener(() => OnClick?.Invoke());
+			MyButton.onClick.AddListener(() =>
+			{
+				if (!hiding)
+					OnClick?.Invoke();
+			});
 		}
 
 		/// <summary>
@@ -39,6 +45,7 @@ namespace CalsaLio.Strange
 		public virtual float Show(float delay = 0, bool shouldAnimate = true)
 		{
 			transform.DOKill();
+			hiding = false;
 			gameObject.SetActive(true);
 			if (!shouldAnimate)
 			{
@@ -58,6 +65,7 @@ namespace CalsaLio.Strange
 		public virtual float Hide(float delay = 0, bool shouldAnimate = true)
 		{
 			transform.DOKill();
+			hiding = true;
 			if (!shouldAnimate)
 			{
 				OnHideCompleteHandler();
@@ -83,6 +91,7 @@ namespace CalsaLio.Strange
 		/// </summary>
 		protected void OnHideCompleteHandler()
 		{
+			hiding = false;
 			gameObject.SetActive(false);
 		}
 

@@ -7,10 +7,11 @@ namespace UnityEngine.UI
     {
         public UnityEvent onClick { get; } = new UnityEvent();
 
-        /// <summary>Stand-in only: a tap on the button; raises onClick when it is active and interactable.</summary>
+        /// <summary>Stand-in only: a tap on the button; raises onClick when it is active and interactable, and no CanvasGroup
+        /// over it turns interaction off, as the EventSystem would.</summary>
         public void Click()
         {
-            if (IsActive() && interactable)
+            if (IsActive() && interactable && GroupsAllowInteraction())
             {
                 onClick.Invoke();
             }

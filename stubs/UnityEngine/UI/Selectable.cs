@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.UI.Selectable (Unity UI): a plain holder of interactable and colours.
+// Stand-in for UnityEngine.UI.Selectable (Unity UI): a plain holder of interactable and colours; parent CanvasGroups can turn
+// interaction off.
 namespace UnityEngine.UI
 {
     [RequireComponent(typeof(RectTransform))]
@@ -8,5 +9,16 @@ namespace UnityEngine.UI
         public ColorBlock colors { get; set; }
 
         public bool IsActive() => isActiveAndEnabled;
+
+        /// <summary>No enabled CanvasGroup on the object or its parents has interactable off.</summary>
+        internal bool GroupsAllowInteraction()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                CanvasGroup group = t.GetComponent<CanvasGroup>();
+                if (group != null && group.enabled && !group.interactable) return false;
+            }
+            return true;
+        }
     }
 }

@@ -164,7 +164,7 @@ namespace Game.Tests.GameplayUI
         }
 
         [Fact]
-        public void The_skip_button_ends_the_game()
+        public void The_skip_button_ends_the_game_once_though_tapped_again_while_it_hides()
         {
             int ends = 0;
             Get<GameEndSignal>().AddListener(() => ends++);
@@ -172,6 +172,7 @@ namespace Game.Tests.GameplayUI
             Get<GameStartSignal>().Dispatch();
             Get<IGameEndModel>().TryEndGame();
 
+            Click<SkipContinueButton>();
             Click<SkipContinueButton>();
 
             Assert.Equal(1, ends);

@@ -187,7 +187,7 @@ namespace Game.Tests.Windows
         }
 
         [Fact]
-        public void The_result_window_shows_at_game_end_with_the_currency_bonus_and_its_collect_button_restarts()
+        public void The_result_window_shows_at_game_end_with_the_currency_bonus_and_its_collect_button_restarts_once()
         {
             AdNetwork.Fill("Currency");
             int restarts = 0;
@@ -201,7 +201,9 @@ namespace Game.Tests.Windows
             Assert.Equal(50, Get<IEconomyModel>().SoftCurrency);
             Assert.False(bonus.gameObject.activeSelf);
 
-            AddUnder<ResultCollectButton>(result).MyButton.Click();
+            var collect = AddUnder<ResultCollectButton>(result);
+            collect.MyButton.Click();
+            collect.MyButton.Click();
             Assert.Equal(1, restarts);
             Engine.Run(1);
             Assert.Null(windows.GetTop());
