@@ -219,13 +219,20 @@ namespace Game.Tests.GameplayUI
         }
 
         [Fact]
-        public void The_cross_promo_button_shows_the_promoted_game_a_click_opens_its_page_and_moves_on_and_a_game_hides_it()
+        public void The_cross_promo_button_shows_the_promoted_game_a_click_opens_and_logs_it_the_next_menu_promotes_the_next_and_a_game_hides_it()
         {
             var button = ui.GetComponentInChildren<CrossPromoButton>(true);
             Assert.True(button.gameObject.activeSelf);
             Assert.Equal("jumper", button.PromotedGameName);
 
-            Assert.Contains("Application.OpenURL: https://example.com/jumper", Log(button.MyButton.Click));
+            string log = Log(button.MyButton.Click);
+            Assert.Contains("Application.OpenURL: https://example.com/jumper", log);
+            Assert.Matches("cross_promo_clicked {[^}]*game_name=jumper}", log);
+            Assert.False(button.gameObject.activeSelf);
+
+            Get<GameRestartSignal>().Dispatch();
+            Engine.Run(1);
+            Assert.True(button.gameObject.activeSelf);
             Assert.Equal("racer", button.PromotedGameName);
 
             Get<GameStartSignal>().Dispatch();

@@ -7,7 +7,7 @@ namespace CalsaLio.GameplayUI.Content.CrossPromo.Implementation.Models
 {
     /// <summary>
     /// Promotes the config's games in turn: the saved index names the current one, and watching it
-    /// moves on to the next.
+    /// moves on to the next, promoted from the next show on.
     /// </summary>
     public class CrossPromoModel : ICrossPromo, ICrossPromoSetup
     {
@@ -33,7 +33,7 @@ namespace CalsaLio.GameplayUI.Content.CrossPromo.Implementation.Models
         public void SetWatched()
         {
             gameIndex.Value++;
-            Load();
+            GameData = games[gameIndex.Value % games.Length];
         }
 
         private void Load()
