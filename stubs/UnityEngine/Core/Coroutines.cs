@@ -12,6 +12,7 @@ namespace UnityEngine
         internal readonly MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal System.Func<bool> ready;
+        internal AsyncOperation operation;
         internal int yieldFrame;
         internal bool done;
 

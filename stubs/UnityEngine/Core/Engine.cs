@@ -27,7 +27,8 @@ namespace UnityEngine
 
         internal static SceneData TargetScene => SceneManager.Target;
 
-        /// <summary>One frame: scene loads, pending Starts, FixedUpdates (fixed steps of 0.02 s scaled), Update, coroutines, LateUpdate, destroys.</summary>
+        /// <summary>One frame: scene loads (with the coroutines that wait on them, as Unity resumes them once the loaded objects
+        /// are awake), pending Starts, FixedUpdates (fixed steps of 0.02 s scaled), Update, coroutines, LateUpdate, destroys.</summary>
         public static void Step(float seconds = 1f / 60)
         {
             FrameCount++;
@@ -36,6 +37,8 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             SceneManager.RunPending();
+            foreach (Coroutine co in coroutines.ToArray())
+                if (!co.done && co.operation != null && co.operation.isDone) Advance(co);
             RunStarts();
             float delta = Time.deltaTime;
             Time.deltaTime = Time.fixedDeltaTime;
@@ -235,6 +238,7 @@ namespace UnityEngine
                 }
                 co.yieldFrame = FrameCount;
                 co.ready = ReadyWhen(wait);
+                co.operation = wait as AsyncOperation;
                 return;
             }
         }

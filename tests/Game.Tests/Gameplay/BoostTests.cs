@@ -1,6 +1,7 @@
 using CalsaLio.API;
 using CalsaLio.Challenges.API.Models;
 using CalsaLio.Config;
+using CalsaLio.Core.Signals;
 using CalsaLio.Purchases.API.Signals;
 using CalsaLio.Purchases.Implementation.Configs;
 using Game.Tests.GameCore;
@@ -137,6 +138,19 @@ namespace Game.Tests.Gameplay
 
             Assert.Null(Object.FindObjectOfType<HorizontalBodyFollower>());
             Assert.Same(Object.FindObjectOfType<FakeTarget>().transform, Object.FindObjectOfType<Follower>().Target);
+        }
+
+        [Fact]
+        public void Each_restart_builds_the_level_in_the_new_gameplay_scene_and_the_old_one_goes_with_the_old_scene()
+        {
+            context = GameScene.Run();
+            for (int i = 0; i < 3; i++)
+            {
+                Get<GameRestartSignal>().Dispatch();
+                Engine.Run(1);
+            }
+
+            Assert.Single(Object.FindObjectsOfType<HorizontalBodyFollower>());
         }
 
         [Fact]
