@@ -4,7 +4,9 @@ using Game.Tests.GameCore;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Gameplay.Player;
+using H.Games.Rollercoaster.Output.Canvas;
 using H.Games.Rollercoaster.Utilities;
+using TMPro;
 using UnityEngine;
 using Xunit;
 using TrolleyAnimator = H.Games.Rollercoaster.Gameplay.Player.Skins.TrolleyAnimator;
@@ -71,7 +73,7 @@ namespace Game.Tests.Gameplay
         }
 
         [Fact]
-        public void A_full_turn_on_the_track_scores_a_loop()
+        public void A_full_turn_on_the_track_scores_a_loop_whose_pop_up_ends_on_the_total()
         {
             OnTrack(path, true);
             for (int angle = 0; angle <= 370; angle += 10)
@@ -81,6 +83,8 @@ namespace Game.Tests.Gameplay
             }
 
             Assert.Equal(100, context.ScoreController.Score);
+            Engine.Run(0.3f);
+            Assert.Equal("+100", Object.FindObjectOfType<IncreasingScoreDisplay>().GetComponentInChildren<TextMeshProUGUI>(true).text);
         }
 
         [Fact]

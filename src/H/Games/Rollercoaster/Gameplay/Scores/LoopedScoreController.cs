@@ -63,6 +63,9 @@ namespace H.Games.Rollercoaster.Gameplay.Scores
         {
             if (turned >= FullTurn)
             {
+                // The running score ends on the total, as a perfect flight's does, so the last pulse
+                // of the pop-up shows it.
+                OnScoreUpdated?.Invoke(loopScore);
                 OnSimpleScored?.Invoke(loopScore);
                 scoreController.IncreaseScore(loopScore, false);
                 passengerScoreController.AddScore(loopScore);
