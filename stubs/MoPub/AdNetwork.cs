@@ -1,4 +1,5 @@
-// Stand-in for the MoPub ad network SDK: no ad is ever filled unless a test's own call fills one; a shown ad plays until that test says how it ended.
+// Stand-in for the MoPub ad network SDK: no ad is ever filled unless a test's own call fills one; a shown ad plays until that test says how it ended;
+// a click on the playing ad or the shown banner is reported only on a test's own call.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -26,15 +27,20 @@ namespace MoPub
             playing = null;
             Consent = false;
             AdClosed = null;
+            AdClicked = null;
             BannerShown = null;
+            BannerClicked = null;
             BannerHidden = null;
         };
 
         /// <summary>A fullscreen ad closed: its ad unit and how it ended.</summary>
         public static event Action<string, AdEnd> AdClosed;
+        /// <summary>The playing fullscreen ad was clicked: its ad unit.</summary>
+        public static event Action<string> AdClicked;
         /// <summary>A banner showed, with its height in pixels.</summary>
         public static event Action<float> BannerShown;
         public static event Action BannerHidden;
+        public static event Action BannerClicked;
 
         public static bool Consent { get; set; }
 
@@ -50,6 +56,18 @@ namespace MoPub
             string adUnit = playing;
             playing = null;
             AdClosed?.Invoke(adUnit, end);
+        }
+
+        /// <summary>Stand-in only: the player clicks the playing ad, if one plays.</summary>
+        public static void Click()
+        {
+            if (playing != null) AdClicked?.Invoke(playing);
+        }
+
+        /// <summary>Stand-in only: the player clicks the banner, if one is shown.</summary>
+        public static void ClickBanner()
+        {
+            if (bannerShown) BannerClicked?.Invoke();
         }
 
         public static bool IsReady(string adUnit) => filled.Contains(adUnit);

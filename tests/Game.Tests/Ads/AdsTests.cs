@@ -102,6 +102,24 @@ namespace Game.Tests.Ads
         }
 
         [Fact]
+        public void ClicksOnThePlayingAdAndTheBannerReachAnalytics()
+        {
+            AdNetwork.Fill("Continue");
+            AdNetwork.FillBanner(120);
+            Get<IFullscreenAdsModel>().TryShowAd(AdPlacement.Continue);
+            Get<IBannerAdsModel>().CreateBanner();
+
+            string log = Log(() =>
+            {
+                AdNetwork.Click();
+                AdNetwork.ClickBanner();
+            });
+
+            Assert.Matches("AdClick {[^}]*ad_type=rewarded_video", log);
+            Assert.Matches("ad_clicked {[^}]*st2=banner", log);
+        }
+
+        [Fact]
         public void BottomPanelsRiseOverTheBannerUntilItHides()
         {
             var panel = AddUnder<VerticalPositionChanger>(Object.FindObjectOfType<GameplayUIContextView>()).GetComponent<RectTransform>();

@@ -19,6 +19,7 @@ namespace CalsaLio.Ads.Implementation.Services
         {
             AdNetwork.BannerShown += height => OnBannerShow?.Invoke(height);
             AdNetwork.BannerHidden += () => OnBannerHide?.Invoke();
+            AdNetwork.BannerClicked += () => OnBannerClick?.Invoke();
         }
 
         public void SetConsent(bool consent) => AdNetwork.Consent = consent;

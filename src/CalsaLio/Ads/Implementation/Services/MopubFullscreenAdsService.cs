@@ -18,6 +18,11 @@ namespace CalsaLio.Ads.Implementation.Services
         public MopubFullscreenAdsService()
         {
             AdNetwork.AdClosed += OnAdClosed;
+            AdNetwork.AdClicked += adUnit => OnAdClick?.Invoke(new AdShowData
+            {
+                placement = (AdPlacement)Enum.Parse(typeof(AdPlacement), adUnit),
+                provider = ProviderID
+            });
         }
 
         public void SetConsent(bool consent) => AdNetwork.Consent = consent;
