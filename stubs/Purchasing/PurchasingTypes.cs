@@ -51,7 +51,7 @@ namespace UnityEngine.Purchasing
         public ProductType type;
     }
 
-    /// <summary>The store's price of a product: empty until a test sets one (StoreStandIn.SetPrice).</summary>
+    /// <summary>The store's price of a product: empty for a product the store's catalogue does not price.</summary>
     public class ProductMetadata
     {
         public string localizedPriceString = string.Empty;

@@ -1,9 +1,12 @@
-// Stand-in for the billing store behind Unity IAP (UnityEngine.Purchasing): on the next frame it initializes with the catalogue and delivers the
-// products owned before again; it holds one purchase at a time and answers it cancelled (unpaid) on the next frame unless a test's own Pay() pays it.
+// Stand-in for the billing store behind Unity IAP (UnityEngine.Purchasing): on the next frame it initializes with the catalogue, priced in US dollars as
+// the configured one (the ProductsConfig data), and delivers the products owned before again; it holds one purchase at a time and answers it cancelled
+// (unpaid) on the next frame unless a test's own Pay() pays it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 
 namespace UnityEngine.Purchasing
 {
@@ -12,7 +15,6 @@ namespace UnityEngine.Purchasing
     {
         private static readonly HashSet<string> owned = new HashSet<string>();
         private static readonly Dictionary<string, decimal> prices = new Dictionary<string, decimal>();
-        private static string currency;
         private static int transactions;
         private static StoreStandIn store;
 
@@ -24,13 +26,6 @@ namespace UnityEngine.Purchasing
         static StoreStandIn() => Engine.OnReset += () => { owned.Clear(); prices.Clear(); transactions = 0; store = null; };
 
         public ProductCollection products { get; private set; }
-
-        /// <summary>Stand-in only: the store's price of a product, in the given currency code.</summary>
-        public static void SetPrice(string id, decimal price, string isoCurrencyCode)
-        {
-            prices[id] = price;
-            currency = isoCurrencyCode;
-        }
 
         /// <summary>Stand-in only: the buyer pays the purchase in progress; the store hands it to ProcessPurchase.</summary>
         public static void Pay()
@@ -47,7 +42,22 @@ namespace UnityEngine.Purchasing
             DontDestroyOnLoad(go);
             store = go.AddComponent<StoreStandIn>();
             store.listener = listener;
+            ReadCatalogue();
             store.products = new ProductCollection { all = builder.products.Select(NewProduct).ToArray() };
+        }
+
+        /// <summary>The store's catalogue prices: the configured ones, as the store console holds them.</summary>
+        private static void ReadCatalogue()
+        {
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Configs", "Purchases", "ProductsConfig.json");
+            if (!File.Exists(file)) return;
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+            {
+                foreach (JsonElement product in doc.RootElement.GetProperty("products").EnumerateArray())
+                {
+                    prices[product.GetProperty("shopId").GetString()] = product.GetProperty("priceCents").GetInt32() / 100m;
+                }
+            }
         }
 
         private static Product NewProduct(ProductDefinition definition)
@@ -58,7 +68,7 @@ namespace UnityEngine.Purchasing
                 product.metadata = new ProductMetadata
                 {
                     localizedPrice = price,
-                    isoCurrencyCode = currency,
+                    isoCurrencyCode = "USD",
                     localizedPriceString = price.ToString(CultureInfo.InvariantCulture)
                 };
             }

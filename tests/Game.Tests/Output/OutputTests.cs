@@ -220,7 +220,8 @@ namespace Game.Tests.Output
 
             button.MyButton.Click();
             Assert.True(Shown(window));
-            Assert.StartsWith("3 days free, Then ", Part<TextMeshProUGUI>(window, "actionButtonDescriptionLabel").text);
+            Assert.Equal("3 days free, Then USD 4.99 per 7 days", Part<TextMeshProUGUI>(window, "actionButtonDescriptionLabel").text);
+            Assert.Equal("Buy for USD 4.99", Part<TextMeshProUGUI>(window, "actionButtonLabel").text);
 
             window.ActionButton.Click();
             Get<OnPurchaseSuccessSignal>().Dispatch(Product(vip.PurchaseId));

@@ -24,7 +24,6 @@ namespace Game.Tests.Purchases
         [Fact]
         public void TheStoreStartsWithTheConfiguredCatalogue()
         {
-            StoreStandIn.SetPrice("vip", 4.99m, "EUR");
             RunCore();
             var ready = 0;
             HApi.Purchases.OnInitialized += () => ready++;
@@ -35,7 +34,7 @@ namespace Game.Tests.Purchases
             Assert.Equal(1, ready);
             Assert.True(Purchases.IsProductAvailable("magnet"));
             Assert.True(Purchases.IsProductAvailable(ProductIdType.RemoveAds));
-            Assert.Equal("EUR 4.99", Purchases.GetLocalizedPrice("vip", true));
+            Assert.Equal("USD 4.99", Purchases.GetLocalizedPrice("vip", true));
             Assert.Equal(SubscriptionStatus.New, Purchases.GetSubscriptionStatus("vip"));
         }
 
