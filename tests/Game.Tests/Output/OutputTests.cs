@@ -1,5 +1,6 @@
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
+using CalsaLio.API;
 using CalsaLio.Utils.Extensions;
 using CalsaLio.Purchases.API.Signals;
 using Cinemachine;
@@ -219,7 +220,8 @@ namespace Game.Tests.Output
 
             button.MyButton.Click();
             Assert.True(Shown(window));
-            Assert.StartsWith("3 days free, Then ", Part<TextMeshProUGUI>(window, "actionButtonDescriptionLabel").text);
+            Assert.Equal("3 days free, Then USD 4.99 per 7 days", Part<TextMeshProUGUI>(window, "actionButtonDescriptionLabel").text);
+            Assert.Equal("Buy for USD 4.99", Part<TextMeshProUGUI>(window, "actionButtonLabel").text);
 
             window.ActionButton.Click();
             Get<OnPurchaseSuccessSignal>().Dispatch(Product(vip.PurchaseId));
@@ -230,6 +232,20 @@ namespace Game.Tests.Output
 
             Get<OnSubscriptionExpiredSignal>().Dispatch(Product(vip.PurchaseId));
             Assert.False(vip.IsPurchased);
+        }
+
+        [Fact]
+        public void The_vip_subscription_unlocks_the_blocked_skin_while_it_lasts()
+        {
+            var vipSkin = new CustomizationID("skin", "skin_vip");
+            var vip = context.VipSubscriptionController;
+
+            Get<OnPurchaseSuccessSignal>().Dispatch(Product(vip.PurchaseId));
+            Assert.True(HApi.Economy.TrySetActiveCustomizationItem(vipSkin));
+
+            Get<OnSubscriptionExpiredSignal>().Dispatch(Product(vip.PurchaseId));
+            Assert.False(HApi.Economy.IsCustomizationItemUnlocked(vipSkin));
+            Assert.Equal("skin_0", HApi.Economy.GetActiveCustomizationItemID("skin"));
         }
 
         [Fact]

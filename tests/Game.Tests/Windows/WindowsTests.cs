@@ -194,9 +194,11 @@ namespace Game.Tests.Windows
         }
 
         [Fact]
-        public void After_a_death_the_result_window_gives_the_currency_bonus_and_its_collect_button_starts_a_new_run()
+        public void After_a_death_the_result_window_gives_the_currency_bonus_and_its_collect_button_starts_one_new_run()
         {
             AdNetwork.Fill("Currency");
+            int restarts = 0;
+            Get<GameRestartSignal>().AddListener(() => restarts++);
             Tap();
             Object.FindObjectOfType<GameContext>().PlayerHealthController.Kill();
             Engine.Run(7);
@@ -210,6 +212,8 @@ namespace Game.Tests.Windows
             Assert.False(bonus.gameObject.activeSelf);
 
             Press<ResultCollectButton>(result);
+            Press<ResultCollectButton>(result);
+            Assert.Equal(1, restarts);
             Engine.Run(1);
             Assert.Null(windows.GetTop());
             Tap();
@@ -254,6 +258,7 @@ namespace Game.Tests.Windows
             Press<FreeLetterButton>(window);
             AdNetwork.Close(AdEnd.Finished);
             Assert.Equal(1, letters.WordData.CollectedString.Length);
+            Assert.Contains(window.LettersWidget.GetComponentsInChildren<Text>(), cell => cell.text == letters.WordData.CollectedString);
 
             while (letters.TryGetLetter(out char letter, true))
                 letters.CollectLetter(letter, true);
@@ -261,6 +266,18 @@ namespace Game.Tests.Windows
             Press<ClaimWordButton>(window);
             Assert.Equal(100, Get<IEconomyModel>().SoftCurrency);
             Assert.Equal(LettersWindowState.Timer, window.State);
+        }
+
+        [Fact]
+        public void Showing_the_challenges_window_resets_the_games_played_without_it()
+        {
+            Get<GameEndSignal>().Dispatch();
+            ShowBottomBar();
+            Assert.Equal(1, Get<IChallengesWindowStatistics>().GamesPlayedWithoutShown);
+
+            Click<ChallengesButton>();
+
+            Assert.Equal(0, Get<IChallengesWindowStatistics>().GamesPlayedWithoutShown);
         }
 
         [Fact]
