@@ -9,6 +9,7 @@ using CalsaLio.LetterCollection.API.Signals;
 using CalsaLio.LetterCollection.Implementation;
 using CalsaLio.LetterCollection.Implementation.Signals;
 using CalsaLio.LetterCollection.Implementation.View;
+using H.Games.Rollercoaster.Gameplay.Player;
 using MoPub;
 using UnityEngine;
 using Xunit;
@@ -39,8 +40,8 @@ namespace Game.Tests.Features
             Get<OnLetterCollectedSignal>().AddListener(collected.Add);
 
             Assert.True(HApi.Gameplay.TryGetLetter(out GameObject letter, null));
-            // The engine sends no trigger messages: the trolley's contact is the test's own.
-            Send(letter.GetComponent<LetterPickup>(), "OnTriggerEnter2D", new GameObject("Trolley").AddComponent<BoxCollider2D>());
+            // The engine sends no trigger messages: the test sends the lead trolley's contact.
+            Send(letter.GetComponent<LetterPickup>(), "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
 
             Assert.Equal(word[0], letter.GetComponent<LetterPickup>().Letter);
             Assert.Equal(new[] { word[0] }, collected);

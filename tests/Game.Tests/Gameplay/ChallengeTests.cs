@@ -8,7 +8,6 @@ using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Gameplay.PowerUps;
 using H.Games.Rollercoaster.Paths.Activators;
 using H.Games.Rollercoaster.Paths.Parts;
-using H.Games.Rollercoaster.Utilities;
 using UnityEngine;
 using Xunit;
 
@@ -48,7 +47,7 @@ namespace Game.Tests.Gameplay
             Assert.Equal(1, continued);
             Assert.Equal(12f, challenge.Time, 0);
 
-            RunTests.OnTrack(new GameObject("Path") { tag = TagsManager.Path }.AddComponent<Collider2D>(), true);
+            RunTests.OnTrack(context.SegmentPool.Spawned[0].GetComponent<Collider2D>(), true);
             Tap();
             Engine.Run(14f);
             Assert.True(challenge.ChallengeFailed);

@@ -4,7 +4,6 @@ using Game.Tests.GameCore;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Gameplay.Player;
-using H.Games.Rollercoaster.Utilities;
 using UnityEngine;
 using Xunit;
 using TrolleyAnimator = H.Games.Rollercoaster.Gameplay.Player.Skins.TrolleyAnimator;
@@ -13,8 +12,8 @@ using TrolleyStateEnum = H.Games.Rollercoaster.Gameplay.Player.Skins.TrolleyStat
 namespace Game.Tests.Gameplay
 {
     /// <summary>
-    /// The run in the Gameplay scene: the stand-in runs no physics, so the tests call the code's trigger and
-    /// collision handlers and set the player's velocity.
+    /// The run in the Gameplay scene on its own track: the stand-in runs no physics, so the tests send the engine's
+    /// trigger and collision messages with a segment of the track and set the player's velocity.
     /// </summary>
     public class RunTests : AppTests
     {
@@ -26,7 +25,7 @@ namespace Game.Tests.Gameplay
         {
             context = GameScene.Run();
             player = Object.FindObjectOfType<PlayerController>().GetComponent<Rigidbody2D>();
-            path = new GameObject("Path") { tag = TagsManager.Path }.AddComponent<Collider2D>();
+            path = context.SegmentPool.Spawned[0].GetComponent<Collider2D>();
         }
 
         internal static void OnTrack(Collider2D path, bool on)

@@ -1,9 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using CalsaLio.LetterCollection.API;
+using CalsaLio.LetterCollection.Implementation;
+using CalsaLio.LetterCollection.Implementation.View;
 using Game.Tests.GameCore;
 using H.Games.Rollercoaster.Configs.Gameplay.Paths.Groups;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.Gameplay.Currencies;
+using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Maths;
 using H.Games.Rollercoaster.Paths;
 using H.Games.Rollercoaster.Paths.Activators;
@@ -54,6 +58,27 @@ namespace Game.Tests.Paths
             Assert.Equal(parts.Sum(part => part.CircleActivators.Length), context.ActivatorPool.Spawned.Count);
             Assert.Equal(parts.Sum(part => part.Deactivators.Length), context.DeactivatorPool.Spawned.Count);
             Assert.All(context.ActivatorPool.Items, activator => Assert.False(activator.gameObject.activeSelf));
+        }
+
+        [Fact]
+        public void Coins_and_the_next_letter_of_the_word_are_placed_over_the_parts_as_the_track_is_built()
+        {
+            Random.InitState(1);
+            var context = GameScene.Run();
+            var quest = Get<ILetterQuestModel>();
+            ((WordData)quest.WordData).TimeUntil = 0;
+            Engine.Run(1.1f);
+            var path = Object.FindObjectOfType<PathController>();
+
+            Field<Transform>(path, "playerTransform").position = new Vector3(10, 0, 0);
+            Engine.Run(1);
+
+            var letter = Object.FindObjectOfType<LetterPickup>();
+            Assert.Equal(quest.WordData.CurrentWord[0], letter.Letter);
+            var items = context.CurrencyPool.Spawned.Select(coin => coin.transform).Append(letter.transform).ToList();
+            Assert.True(items.Count > 1);
+            var parts = Field<List<Part>>(path, "parts");
+            Assert.All(items, item => Assert.Contains(parts, part => part.Start.x < item.position.x && item.position.x < part.End.x));
         }
 
         [Fact]
@@ -143,7 +168,7 @@ namespace Game.Tests.Paths
             var context = GameScene.Run();
             var slope = new SlopeData { Length = 10, Height = 4, Stiffness = 0.5f };
 
-            var hill = context.HillInitializer.Create(new Vector3(100, 0, 0), new HillData { Border = true, Slopes = new[] { slope } });
+            var hill = context.HillInitializer.Create(new Vector3(100, 0, 0), new HillData { Border = true, Slopes = new[] { slope }, CurrencyData = new ItemGroupSpawnData() });
 
             var segment = hill.Segments.Single();
             Assert.True(segment.Border);
@@ -159,17 +184,15 @@ namespace Game.Tests.Paths
             var context = GameScene.Run();
             var bats = new ItemGroupSpawnData { Positions = new[] { Vector3.up * 3 } };
             bats.Probability.Output = new FloatRange { Min = 1, Max = 1 };
-            var hill = new HillData { Slopes = new[] { new SlopeData { Length = 10, Height = 2 } } };
+            var hill = new HillData { Slopes = new[] { new SlopeData { Length = 10, Height = 2 } }, CurrencyData = new ItemGroupSpawnData() };
             context.MultiHillInitializer.Create(new Vector3(100, 0, 0), new MultiHillData { Hills = new[] { hill }, BatsOnTriggerData = bats, BatsOffTriggerData = new ItemGroupSpawnData(), CurrencyData = new ItemGroupSpawnData() });
             var trigger = context.BatsOnTriggerPool.Spawned.Last();
             Assert.Equal(new Vector3(105, 4, 0), trigger.transform.position);
             var factory = Object.FindObjectOfType<BatsOnTriggerFactory>();
             factory.enabled = false;
             factory.enabled = true;
-            var lead = new GameObject("Lead") { tag = "LeadTrolley" }.AddComponent<BoxCollider2D>();
-            lead.isTrigger = true;
 
-            Send(trigger, "OnTriggerEnter2D", lead);
+            Send(trigger, "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
 
             Assert.DoesNotContain(trigger, context.BatsOnTriggerPool.Spawned);
             Assert.False(trigger.gameObject.activeSelf);
