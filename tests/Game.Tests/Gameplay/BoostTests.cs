@@ -11,6 +11,7 @@ using H.Games.Rollercoaster.Gameplay.Common;
 using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Gameplay.PowerUps;
 using H.Games.Rollercoaster.Output.PowerUps;
+using H.Games.Rollercoaster.Paths.Activators;
 using MoPub;
 using UnityEngine;
 using UnityEngine.UI;
@@ -71,6 +72,23 @@ namespace Game.Tests.Gameplay
             Send(coin, "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
 
             Assert.Equal(2, HApi.Economy.GetSoftCurrency());
+        }
+
+        [Fact]
+        public void The_fast_start_adds_the_average_score_in_steps_when_the_cart_enters_its_box()
+        {
+            context = GameScene.Run();
+            Tap();
+            context.ScoreController.IncreaseScore(90, false);
+            context.PlayerHealthController.Kill();
+            HApi.Economy.AddSoftCurrency(100);
+            context.AverageScorePowerUpController.Activate();
+
+            var box = GameScene.Field<BoxActivator>(Object.FindObjectOfType<BoxActivatorsMediator>(), "averageScoreActivator");
+            Send(box, "OnTriggerEnter2D", Object.FindObjectOfType<PlayerGroundControllerMediator>().GetComponent<Collider2D>());
+            Engine.Run(2f);
+
+            Assert.Equal(90 + 90, context.ScoreController.Score);
         }
 
         [Fact]
