@@ -6,7 +6,6 @@ using CalsaLio.Ads.Configs;
 using CalsaLio.API;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
-using CalsaLio.GameplayUI;
 using CalsaLio.Utils.UI;
 using MoPub;
 using UnityEngine;
@@ -104,7 +103,7 @@ namespace Game.Tests.Ads
         [Fact]
         public void BottomPanelsRiseOverTheBannerUntilItHides()
         {
-            var panel = AddUnder<VerticalPositionChanger>(Object.FindObjectOfType<GameplayUIContextView>()).GetComponent<RectTransform>();
+            var panel = Object.FindObjectOfType<VerticalPositionChanger>().GetComponent<RectTransform>();
             AdNetwork.FillBanner(120);
 
             Get<IBannerAdsModel>().CreateBanner();
