@@ -6,7 +6,6 @@ using CalsaLio.Ads.Configs;
 using CalsaLio.API;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
-using CalsaLio.GameplayUI;
 using CalsaLio.Utils.UI;
 using MoPub;
 using UnityEngine;
