@@ -3,7 +3,6 @@
 // its area and mediated once the factory makes the window), and points the window's fields at them.
 using System;
 using System.Linq;
-using System.Reflection;
 using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Challenges.Implementation.View.Popup;
 using CalsaLio.Challenges.Implementation.View.Popup.Complete;
@@ -147,23 +146,6 @@ namespace Start
         {
             UnityEngine.Object.Destroy(Get<Component>(owner, field).gameObject);
             Set(owner, field, template);
-        }
-
-        /// <summary>
-        /// A serialized field's value (the class's own or a base class's).
-        /// </summary>
-        private static T Get<T>(object target, string field) where T : class
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (info != null)
-                {
-                    return (T)info.GetValue(target);
-                }
-            }
-
-            throw new ArgumentException(target.GetType().Name + " has no field " + field);
         }
     }
 }
