@@ -8,6 +8,7 @@ using H.Games.Rollercoaster.Cameras;
 using H.Games.Rollercoaster.Common.Framework;
 using H.Games.Rollercoaster.Core;
 using H.Games.Rollercoaster.Customizing;
+using H.Games.Rollercoaster.Gameplay.Player.Skins;
 using H.Games.Rollercoaster.Gameplay.Challenges;
 using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Config;
 using H.Games.Rollercoaster.MagneticPowerUp.Scripts.Game;
@@ -124,14 +125,48 @@ namespace Game.Tests.GameCore
         {
             var context = GameScene.Run();
             var panel = Object.FindObjectOfType<MagnetPanelView>();
+            var button = Object.FindObjectOfType<MagnetButtonView>();
+            GameObject free = Field<GameObject[]>(button, "enabledParts")[0], used = Field<GameObject[]>(button, "disabledParts")[0];
+            Assert.True(free.activeSelf && !used.activeSelf);
 
-            Object.FindObjectOfType<MagnetButtonView>().MyButton.Click();
+            button.MyButton.Click();
             Assert.True(panel.GetComponent<Animator>().GetBool("shown"));
             Field<UnityEngine.UI.Button>(panel, "actionButton").Click();
             Get<OnPurchaseSuccessSignal>().Dispatch(Product("magnet"));
 
             Assert.False(panel.GetComponent<Animator>().GetBool("shown"));
             Assert.True(context.MagnetPowerUpController.IsPurchased);
+            Assert.True(used.activeSelf && !free.activeSelf);
+        }
+
+        [Fact]
+        public void The_magnet_panel_opens_and_closes_with_the_window_sounds()
+        {
+            GameScene.Run();
+            var panel = Object.FindObjectOfType<MagnetPanelView>();
+
+            Object.FindObjectOfType<MagnetButtonView>().MyButton.Click();
+            Assert.Contains(Sounds("OpenWindow"), s => s.isPlaying);
+            Field<UnityEngine.UI.Button>(panel, "noThanksButton").Click();
+            Assert.Contains(Sounds("CloseWindow"), s => s.isPlaying);
+        }
+
+        [Fact]
+        public void A_chosen_trail_gives_each_car_the_trail_colours()
+        {
+            GameScene.Run();
+            var trails = Object.FindObjectsOfType<TrolleyTrailController>();
+            foreach (var trail in trails)
+            {
+                trail.DefaultFlagColor = null;
+                trail.FlagColorConfig = null;
+            }
+
+            HApi.Economy.TrySetActiveCustomizationItem(new CustomizationID("trail", "trail_0"));
+
+            Assert.Equal(3, trails.Length);
+            Assert.All(trails, trail => Assert.Same(Resources.Load("Game/Trolleys/TrailDefault"), trail.DefaultFlagColor));
+            Assert.All(trails, trail => Assert.Same(Resources.Load("Game/Trolleys/TrailColors"), trail.FlagColorConfig));
         }
     }
 }

@@ -3,6 +3,7 @@ using CalsaLio.Score.API;
 using Game.Tests.GameCore;
 using H.Games.Rollercoaster.Context;
 using H.Games.Rollercoaster.Core;
+using H.Games.Rollercoaster.Gameplay.Level;
 using H.Games.Rollercoaster.Gameplay.Player;
 using H.Games.Rollercoaster.Output.Canvas;
 using TMPro;
@@ -154,6 +155,14 @@ namespace Game.Tests.Gameplay
             context.PlayerHealthController.Damage(1.5f);
 
             Assert.Contains(Sounds("PlayerDamage"), s => s.isPlaying);
+        }
+
+        [Fact]
+        public void The_lead_cart_meeting_the_lava_plays_the_lava_crash_sound()
+        {
+            Send(Object.FindObjectOfType<Lava>(), "OnCollisionEnter2D", new Collision2D { gameObject = player.gameObject });
+
+            Assert.Contains(Sounds("LavaCrash"), s => s.isPlaying);
         }
 
         [Fact]
