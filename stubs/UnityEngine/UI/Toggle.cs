@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.UI.Toggle (Unity UI): isOn raises onValueChanged when the value changes.
+// Stand-in for UnityEngine.UI.Toggle (Unity UI): isOn raises onValueChanged when the value changes; the stand-in-only Click()
+// that the start uses flips it.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -19,6 +20,16 @@ namespace UnityEngine.UI
                     on = value;
                     onValueChanged.Invoke(value);
                 }
+            }
+        }
+
+        /// <summary>Stand-in only: a tap on the toggle; flips isOn when it is active and interactable, and no CanvasGroup
+        /// over it turns interaction off, as the EventSystem would.</summary>
+        public void Click()
+        {
+            if (IsActive() && interactable && GroupsAllowInteraction())
+            {
+                isOn = !isOn;
             }
         }
     }
