@@ -11,7 +11,7 @@ namespace UnityEngine.UI
         /// over it turns interaction off, as the EventSystem would.</summary>
         public void Click()
         {
-            if (IsActive() && interactable && GroupsAllowInteraction())
+            if (TakesTap())
             {
                 onClick.Invoke();
             }

@@ -10,9 +10,11 @@ namespace UnityEngine.UI
 
         public bool IsActive() => isActiveAndEnabled;
 
-        /// <summary>No enabled CanvasGroup on the object or its parents has interactable off.</summary>
-        internal bool GroupsAllowInteraction()
+        /// <summary>Whether a tap reaches it, as the EventSystem lets one through: it is active and interactable, and no
+        /// enabled CanvasGroup on the object or its parents has interactable off.</summary>
+        internal bool TakesTap()
         {
+            if (!IsActive() || !interactable) return false;
             for (Transform t = transform; t != null; t = t.parent)
             {
                 CanvasGroup group = t.GetComponent<CanvasGroup>();

@@ -27,7 +27,7 @@ namespace UnityEngine.UI
         /// over it turns interaction off, as the EventSystem would.</summary>
         public void Click()
         {
-            if (IsActive() && interactable && GroupsAllowInteraction())
+            if (TakesTap())
             {
                 isOn = !isOn;
             }
