@@ -85,6 +85,7 @@ namespace CalsaLio.GameplayUI.Content.CrossPromo.Implementation.View
         public void SlideOut(TweenCallback onComplete = null)
         {
             StopShake();
+            transform.DOKill();
             // Slides out in half the slide-in time; onComplete may be null.
             transform.DOMove(OffScreenPosition, slideInDuration / 2).SetEase(Ease.OutCirc).OnComplete(onComplete);
         }
