@@ -83,6 +83,21 @@ namespace Game.Tests.Features
         }
 
         [Fact]
+        public void NextWordThatFellDueWhileTheGameWasClosedIsDueAtTheNextLaunch()
+        {
+            foreach (var letter in StartNextWord())
+                Quest.CollectLetter(letter);
+            Quest.ClaimWord();
+            // The hour's wait runs out while the game is closed.
+            ((WordData)Quest.WordData).TimeUntil = 0;
+
+            PlayerPrefs.Reload();
+            Quest.Init();
+
+            Assert.Equal(0, Quest.WordData.TimeUntil);
+        }
+
+        [Fact]
         public void FinishedRewardedAdsGiveAFreeLetterAndSpeedUpTheNextWord()
         {
             var word = StartNextWord();

@@ -36,9 +36,9 @@ namespace CalsaLio.LetterCollection.Implementation
 		{
 			this.letterConfig = letterConfig;
 			this.sharedConfig = sharedConfig;
-			// A zero remaining time, either on first run or after the timer ran out, is replaced
-			// with the first-word delay.
-			TimeUntil = TimeUntil == 0 ? letterConfig.WordInfo.FirstWordTime : TimeUntil;
+			// On first run, when no timestamp has been stored yet, the remaining time is set to
+			// the first-word delay.
+			if (nextWordTimestamp.Value == 0) TimeUntil = letterConfig.WordInfo.FirstWordTime;
 		}
 		
 		// Accessors
