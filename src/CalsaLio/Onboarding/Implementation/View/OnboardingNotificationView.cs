@@ -67,6 +67,9 @@ namespace CalsaLio.Onboarding.Implementation.View
             
             SlideIn();
 
+            delayedHideTween?.Kill();
+            delayedHideTween = null;
+
             // A screen time no longer than the appearance duration schedules no auto-hide, so the
             // notification stays until hidden. With the default of 1, a screen time of 1 never
             // auto-hides.
