@@ -24,7 +24,7 @@ namespace CalsaLio.Profile.Avatars
         {
             // Creates one button per frame to spread the instantiation cost. Each button takes its
             // avatar id from its sibling index.
-            for (int i = 0; i < AvatarsCount; i++)
+            for (int i = buttonsContainer.childCount; i < AvatarsCount; i++)
             {
                 Instantiate(buttonPrefab, buttonsContainer);
                 yield return null;
