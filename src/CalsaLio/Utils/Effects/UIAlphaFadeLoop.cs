@@ -33,7 +33,11 @@ namespace CalsaLio.Utils.Effects {
         }
 
         void OnDisable() {
-            // Kill cannot be undone, so Play on a later enable does nothing.
+            // Paused here so Play on a later enable resumes it.
+            sequence.Pause();
+        }
+
+        void OnDestroy() {
             sequence.Kill(false);
         }
     }
