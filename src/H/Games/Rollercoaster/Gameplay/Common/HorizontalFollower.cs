@@ -37,8 +37,12 @@ namespace H.Games.Rollercoaster.Gameplay.Common
             // target is more than 15 away.
             var x = transform.position.x;
             var targetOffset = Target.position.x + config.OffsetX;
-            // A zero Width makes both loops compare against zero and step by zero, so they never
-            // end once the target is off-centre.
+            // A zero or negative tile could not move x towards the target, so nothing is snapped then.
+            if (config.WidthRatio * config.Width <= 0f)
+            {
+                return;
+            }
+
             while (targetOffset - x < -config.WidthRatio * config.Width)
             {
                 x -= 2 * config.WidthRatio * config.Width;
