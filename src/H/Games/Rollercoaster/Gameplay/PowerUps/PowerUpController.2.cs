@@ -154,6 +154,10 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps {
         }
 
         public void Update() {
+            if (!IsEnabledInRemoteConfig()) {
+                State = StateEnum.Disabled;
+                return;
+            }
             UpdateState(GetPowerUpData());
         }
 
