@@ -15,7 +15,7 @@ namespace H.Games.Rollercoaster.MagneticPowerUp.Scripts.View
         private void Awake()
         {
             // Expects one such button in the scene at Awake.
-            button = FindObjectOfType<RemoveAdsBottomButton>();
+            button = FindObjectOfType<RemoveAdsBottomButton>(true);
         }
 
         private void Update()
