@@ -91,7 +91,7 @@ namespace DG.Tweening
         }
 
         /// <summary>Jumps to the end and calls OnComplete; withCallbacks also fires the sequence callbacks passed.</summary>
-        public static T Complete<T>(this T t, bool withCallbacks = false) where T : Tween
+        public static void Complete(this Tween t, bool withCallbacks = false)
         {
             if (Alive(t) && !t.complete && !float.IsInfinity(t.Full))
             {
@@ -99,7 +99,6 @@ namespace DG.Tweening
                 t.Goto(t.Full, withCallbacks);
                 t.Finish();
             }
-            return t;
         }
 
         /// <summary>Rewinds to the start values and plays again, delay included.</summary>

@@ -45,8 +45,8 @@ namespace H.Games.Rollercoaster.Output.Canvas
                 .Append(warningSign.DOFade(1f, config.FadeDuration))
                 .Append(warningSign.DOFade(0f, config.FadeDuration))
                 .AppendCallback(() => warningSign.gameObject.SetActive(false))
-                .SetAutoKill(false)
-                .Complete();
+                .SetAutoKill(false);
+            sequence.Complete();
         }
 
         private void Start()
