@@ -55,6 +55,11 @@ namespace H.Games.Rollercoaster.Output {
             }
 
             backgroundRenderer.enabled = false;
+
+            for (var i = 0; i < config.NumOfColors; i++) {
+                var colorProperty = string.Format(config.ColorPattern, i + config.FirstColor);
+                config.Material.SetColor(colorProperty, fromColors[i]);
+            }
         }
     }
 }
