@@ -58,11 +58,10 @@ namespace H.Games.Rollercoaster.Output.Misc
 
         private void OnDisable()
         {
-            // This read itself creates an empty sequence when none exists, and then kills it; in
-            // subclasses it also appends one more tween.
-            if (Sequence != null)
+            // The backing field is read here, so no new sequence or tween is built while disabling.
+            if (sequence != null)
             {
-                Sequence.Kill(false);
+                sequence.Kill(false);
             }
 
             Sequence = null;
