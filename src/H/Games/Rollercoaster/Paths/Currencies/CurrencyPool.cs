@@ -41,33 +41,24 @@ namespace H.Games.Rollercoaster.Paths.Currencies
 
         public override void OnEnable()
         {
-            // Subscribes again only where a delegate is null, so re-enabling after OnDisable does
-            // not add a second handler. A delegate that still has another subscriber is left as it
-            // is.
+            // Removes the pool's handler before adding it again, so re-enabling after OnDisable does
+            // not add a second handler. Other subscribers on a delegate are left as they are.
             foreach (var item in items)
             {
-                if (item.OnCollected == null)
-                {
-                    item.OnCollected += ProcessSoftCurrencyCollected;
-                }
+                item.OnCollected -= ProcessSoftCurrencyCollected;
+                item.OnCollected += ProcessSoftCurrencyCollected;
 
-                if (item.OnHidden == null)
-                {
-                    item.OnHidden += ProcessSoftCurrencyHidden;
-                }
+                item.OnHidden -= ProcessSoftCurrencyHidden;
+                item.OnHidden += ProcessSoftCurrencyHidden;
             }
 
             foreach (var item in spawned)
             {
-                if (item.OnCollected == null)
-                {
-                    item.OnCollected += ProcessSoftCurrencyCollected;
-                }
+                item.OnCollected -= ProcessSoftCurrencyCollected;
+                item.OnCollected += ProcessSoftCurrencyCollected;
 
-                if (item.OnHidden == null)
-                {
-                    item.OnHidden += ProcessSoftCurrencyHidden;
-                }
+                item.OnHidden -= ProcessSoftCurrencyHidden;
+                item.OnHidden += ProcessSoftCurrencyHidden;
             }
 
             base.OnEnable();
