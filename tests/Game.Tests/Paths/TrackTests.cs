@@ -13,6 +13,7 @@ using H.Games.Rollercoaster.Paths;
 using H.Games.Rollercoaster.Paths.Activators;
 using H.Games.Rollercoaster.Paths.Data.Parts;
 using H.Games.Rollercoaster.Paths.Parts;
+using H.Games.Rollercoaster.Paths.Points;
 using H.Games.Rollercoaster.Paths.Triggers;
 using UnityEngine;
 using Xunit;
@@ -176,6 +177,23 @@ namespace Game.Tests.Paths
             Assert.Equal(new Vector3(100, 0, 0), segment.Start);
             Assert.Equal(new Vector3(110, 4, 0), segment.End);
             Assert.True(segment.GetComponent<LineRenderer>().positionCount > segment.GetComponent<EdgeCollider2D>().pointCount);
+        }
+
+        [Fact]
+        public void A_two_point_line_with_joins_at_one_end_only_keeps_both_of_its_end_points()
+        {
+            var ends = new[] { Vector3.zero, new Vector3(10, 4, 0) };
+            var startOnly = ScriptableObject.CreateInstance<LinePointsProviderConfig>();
+            startOnly.NumOfStartJoinPoints = 1;
+            var endOnly = ScriptableObject.CreateInstance<LinePointsProviderConfig>();
+            endOnly.NumOfEndJoinPoints = 1;
+
+            foreach (var config in new[] { startOnly, endOnly })
+            {
+                var points = new LinePointsProvider(config, new CounterJoinPointsProvider(), new CounterJoinPointsProvider()).GetPoints(ends);
+                Assert.Equal(ends[0], points[0]);
+                Assert.Equal(ends[1], points[2]);
+            }
         }
 
         [Fact]

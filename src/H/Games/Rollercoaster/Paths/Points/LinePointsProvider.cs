@@ -88,6 +88,10 @@ namespace H.Games.Rollercoaster.Paths.Points
             var startIndex = config.NumOfStartJoinPoints;
             var firstMidPoint = points[points.Length - 1];
             
+            if (config.NumOfStartJoinPoints <= 0)
+            {
+                return;
+            }
             points[startIndex--] = startJoinPointsProvider.GetPoint(firstPoint, firstMidPoint, firstMidPoint);
             var n = 1;
 
@@ -120,6 +124,10 @@ namespace H.Games.Rollercoaster.Paths.Points
             var lastPoint = points[points.Length - 1];
             var startIndex = points.Length - 1 - config.NumOfEndJoinPoints;
             var firstMidPoint = points[0];
+            if (config.NumOfEndJoinPoints <= 0)
+            {
+                return;
+            }
             points[startIndex ++] = endJoinPointsProvider.GetPoint(lastPoint, firstMidPoint, firstMidPoint);
             var n = 1;
             while (n < config.NumOfEndJoinPoints)
