@@ -38,17 +38,17 @@ namespace H.Games.Rollercoaster.Output.Passengers
         public override void OnEnable()
         {
             // Reattaches the handler to both idle and active items, matching the removal in
-            // OnDisable; items that Init has just subscribed are skipped.
+            // OnDisable; it is removed first, so items that Init has just subscribed keep one.
             foreach (var item in items)
             {
-                if (item.OnDropped == null)
-                    item.OnDropped += HandlePassengerDropped;
+                item.OnDropped -= HandlePassengerDropped;
+                item.OnDropped += HandlePassengerDropped;
             }
 
             foreach (var item in spawned)
             {
-                if (item.OnDropped == null)
-                    item.OnDropped += HandlePassengerDropped;
+                item.OnDropped -= HandlePassengerDropped;
+                item.OnDropped += HandlePassengerDropped;
             }
 
             base.OnEnable();
