@@ -221,8 +221,7 @@ namespace H.Games.Rollercoaster.Gameplay.Currencies
             // otherwise a coin is used.
             if (challengeController.IsActive() || !lettersPool.TryGetNext(out toSpawn))
             {
-                var temp = currencyPool.FetchNext();
-                toSpawn = temp.gameObject;
+                toSpawn = currencyPool.FetchNext().gameObject;
             }
 
             toSpawn.transform.position = position;

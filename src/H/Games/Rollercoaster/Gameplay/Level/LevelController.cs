@@ -55,14 +55,14 @@ namespace H.Games.Rollercoaster.Gameplay.Level
                 follower.Target = fakePlayer;
             }
 
-            var rigidFollowers = level.GetComponentsInChildren<HorizontalFollower>();
-            foreach (var follower in rigidFollowers)
+            var horizontalFollowers = level.GetComponentsInChildren<HorizontalFollower>();
+            foreach (var follower in horizontalFollowers)
             {
                 follower.Target = fakePlayer;
             }
 
-            var horizontalFollowers = level.GetComponentsInChildren<HorizontalBodyFollower>();
-            foreach (var follower in horizontalFollowers)
+            var bodyFollowers = level.GetComponentsInChildren<HorizontalBodyFollower>();
+            foreach (var follower in bodyFollowers)
             {
                 follower.Target = playerBody;
             }

@@ -127,10 +127,10 @@ namespace H.Games.Rollercoaster.Gameplay.Player
         /// </summary>
         public Vector2 GetPathDirection()
         {
-            var normalizedVelocity = GetPathDirection(GetPlayerDownVector());
-            if (normalizedVelocity.magnitude > MathUtils.Epsilon)
+            var direction = GetPathDirection(GetPlayerDownVector());
+            if (direction.magnitude > MathUtils.Epsilon)
             {
-                return normalizedVelocity;
+                return direction;
             }
 
             return GetPathDirection(GetPlayerUpVector());

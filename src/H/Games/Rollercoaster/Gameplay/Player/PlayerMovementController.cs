@@ -65,9 +65,9 @@ namespace H.Games.Rollercoaster.Gameplay.Player
                         // force so diving never adds speed. AddForce takes effect at the physics
                         // step, so this line rescales the current velocity rather than the result
                         // of the force.
-                        var velocity = rigidBody.velocity.magnitude;
+                        var speed = rigidBody.velocity.magnitude;
                         ApplyForce(Config.FlyDownDirection, Config.FlyDownForce);
-                        rigidBody.velocity = rigidBody.velocity.normalized * velocity;
+                        rigidBody.velocity = rigidBody.velocity.normalized * speed;
                         OnFlyDownForceApplied?.Invoke();
                     }
                 }

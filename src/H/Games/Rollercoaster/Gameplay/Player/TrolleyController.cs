@@ -95,16 +95,14 @@ namespace H.Games.Rollercoaster.Gameplay.Player
 
 		private void OnEnable()
 		{
-			PlayerHealthController playerHealthController = this.healthController;
-			playerHealthController.OnPlayerHealthUpdated = (UnityAction<float>)(Delegate)Delegate.Combine(playerHealthController.OnPlayerHealthUpdated, new UnityAction<float>(this.ProcessPlayerHealthUpdated));
+			this.healthController.OnPlayerHealthUpdated += this.ProcessPlayerHealthUpdated;
 		}
 
 		private void OnDisable()
 		{
 			if (this.healthController != null)
 			{
-				PlayerHealthController playerHealthController = this.healthController;
-				playerHealthController.OnPlayerHealthUpdated = (UnityAction<float>)(Delegate)Delegate.Remove(playerHealthController.OnPlayerHealthUpdated, new UnityAction<float>(this.ProcessPlayerHealthUpdated));
+				this.healthController.OnPlayerHealthUpdated -= this.ProcessPlayerHealthUpdated;
 			}
 		}
 
@@ -112,7 +110,7 @@ namespace H.Games.Rollercoaster.Gameplay.Player
 		{
 			// This fires when health is at or below number. For example, cart 1 is destroyed once
 			// health reaches 1.
-			if (this.Running && health - (float)this.number < Mathf.Epsilon)
+			if (this.Running && health - this.number < Mathf.Epsilon)
 			{
 				this.Destroy();
 			}

@@ -110,19 +110,19 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 		protected override AccelerationAnalyticsEventData CreateAnalyticsEventData(AccelerationPowerUpData data)
 		{
 			// Rewarded-video purchases are reported with a cost of 0.
-			bool flag = data.PurchaseType == PowerUpData.PurchaseTypeEnum.RewardedVideo;
-			int num = (!flag) ? data.Amount : 0;
+			bool video = data.PurchaseType == PowerUpData.PurchaseTypeEnum.RewardedVideo;
+			int cost = (!video) ? data.Amount : 0;
 			int level = this.controllerData.Level;
-			int num2 = this.controllerData.Level + 1;
+			int newLevel = this.controllerData.Level + 1;
 			AccelerationAnalyticsEventData result = new AccelerationAnalyticsEventData();
-			result.video = flag;
-			result.cost = num;
+			result.video = video;
+			result.cost = cost;
 			result.acc_level = level;
-			result.new_acc_level = num2;
+			result.new_acc_level = newLevel;
 			result.acceleration = Mathf.RoundToInt(this.config.AccelerationPowerUps[level].Acceleration * 100f);
 			// Reads Level + 1, so this assumes a next level exists and is only valid before Use
 			// increments Level. Values are reported as percentages, for example 0.25 becomes 25.
-			result.new_acceleration = Mathf.RoundToInt(this.config.AccelerationPowerUps[num2].Acceleration * 100f);
+			result.new_acceleration = Mathf.RoundToInt(this.config.AccelerationPowerUps[newLevel].Acceleration * 100f);
 			return result;
 		}
 

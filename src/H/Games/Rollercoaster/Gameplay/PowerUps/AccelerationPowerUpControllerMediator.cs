@@ -22,8 +22,8 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 		protected override void OnEnable()
 		{
 			base.OnEnable();
-			this.vipSubscriptionController.OnSubscriptionActivated = (UnityAction)Delegate.Combine(this.vipSubscriptionController.OnSubscriptionActivated, new UnityAction(this.HandleSubscriptionActivated));
-			this.vipSubscriptionController.OnSubscriptionDeactivated = (UnityAction)Delegate.Combine(this.vipSubscriptionController.OnSubscriptionDeactivated, new UnityAction(this.HandleSubscriptionDeactivated));
+			this.vipSubscriptionController.OnSubscriptionActivated += this.HandleSubscriptionActivated;
+			this.vipSubscriptionController.OnSubscriptionDeactivated += this.HandleSubscriptionDeactivated;
 		}
 
 		protected override void OnDisable()
@@ -32,8 +32,8 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 			// Skips unsubscribing when the gameContext is already gone during teardown.
 			if (base.gameContext != null)
 			{
-				this.vipSubscriptionController.OnSubscriptionActivated = (UnityAction)Delegate.Remove(this.vipSubscriptionController.OnSubscriptionActivated, new UnityAction(this.HandleSubscriptionActivated));
-				this.vipSubscriptionController.OnSubscriptionDeactivated = (UnityAction)Delegate.Remove(this.vipSubscriptionController.OnSubscriptionDeactivated, new UnityAction(this.HandleSubscriptionDeactivated));
+				this.vipSubscriptionController.OnSubscriptionActivated -= this.HandleSubscriptionActivated;
+				this.vipSubscriptionController.OnSubscriptionDeactivated -= this.HandleSubscriptionDeactivated;
 			}
 		}
 

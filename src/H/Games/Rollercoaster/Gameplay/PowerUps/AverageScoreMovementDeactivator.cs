@@ -44,16 +44,14 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 
 		private void OnEnable()
 		{
-			GameStateController gameStateController = this.gameStateController;
-			gameStateController.OnStateChanged = (UnityAction<GameStateEnum>)(Delegate)Delegate.Combine(gameStateController.OnStateChanged, new UnityAction<GameStateEnum>(this.HandleGameStateChanged));
+			this.gameStateController.OnStateChanged += this.HandleGameStateChanged;
 		}
 
 		private void OnDisable()
 		{
 			if (this.gameContext != null)
 			{
-				GameStateController gameStateController = this.gameStateController;
-				gameStateController.OnStateChanged = (UnityAction<GameStateEnum>)(Delegate)Delegate.Remove(gameStateController.OnStateChanged, new UnityAction<GameStateEnum>(this.HandleGameStateChanged));
+				this.gameStateController.OnStateChanged -= this.HandleGameStateChanged;
 			}
 		}
 

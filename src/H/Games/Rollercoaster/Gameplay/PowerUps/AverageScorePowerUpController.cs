@@ -66,10 +66,10 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
 
 		protected override AverageScoreAnalyticsEventData CreateAnalyticsEventData(PowerUpData data)
 		{
-			bool flag = data.PurchaseType == PowerUpData.PurchaseTypeEnum.RewardedVideo;
-			int cost = (!flag) ? data.Amount : 0;
+			bool video = data.PurchaseType == PowerUpData.PurchaseTypeEnum.RewardedVideo;
+			int cost = (!video) ? data.Amount : 0;
 			AverageScoreAnalyticsEventData result = new AverageScoreAnalyticsEventData();
-			result.video = flag;
+			result.video = video;
 			result.cost = cost;
 			result.start_score = this.averageScoreController.AverageScore;
 			return result;

@@ -47,8 +47,8 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps
             this.gameStateController = this.gameContext.GameStateController;
             this.challengeController = this.gameContext.ChallengeController;
             
-            var framework = HContext.GetContext<CalsaLio.Core.CoreContext>();
-            this.configService = framework.injectionBinder.GetInstance<IConfigService>();
+            var coreContext = HContext.GetContext<CalsaLio.Core.CoreContext>();
+            this.configService = coreContext.injectionBinder.GetInstance<IConfigService>();
             
             // A single WaitForSeconds is built and reused each time, so the interval is fixed at
             // Awake.

@@ -57,10 +57,10 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 				{
 					// Clamping the speed first keeps the lerp factor in the range 0 to 1, so a
 					// very high speed cannot push the value past ValueRange.Max.
-					float value = this.config.SpeedRange.Clamp(this.PlayerBody.velocity.magnitude);
-					float lerp = this.config.SpeedRange.GetLerp(value);
-					float value2 = this.config.ValueRange.Lerp(lerp);
-					this.SetValue(value2);
+					float clampedPlayerSpeed = this.config.SpeedRange.Clamp(this.PlayerBody.velocity.magnitude);
+					float speedLerpValue = this.config.SpeedRange.GetLerp(clampedPlayerSpeed);
+					float value = this.config.ValueRange.Lerp(speedLerpValue);
+					this.SetValue(value);
 				}
 				else
 				{
@@ -135,9 +135,9 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 				// The cart stays alive while Health is above Number + 0.5. For example, the cart
 				// with Number 2 dies once Health falls below 2.5. The half offset keeps float
 				// health away from an exact tie.
-				return this.PlayerHealthController.Health > (float)this.Number + 0.5f;
+				return this.PlayerHealthController.Health > this.Number + 0.5f;
 			case TrolleyStateDependent.LifeStatusTypeEnum.WhenDead:
-				return this.PlayerHealthController.Health < (float)this.Number + 0.5f;
+				return this.PlayerHealthController.Health < this.Number + 0.5f;
 			case TrolleyStateDependent.LifeStatusTypeEnum.Always:
 				return true;
 			}

@@ -51,14 +51,12 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 			{
 				if (this.trolleyController != null)
 				{
-					TrolleyController trolleyController = this.trolleyController;
-					trolleyController.OnDestroyed = (UnityAction)(Delegate)Delegate.Remove(trolleyController.OnDestroyed, new UnityAction(this.ProcessTrolleyDestroyed));
+					this.trolleyController.OnDestroyed -= this.ProcessTrolleyDestroyed;
 				}
 				this.trolleyController = value;
 				if (this.trolleyController != null)
 				{
-					TrolleyController trolleyController = this.trolleyController;
-					trolleyController.OnDestroyed = (UnityAction)(Delegate)Delegate.Combine(trolleyController.OnDestroyed, new UnityAction(this.ProcessTrolleyDestroyed));
+					this.trolleyController.OnDestroyed += this.ProcessTrolleyDestroyed;
 				}
 			}
 		}
@@ -109,8 +107,7 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 		{
 			if (this.trolleyController != null)
 			{
-				TrolleyController trolleyController = this.trolleyController;
-				trolleyController.OnDestroyed = (UnityAction)(Delegate)Delegate.Combine(trolleyController.OnDestroyed, new UnityAction(this.ProcessTrolleyDestroyed));
+				this.trolleyController.OnDestroyed += this.ProcessTrolleyDestroyed;
 			}
 		}
 
@@ -118,8 +115,7 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 		{
 			if (this.trolleyController != null)
 			{
-				TrolleyController trolleyController = this.trolleyController;
-				trolleyController.OnDestroyed = (UnityAction)(Delegate)Delegate.Remove(trolleyController.OnDestroyed, new UnityAction(this.ProcessTrolleyDestroyed));
+				this.trolleyController.OnDestroyed -= this.ProcessTrolleyDestroyed;
 			}
 		}
 
@@ -135,20 +131,20 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 		{
 			if (this.running)
 			{
-				float num = this.config.SpeedRange.Clamp(this.PlayerBody.velocity.magnitude);
+				float clampedSpeed = this.config.SpeedRange.Clamp(this.PlayerBody.velocity.magnitude);
 				// This maps speed to 0 to 1. For example, with SpeedRange 5 to 25 and a speed of
 				// 15, the factor is 10 / 20 = 0.5. A Width of zero would make the division
 				// invalid.
-				float num2 = (num - this.config.SpeedRange.Min) / this.config.SpeedRange.Width;
+				float lerpValue = (clampedSpeed - this.config.SpeedRange.Min) / this.config.SpeedRange.Width;
 				if (this.DefaultFlagColor != null)
 				{
-					this.trailRenderer.startColor = Color.Lerp(this.DefaultFlagColor.Start, this.FlagColorConfig.MaxSpeed.Start, num2);
-					this.trailRenderer.endColor = Color.Lerp(this.DefaultFlagColor.End, this.FlagColorConfig.MaxSpeed.End, num2);
+					this.trailRenderer.startColor = Color.Lerp(this.DefaultFlagColor.Start, this.FlagColorConfig.MaxSpeed.Start, lerpValue);
+					this.trailRenderer.endColor = Color.Lerp(this.DefaultFlagColor.End, this.FlagColorConfig.MaxSpeed.End, lerpValue);
 				}
 				else
 				{
-					this.trailRenderer.startColor = Color.Lerp(this.defaultColor.Start, this.colorConfig.MaxSpeed.Start, num2);
-					this.trailRenderer.endColor = Color.Lerp(this.defaultColor.End, this.colorConfig.MaxSpeed.End, num2);
+					this.trailRenderer.startColor = Color.Lerp(this.defaultColor.Start, this.colorConfig.MaxSpeed.Start, lerpValue);
+					this.trailRenderer.endColor = Color.Lerp(this.defaultColor.End, this.colorConfig.MaxSpeed.End, lerpValue);
 				}
 			}
 		}

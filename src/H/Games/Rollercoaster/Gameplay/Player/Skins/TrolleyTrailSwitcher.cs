@@ -35,8 +35,8 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 				if (this.number != value)
 				{
 					this.number = value;
-					this.healthRange.Min = (float)this.number + 0.5f;
-					this.healthRange.Max = (float)this.number + 1.5f;
+					this.healthRange.Min = this.number + 0.5f;
+					this.healthRange.Max = this.number + 1.5f;
 				}
 			}
 		}
@@ -64,8 +64,7 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 			{
 				// Separate thresholds for showing and hiding the trail prevent flicker when the
 				// speed hovers around a single value.
-				bool enabled = (!this.trailRenderer.enabled) ? (this.PlayerBody.velocity.magnitude > this.config.MinTrailShowSpeed) : (this.PlayerBody.velocity.magnitude > this.config.MinTrailHideSpeed);
-				this.trailRenderer.enabled = enabled;
+				this.trailRenderer.enabled = (!this.trailRenderer.enabled) ? (this.PlayerBody.velocity.magnitude > this.config.MinTrailShowSpeed) : (this.PlayerBody.velocity.magnitude > this.config.MinTrailHideSpeed);
 			}
 			else
 			{

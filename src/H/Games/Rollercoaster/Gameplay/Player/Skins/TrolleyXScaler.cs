@@ -14,10 +14,9 @@ namespace H.Games.Rollercoaster.Gameplay.Player.Skins
 
 		protected override void SetValue(float value)
 		{
-			Transform[] array = this.items;
-			foreach (Transform transform in array)
+			foreach (Transform item in this.items)
 			{
-				transform.localScale = new Vector3(value, 1f, 1f);
+				item.localScale = new Vector3(value, 1f, 1f);
 			}
 		}
 	}
