@@ -243,9 +243,8 @@ namespace H.Games.Rollercoaster.Paths
             }
             parts.RemoveRange(1, parts.Count - 1);
 
-            var part0 = parts[0];
             //добавляем след сегмент
-            Part fastStartPart = gameContext.PartProvider.CreateFastStartLine(part0.End);
+            Part fastStartPart = gameContext.PartProvider.CreateFastStartLine(parts[0].End);
             parts.Add(fastStartPart);
         }
 

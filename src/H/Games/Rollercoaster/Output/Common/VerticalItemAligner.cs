@@ -56,17 +56,17 @@ namespace H.Games.Rollercoaster.Output.Common
         private void UpdateButtonPosition()
         {
             // FindObjectOfType runs every frame this is allowed, which scans the scene each time.
-            T arrow = FindObjectOfType<T>();
-            if (arrow != null)
+            T target = FindObjectOfType<T>();
+            if (target != null)
             {
-                RectTransform arrowRectTransform = arrow.GetComponent<RectTransform>();
-                if (arrowRectTransform != null)
+                RectTransform targetRectTransform = target.GetComponent<RectTransform>();
+                if (targetRectTransform != null)
                 {
                     // Exact float comparison; the item is moved again only when the target's world
                     // y has changed.
-                    if (!itemPosition.y.Equals(arrowRectTransform.position.y))
+                    if (!itemPosition.y.Equals(targetRectTransform.position.y))
                     {
-                        itemPosition.y = arrowRectTransform.position.y;
+                        itemPosition.y = targetRectTransform.position.y;
 
                         // World y is applied first, then the config offset is added on top of the
                         // resulting anchored y.

@@ -157,18 +157,18 @@ namespace H.Games.Rollercoaster.Paths.Parts {
 			}
 
 			for (int i = 0; i < config.MultiHills.Length; i++) {
-				var hillConfig = config.MultiHills[i];
-				if (partSpawnController.CanSpawn(hillConfig.GroupConfig)) {
-					current += hillConfig.GetProbability(start.x);
+				var multiHillConfig = config.MultiHills[i];
+				if (partSpawnController.CanSpawn(multiHillConfig.GroupConfig)) {
+					current += multiHillConfig.GetProbability(start.x);
 					if (rnd < current) {
 						partSpawnController.AddSpawnInfo(
 							new PartSpawnInfo {
-								Group = hillConfig.GroupConfig.Group,
+								Group = multiHillConfig.GroupConfig.Group,
 								Index = i
 							}
 						);
 
-						return multiHillInitializer.Create(start, hillConfig.GetRandom());
+						return multiHillInitializer.Create(start, multiHillConfig.GetRandom());
 					}
 				}
 			}
@@ -239,9 +239,9 @@ namespace H.Games.Rollercoaster.Paths.Parts {
 				}
 			}
 			for (int i = 0; i < config.MultiHills.Length; i++) {
-				var hillConfig = config.MultiHills[i];
-				if (partSpawnController.CanSpawn(hillConfig.GroupConfig)) {
-					total += hillConfig.GetProbability(x);
+				var multiHillConfig = config.MultiHills[i];
+				if (partSpawnController.CanSpawn(multiHillConfig.GroupConfig)) {
+					total += multiHillConfig.GetProbability(x);
 				}
 			}
 			for (int i = 0; i < config.Loops.Length; i++) {

@@ -67,8 +67,7 @@ namespace H.Games.Rollercoaster.Paths.Segments
 
         private void CleanUpCollider(Segment item)
         {
-            var col = item.GetComponent<Collider2D>();
-            col.enabled = true;
+            item.GetComponent<Collider2D>().enabled = true;
         }
     }
 }

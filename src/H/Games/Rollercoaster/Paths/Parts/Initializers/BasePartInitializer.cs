@@ -16,10 +16,10 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
 
         public Part Create(Vector3 start, TData data)
         {
-            var path = CreateInternal(start, data);
-            OnCreated?.Invoke(data, path);
+            var part = CreateInternal(start, data);
+            OnCreated?.Invoke(data, part);
 
-            return path;
+            return part;
         }
     }
 }

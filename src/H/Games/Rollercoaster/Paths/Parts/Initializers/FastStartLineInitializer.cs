@@ -35,19 +35,19 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
 
             var previousEnd = start;
 
-            foreach (var part in data.FakeSlopes)
+            foreach (var fakeSlope in data.FakeSlopes)
             {
-                var end = previousEnd + Vector3.right * part.Length + Vector3.up * part.Height;
+                var end = previousEnd + Vector3.right * fakeSlope.Length + Vector3.up * fakeSlope.Height;
 
-                var rampData = new CurveData
+                var curveData = new CurveData
                 {
                     End = end,
                     StartAngle = 0,
                     EndAngle = 0,
-                    Stiffness = part.Stiffness
+                    Stiffness = fakeSlope.Stiffness
                 };
 
-                var segment = segmentInitializer.Init(slopeDataConverter.Convert(previousEnd, rampData));
+                var segment = segmentInitializer.Init(slopeDataConverter.Convert(previousEnd, curveData));
                 // Fake slopes are built but hidden.
                 segment.SetVisible(false);
                 segments[index++] = segment;
@@ -75,10 +75,10 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
             segments[index] = endSegment;
             
             // Part is built directly here, so OnCreated is raised in this method.
-            var path = new Part(segments, null, null);
-            OnCreated?.Invoke(data, path);
+            var part = new Part(segments, null, null);
+            OnCreated?.Invoke(data, part);
 
-            return path;
+            return part;
         }
     }
 }

@@ -28,10 +28,10 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
             // FinishLineData is a LineData, so the line converter takes it as it is and builds one
             // segment.
             var segment = segmentInitializer.Init(lineDataConverter.Convert(start, data));
-            var path = new Part(new[] { segment }, null, null);
-            OnCreated?.Invoke(data, path);
+            var part = new Part(new[] { segment }, null, null);
+            OnCreated?.Invoke(data, part);
 
-            return path;
+            return part;
         }
     }
 }

@@ -26,7 +26,7 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
             // start.
             start += data.Offset;
             
-            var segment = new Segments.Segment[data.Slopes.Length];
+            var segments = new Segments.Segment[data.Slopes.Length];
             for (var i = 0; i < data.Slopes.Length; i++)
             {
                 var slopeData = data.Slopes[i];
@@ -45,12 +45,11 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
                 // Every slope inherits the part's Border flag.
                 segmentData.Border = data.Border;
                 
-                segment[i] = segmentInitializer.Init(segmentData);
+                segments[i] = segmentInitializer.Init(segmentData);
                 start = end;
             }
 
-            var path = new Part(segment, null, null);
-            return path;
+            return new Part(segments, null, null);
         }
     }
 }

@@ -28,30 +28,30 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers {
 
 		/// <summary>
 		/// The loop is built as four quarter curves around a circle of the given radius, centred
-		/// one radius above loopStart2; each curve starts where the previous one ends.
+		/// one radius above loopBottom; each curve starts where the previous one ends.
 		/// </summary>
 		protected override Part CreateInternal(Vector3 start, LoopData data) {
 			var loopStart = start + Vector3.right * data.StartLength;
-			var loopStart2 = loopStart + Vector3.right * data.JoinLength;
-			var loopEnd = loopStart2 + Vector3.up * data.Radius * 2f;
-			var loopEnd2 = loopStart2 + Vector3.right * data.Radius + Vector3.up * data.Radius;
-			var loopEnd3 = loopStart2 + Vector3.left * data.Radius + Vector3.up * data.Radius;
-			// The exit sits one join length past loopStart2, so the track leaves the circle ahead
+			var loopBottom = loopStart + Vector3.right * data.JoinLength;
+			var loopTop = loopBottom + Vector3.up * data.Radius * 2f;
+			var loopRight = loopBottom + Vector3.right * data.Radius + Vector3.up * data.Radius;
+			var loopLeft = loopBottom + Vector3.left * data.Radius + Vector3.up * data.Radius;
+			// The exit sits one join length past loopBottom, so the track leaves the circle ahead
 			// of where it entered. Example: JoinLength 2 puts entry at x+2 from loopStart and exit
 			// at x+4.
-			var loopEnd4 = loopStart + Vector3.right * data.JoinLength * 2f;
-			var curveData = new CurveData() {End = loopEnd2, StartAngle = 0, EndAngle = 90, Stiffness = data.Stiffness};
-			var curveData2 = new CurveData() {End = loopEnd, StartAngle = 90, EndAngle = 180, Stiffness = data.Stiffness};
-			var curveData3 = new CurveData() {End = loopEnd3, StartAngle = 180, EndAngle = 270, Stiffness = data.Stiffness};
-			var curveData4 = new CurveData() {End = loopEnd4, StartAngle = 270, EndAngle = 0, Stiffness = data.Stiffness};
+			var loopExit = loopStart + Vector3.right * data.JoinLength * 2f;
+			var curveData = new CurveData() {End = loopRight, StartAngle = 0, EndAngle = 90, Stiffness = data.Stiffness};
+			var curveData2 = new CurveData() {End = loopTop, StartAngle = 90, EndAngle = 180, Stiffness = data.Stiffness};
+			var curveData3 = new CurveData() {End = loopLeft, StartAngle = 180, EndAngle = 270, Stiffness = data.Stiffness};
+			var curveData4 = new CurveData() {End = loopExit, StartAngle = 270, EndAngle = 0, Stiffness = data.Stiffness};
 			var curveSegment = segmentInitializer.Init(curveDataConverter.Convert(loopStart, curveData));
-			var curveSegment2 = segmentInitializer.Init(curveDataConverter.Convert(loopEnd2, curveData2));
-			var curveSegment3 = segmentInitializer.Init(curveDataConverter.Convert(loopEnd, curveData3));
-			var curveSegment4 = segmentInitializer.Init(curveDataConverter.Convert(loopEnd3, curveData4));
+			var curveSegment2 = segmentInitializer.Init(curveDataConverter.Convert(loopRight, curveData2));
+			var curveSegment3 = segmentInitializer.Init(curveDataConverter.Convert(loopTop, curveData3));
+			var curveSegment4 = segmentInitializer.Init(curveDataConverter.Convert(loopLeft, curveData4));
 			var startLineData = new LineData() {Length = data.StartLength};
 			var endLineData = new LineData() {Length = data.EndLength};
 			var startLineSegment = segmentInitializer.Init(lineDataConverter.Convert(start, startLineData));
-			var endLineSegment = segmentInitializer.Init(lineDataConverter.Convert(loopEnd4, endLineData));
+			var endLineSegment = segmentInitializer.Init(lineDataConverter.Convert(loopExit, endLineData));
 			// The last quarter and exit line are pushed one unit back in z so they can overlap the
 			// entry part of the loop without sharing its depth.
 			curveSegment4.transform.position += Vector3.back;
@@ -61,14 +61,14 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers {
 			var activableCollider = curveSegment4.GetComponent<ActivableCollider>();
 			activableCollider.Init();
 			var activator = activatorPool.FetchNext();
-			activator.transform.position = loopEnd2 + Vector3.left * activator.Width;
+			activator.transform.position = loopRight + Vector3.left * activator.Width;
 			activator.Target = activableCollider;
 			// The first quarter's collider is switched off by the deactivator at the top of the
 			// loop, so the car does not hit the entry again on the way down.
 			var deactivableCollider = curveSegment.GetComponent<DeactivableCollider>();
 			deactivableCollider.Init();
 			var deactivator = deactivatorPool.FetchNext();
-			deactivator.transform.position = loopEnd + Vector3.down * deactivator.Radius;
+			deactivator.transform.position = loopTop + Vector3.down * deactivator.Radius;
 			deactivator.Target = deactivableCollider;
 			// Segment order follows the ride order; Part.Start and Part.End read the first and
 			// last entries.
