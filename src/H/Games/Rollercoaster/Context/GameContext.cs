@@ -460,8 +460,8 @@ namespace H.Games.Rollercoaster.Context
 
         private void SubscribeListeners()
         {
-            foreach (var destructible in signalListeners)
-                destructible.Subscribe();
+            foreach (var listener in signalListeners)
+                listener.Subscribe();
         }
 
         private void OnDisable()
@@ -471,8 +471,8 @@ namespace H.Games.Rollercoaster.Context
 
         private void UnsubscribeListeners()
         {
-            foreach (var destructible in signalListeners)
-                destructible.Unsubscribe();
+            foreach (var listener in signalListeners)
+                listener.Unsubscribe();
         }
 
         /// <summary>

@@ -103,7 +103,7 @@ namespace H.Games.Rollercoaster.Core {
     private void RebuilPath() {
       // The lead trolley's current position is the anchor for the pools and the path rebuild. Only
       // its x is used for the path.
-      var playerPosition = (Vector2)trolleyBodies[0].position;      
+      var playerPosition = trolleyBodies[0].position;      
       gameContext.CurrencyPool.ResetToPosition(playerPosition);
       gameContext.BatsOnTriggerPool.ResetToPosition(playerPosition);
       gameContext.BatsOffTriggerPool.ResetToPosition(playerPosition);
@@ -142,9 +142,9 @@ namespace H.Games.Rollercoaster.Core {
     }
 
     private void ResetChildren() {
-      var continueAware = FindObjectsOfType<MonoBehaviour>().OfType<IContinueAware>();
-      foreach (var a in continueAware) {
-        a.InitForContinue();
+      var continueAwares = FindObjectsOfType<MonoBehaviour>().OfType<IContinueAware>();
+      foreach (var continueAware in continueAwares) {
+        continueAware.InitForContinue();
       }
     }
 

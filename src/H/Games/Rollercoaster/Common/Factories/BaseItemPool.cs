@@ -85,9 +85,9 @@ namespace H.Games.Rollercoaster.Common.Factories
 
         private TItem Create()
         {
-            TItem newCarController = itemFactory.Create();
-            Init(newCarController);
-            return newCarController;
+            TItem newItem = itemFactory.Create();
+            Init(newItem);
+            return newItem;
         }
 
         protected virtual void Init(TItem item)

@@ -126,10 +126,10 @@ namespace H.Games.Rollercoaster.MagneticPowerUp.Scripts.Game {
                 1 << LayersManager.Collectibles
             );
             for (var i = 0; i < count; i++) {
-                var mItem = result[i].GetComponent<Magnetible>();
-                if (mItem != null && !mItem.Pulled) {
-                    mItem.Pulled = true;
-                    items.Add(mItem.transform);
+                var magnetible = result[i].GetComponent<Magnetible>();
+                if (magnetible != null && !magnetible.Pulled) {
+                    magnetible.Pulled = true;
+                    items.Add(magnetible.transform);
                 }
             }
         }
@@ -149,8 +149,8 @@ namespace H.Games.Rollercoaster.MagneticPowerUp.Scripts.Game {
         }
 
         private void Pull(Transform item) {
-            var d = Vector2.Distance(transform.position, item.position);
-            var inMagnetPos = GetMagnetiblePositionUpdated(item, d);
+            var distance = Vector2.Distance(transform.position, item.position);
+            var inMagnetPos = GetMagnetiblePositionUpdated(item, distance);
             item.position = new Vector3(inMagnetPos.x, inMagnetPos.y, item.position.z);
         }
 

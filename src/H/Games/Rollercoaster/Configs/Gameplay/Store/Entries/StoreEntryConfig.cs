@@ -29,16 +29,16 @@ namespace H.Games.Rollercoaster.Configs.Gameplay.Store.Entries
         /// </summary>
         public void Init()
         {
-            string activeItem = CalsaLio.API.HApi.Economy.GetActiveCustomizationItemID(CategoryName);
-            UpdateAsset(activeItem);
+            string activeItemId = CalsaLio.API.HApi.Economy.GetActiveCustomizationItemID(CategoryName);
+            UpdateAsset(activeItemId);
         }
 
         /// <summary>
         /// An unknown id still reaches the asset, as null, after the category logs an error.
         /// </summary>
-        public void UpdateAsset(string item)
+        public void UpdateAsset(string itemId)
         {
-            var config = category.GetItem(item);
+            var config = category.GetItem(itemId);
             asset.UpdateAsset(config);
         }
 
