@@ -229,17 +229,14 @@ namespace CalsaLio.API
             }
         }
 
-        /// <summary>
-        /// failureMessage is the failure type enum, not a text message.
-        /// </summary>
-        private void PurchaseFailureSignalHandler(IProductInfo productInfo, PurchaseFailureType failureMessage)
+        private void PurchaseFailureSignalHandler(IProductInfo productInfo, PurchaseFailureType failureType)
         {
             try
             {
                 if (productInfo.IdType != ProductIdType.Custom)
                     return;
                 
-                OnPurchaseFailed.Dispatch(productInfo.ProductId, failureMessage);
+                OnPurchaseFailed.Dispatch(productInfo.ProductId, failureType);
             }
             catch (Exception e)
             {

@@ -28,14 +28,14 @@ namespace CalsaLio.Loader
 			asyncLoader.TryShow(true);
 			// An already loaded gameplay scene is unloaded first, so a reload never leaves two
 			// copies.
-			if (SceneUtils.IsSceneLoaded("Gameplay"))
+			if (SceneUtils.IsSceneLoaded(SceneName.GAMEPLAY))
 			{
-				yield return SceneManager.UnloadSceneAsync("Gameplay");
+				yield return SceneManager.UnloadSceneAsync(SceneName.GAMEPLAY);
 			}
 
-			yield return SceneManager.LoadSceneAsync("Gameplay", LoadSceneMode.Additive);
+			yield return SceneManager.LoadSceneAsync(SceneName.GAMEPLAY, LoadSceneMode.Additive);
 			// Made active so objects spawned later land in the gameplay scene.
-			SceneManager.SetActiveScene(SceneManager.GetSceneByName("Gameplay"));
+			SceneManager.SetActiveScene(SceneManager.GetSceneByName(SceneName.GAMEPLAY));
 
 			asyncLoader.TryHide();
 			Release();

@@ -8,12 +8,12 @@ namespace CalsaLio.Loader
 		public override void Execute()
 		{
 			// The splash is only unloaded if it is still loaded.
-			if (SceneManager.GetSceneByName("Splash").isLoaded)
+			if (SceneManager.GetSceneByName(SceneName.SPLASH).isLoaded)
 			{
-				SceneManager.UnloadSceneAsync("Splash");
+				SceneManager.UnloadSceneAsync(SceneName.SPLASH);
 			}
 
-			SceneManager.LoadSceneAsync("GameplayUI", LoadSceneMode.Additive);
+			SceneManager.LoadSceneAsync(SceneName.GAMEPLAY_UI, LoadSceneMode.Additive);
 		}
 	}
 }

@@ -26,7 +26,7 @@ namespace CalsaLio.UI
 		private float delay = 1.5f;
 
 		private RectTransform rect;
-		private Coroutine slashCoroutine;
+		private Coroutine slideCoroutine;
 
 		private float AnchorX
 		{
@@ -44,13 +44,13 @@ namespace CalsaLio.UI
 		private void OnEnable()
 		{
 			rect = GetComponent<RectTransform>();
-			slashCoroutine = StartCoroutine(MoveAnchorCoroutine());
+			slideCoroutine = StartCoroutine(MoveAnchorCoroutine());
 		}
 
 		private void OnDisable()
 		{
-			StopCoroutine(slashCoroutine);
-			slashCoroutine = null;
+			StopCoroutine(slideCoroutine);
+			slideCoroutine = null;
 		}
 
 		private System.Collections.IEnumerator MoveAnchorCoroutine()

@@ -63,7 +63,7 @@ namespace CalsaLio.Analytics.Models
         void OnIOSRestoreEvent(string eventName, IProductInfo productInfo = null)
         {
             LogAnalytics(eventName, "menu", "options", productInfo == null ? null: productInfo.ShopId, 
-                productInfo == null ? (int?)null: (int?)productInfo.PriceCents);
+                productInfo == null ? (int?)null: productInfo.PriceCents);
         }
 
         void LogAnalytics(string StandardEventName, string st1, string st2, string st3, int? value)

@@ -46,7 +46,7 @@ namespace CalsaLio.Analytics.Models
             // Paid subscriptions send revenue. Free ones send only the trial event, and only to
             // AppsFlyer.
             if(data.isPaid) LogAppsFlyerEvent(data.productInfo.PriceDollars);
-            else LogAppsFreeSubscriptionEvent();
+            else LogAppsFlyerFreeSubscriptionEvent();
         }
 
         public void OnSubscriptionExpired(IProductInfo data)
@@ -84,7 +84,7 @@ namespace CalsaLio.Analytics.Models
         /// <summary>
         /// The failure type is not included in the event.
         /// </summary>
-        public void OnPurchaseFailure(IProductInfo productInfo, PurchaseFailureType message)
+        public void OnPurchaseFailure(IProductInfo productInfo, PurchaseFailureType failureType)
         {
             LogPurchaseEvent(productInfo, "failed");
         }
@@ -179,7 +179,7 @@ namespace CalsaLio.Analytics.Models
         /// <summary>
         /// Routed only to AppsFlyer.
         /// </summary>
-        private void LogAppsFreeSubscriptionEvent()
+        private void LogAppsFlyerFreeSubscriptionEvent()
         {
             analytics.LogEvent(AnalyticsEvent.Create("trial_sub_started"),
                 AnalyticsServiceType.AppsFlyer);

@@ -10,7 +10,7 @@ namespace CalsaLio.Development.Context
         /// <summary>
         /// Registers developer panel buttons that create and destroy the banner ad.
         /// </summary>
-        protected override void AddCommand()
+        protected override void AddActions()
         {
             AddCustomAction("Create Banner", CreateBanner);
             AddCustomAction("Destroy Banner", DestroyBanner);

@@ -23,7 +23,7 @@ namespace CalsaLio.Score.Implementation
 		/// <summary>
 		/// The best score persists in player prefs; the current score is memory only.
 		/// </summary>
-		private readonly IntPP bestScore = new IntPP("CalsaLio.Game.BestScore", 0);
+		private readonly IntPP bestScore = new IntPP(BEST_SCORE_KEY, 0);
 
 		public int CurrentScore
 		{

@@ -31,7 +31,7 @@ namespace CalsaLio.Utils.Effects
 		private void Update()
 		{
 			// The minus sign turns it clockwise at speed degrees per second in real time.
-			transform.GetComponent<Transform>().Rotate(Vector3.forward, -Time.unscaledDeltaTime * speed);
+			transform.Rotate(Vector3.forward, -Time.unscaledDeltaTime * speed);
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace CalsaLio.Utils.Extensions
         /// </summary>
         public static Color ChangeColorBrightness(this Color color, float correctionFactor)
         {
-            Color32 col = (Color32)color;
+            Color32 col = color;
             float red = col.r;
             float green = col.g;
             float blue = col.b;
@@ -40,7 +40,7 @@ namespace CalsaLio.Utils.Extensions
             col.g = (byte)green;
             col.b = (byte)blue;
 
-            return (Color)col;
+            return col;
         }
 
     }

@@ -31,21 +31,21 @@ namespace CalsaLio.Windows.Factory
 
         private void CachePrefabs(IEnumerable<Window> prefabs)
         {
-            foreach (Window prefabType in prefabs)
+            foreach (Window prefab in prefabs)
             {
-                if (prefabType == null)
+                if (prefab == null)
                     continue;
                 
                 // The key is the runtime type. A subclass prefab is found only by requesting its
                 // own type, never through a base type.
-                Type key = prefabType.GetType();
+                Type key = prefab.GetType();
                 if (prefabTypeMap.ContainsKey(key))
                 {
                     Debug.LogErrorFormat("[Windows] Window prefab of type: '{0}' already cached. Check for duplicates.", key);
                     continue;
                 }
                 
-                prefabTypeMap.Add(key, prefabType);
+                prefabTypeMap.Add(key, prefab);
             }
         }
 
@@ -65,14 +65,14 @@ namespace CalsaLio.Windows.Factory
             T prefab = prefabTypeMap.ContainsKey(type) ? (T)prefabTypeMap[type] : null;
             // A missing prefab yields null rather than an exception. With false, the new window
             // keeps its local transform values under the windows parent.
-            T gameObject = prefab != null ? Instantiate(prefab, windowModel.WindowsParent, false) : null;
+            T window = prefab != null ? Instantiate(prefab, windowModel.WindowsParent, false) : null;
             
-            if (gameObject != null)
+            if (window != null)
             {
                 // Injection happens before Construct, so the constructor's injected members are
                 // set when it configures the window.
                 injectionBinder.injector.Inject(constructor);
-                constructor.Construct(gameObject);
+                constructor.Construct(window);
             }
             else
             {
@@ -81,9 +81,7 @@ namespace CalsaLio.Windows.Factory
 
             // Data is returned even for a missing window. Its Instance is then null and its Show
             // does nothing.
-            var data = new WindowFactoryData<T>(gameObject, windowModel);
-
-            return data;
+            return new WindowFactoryData<T>(window, windowModel);
         }
     }
 }

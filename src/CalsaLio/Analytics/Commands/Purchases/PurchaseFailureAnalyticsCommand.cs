@@ -11,7 +11,7 @@ namespace CalsaLio.Analytics.Commands.Purchases {
         /// Product whose purchase failed; the model receives it together with the failure type.
         /// </summary>
         [Inject] IProductInfo productInfo;
-        [Inject] PurchaseFailureType message;
+        [Inject] PurchaseFailureType failureType;
 
         [Inject] PurchasesAnalyticsModel analyticsModel;
 
@@ -20,7 +20,7 @@ namespace CalsaLio.Analytics.Commands.Purchases {
         /// event.
         /// </summary>
         public override void Execute() {
-            analyticsModel.OnPurchaseFailure(productInfo, message);
+            analyticsModel.OnPurchaseFailure(productInfo, failureType);
         }
     }
 }

@@ -13,10 +13,10 @@ namespace CalsaLio.Development.Implementation.Commands
 
         public override void Execute()
         {
-            AddCommand();
+            AddActions();
         }
 
-        protected abstract void AddCommand();
+        protected abstract void AddActions();
 
         protected void AddCustomAction(string name, UnityAction action)
         {

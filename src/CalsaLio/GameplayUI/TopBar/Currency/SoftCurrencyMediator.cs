@@ -22,10 +22,9 @@ namespace CalsaLio.GameplayUI.TopBar.Currency
         private void InitializeView()
         {
             var config = configService.GetConfig<EconomyConfig>();
-            bool soft = config.shouldHideSoftCurrency;
             // Hiding does not skip the amount update, so the text is current if the view is shown
             // again.
-            if (soft) {
+            if (config.shouldHideSoftCurrency) {
                 View.Hide();
             }
 
