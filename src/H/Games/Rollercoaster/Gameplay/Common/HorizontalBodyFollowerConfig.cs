@@ -6,7 +6,7 @@ namespace H.Games.Rollercoaster.Gameplay.Common
     public class HorizontalBodyFollowerConfig : Configs.Common.BaseConfig
     {
         /// <summary>
-        /// Scales how far the body follows the target; not read by any code in these files.
+        /// Scales how far the body follows the target.
         /// </summary>
         public float MoveFactor;
 
