@@ -59,22 +59,22 @@ namespace Start
             Add<NicknameView>("NicknameView", settings);
 
             var avatars = WindowPrefab<AvatarsWindow>();
-            Template(avatars, "buttonPrefab", Template<ChooseAvatarButton>().GetComponent<ChooseAvatarButton>());
+            SetTemplate(avatars, "buttonPrefab", Template<ChooseAvatarButton>().GetComponent<ChooseAvatarButton>());
             Views(avatars, typeof(CloseWindowButton));
             var leaderboard = WindowPrefab<LeaderboardWindow>();
-            Template(leaderboard, "rowPrefab", Template<LeaderboardRowView>().GetComponent<LeaderboardRowView>());
+            SetTemplate(leaderboard, "rowPrefab", Template<LeaderboardRowView>().GetComponent<LeaderboardRowView>());
             Views(leaderboard, typeof(CloseWindowButton));
 
             // The info window's button template closes the window as it runs its action.
             var infoButton = Template<InfoButton>().GetComponent<InfoButton>();
             Get<Button>(infoButton, "button").gameObject.AddComponent<CloseWindowButton>();
-            Template(WindowPrefab<InfoWindow>(), "buttonPrefab", infoButton);
+            SetTemplate(WindowPrefab<InfoWindow>(), "buttonPrefab", infoButton);
 
             // The word and its buttons, and the timer with its speed-up, show by the window's state.
             var letters = WindowPrefab<LettersWindow>();
             Transform word = Get<GameObject>(letters, "lettersContainer").transform, timer = Get<GameObject>(letters, "timerContainer").transform;
             letters.LettersWidget.transform.SetParent(word, false);
-            Template(letters.LettersWidget, "letterPrefab", Template<UILetterClass>().GetComponent<UILetterClass>());
+            SetTemplate(letters.LettersWidget, "letterPrefab", Template<UILetterClass>().GetComponent<UILetterClass>());
             Views(word, typeof(ClaimWordButton), typeof(FreeLetterButton));
             letters.Timer.transform.SetParent(timer, false);
             letters.FillImage.transform.SetParent(timer, false);
@@ -142,7 +142,7 @@ namespace Start
         /// <summary>
         /// Points a prefab's template field at a prefab outside the scene, in place of the blank child made for it.
         /// </summary>
-        private static void Template(Component owner, string field, Component template)
+        private static void SetTemplate(Component owner, string field, Component template)
         {
             UnityEngine.Object.Destroy(Get<Component>(owner, field).gameObject);
             Set(owner, field, template);

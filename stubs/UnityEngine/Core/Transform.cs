@@ -101,7 +101,7 @@ namespace UnityEngine
 
         internal IEnumerable<Transform> SelfAndDescendants() => new[] { this }.Concat(children.ToArray().SelectMany(c => c.SelfAndDescendants()));
 
-        /// <summary>Moves this transform's place, local values and children onto its replacement.</summary>
+        /// <summary>Takes over old's place, local values and children.</summary>
         internal void TakeOver(Transform old)
         {
             localPos = old.localPos;

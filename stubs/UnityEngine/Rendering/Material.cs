@@ -16,7 +16,7 @@ namespace UnityEngine
         public void SetColor(string name, Color value) => colors[name] = value;
 
         /// <summary>The colour last set under that name; clear black when none was.</summary>
-        public Color GetColor(string name) => colors.TryGetValue(name, out Color value) ? value : new Color(0f, 0f, 0f, 0f);
+        public Color GetColor(string name) => colors.TryGetValue(name, out Color value) ? value : Color.clear;
 
         public void SetTexture(string name, Texture value) => textures[name] = value;
     }
