@@ -1,9 +1,11 @@
+using System.Reflection;
 using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
 using CalsaLio.Analytics;
 using CalsaLio.Analytics.Services;
 using CalsaLio.API;
+using CalsaLio.Config;
 using CalsaLio.Core;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy.AdItems.Signals;
@@ -174,15 +176,20 @@ namespace Game.Tests.Analytics
         }
 
         [Fact]
-        public void The_analytics_user_id_is_there_before_any_event_and_changes_when_the_data_is_cleared()
+        public void The_analytics_user_id_is_there_before_any_event_changes_when_the_data_is_cleared_and_is_empty_without_a_config()
         {
             Run();
             string id = Get<IAnalyticsUserID>().UserId;
-            var fresh = (MainAnalyticsService)HContext.GetContext<CoreContext>().injectionBinder.injector.Inject(new MainAnalyticsService());
+            var injector = HContext.GetContext<CoreContext>().injectionBinder.injector;
+            var fresh = (MainAnalyticsService)injector.Inject(new MainAnalyticsService());
 
             Assert.Equal(id, fresh.UserId);
             Get<IClearData>().ClearData();
             Assert.NotEqual(id, Get<IAnalyticsUserID>().UserId);
+
+            var configService = GameCore.GameScene.Field<ConfigService>(Get<IConfigService>(), "configService");
+            typeof(ConfigService).GetField("configs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(configService, new AbstractConfig[0]);
+            Assert.Equal(string.Empty, ((MainAnalyticsService)injector.Inject(new MainAnalyticsService())).UserId);
         }
     
         [Fact]

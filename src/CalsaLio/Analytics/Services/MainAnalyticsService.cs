@@ -32,7 +32,7 @@ namespace CalsaLio.Analytics.Services
                 if(HFeatures.Analytics)
                 {
                    TryInit();
-                   return userIDService.UserId;
+                   return userIDService != null ? userIDService.UserId : string.Empty;
                 }
                 return string.Empty;
             }
