@@ -84,6 +84,26 @@ namespace Game.Tests.GameCore
         }
 
         [Fact]
+        public void A_tilting_challenge_activated_again_restarts_the_tilt_s_target_picking_in_place_of_a_second_one()
+        {
+            var context = GameScene.Run();
+            var lens = Object.FindObjectOfType<CameraRotator>().GetComponent<CinemachineVirtualCamera>();
+            var tilt = ScriptableObject.CreateInstance<CameraRotatorConfig>();
+            tilt.TargetAngleRange = new FloatRange { Min = 10, Max = 10 };
+            tilt.UpdateAngleInterval = 1;
+            tilt.MinUpdateAngleDiff = 1;
+            tilt.RotationSpeed = 4;
+            GameScene.StartChallenge(context, new ChallengeData { CameraRotatorConfig = tilt });
+            Engine.Run(0.5f);
+            context.ChallengeController.ActivateChallenge("test");
+
+            Engine.Run(0.75f);
+            Assert.Equal(0, lens.m_Lens.Dutch);
+            Engine.Run(0.5f);
+            Assert.Equal(4, lens.m_Lens.Dutch);
+        }
+
+        [Fact]
         public void The_magnet_trial_ends_after_its_games()
         {
             var context = GameScene.Run();

@@ -22,6 +22,7 @@ namespace H.Games.Rollercoaster.Cameras
         private PauseController pauseController;
         private float angle;
         private float targetAngle;
+        private Coroutine updateTargetAngleCoroutine;
 
         #region MonoBehaviour messages
 
@@ -51,7 +52,11 @@ namespace H.Games.Rollercoaster.Cameras
             if (challengeController.CurrentChallenge.CameraRotatorConfig != null)
             {
                 Config = challengeController.CurrentChallenge.CameraRotatorConfig;
-                StartCoroutine(UpdateTargetAngle());
+                if (updateTargetAngleCoroutine != null)
+                {
+                    StopCoroutine(updateTargetAngleCoroutine);
+                }
+                updateTargetAngleCoroutine = StartCoroutine(UpdateTargetAngle());
             }
         }
 
