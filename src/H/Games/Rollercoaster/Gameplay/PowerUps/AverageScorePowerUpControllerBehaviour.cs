@@ -17,6 +17,7 @@ namespace H.Games.Rollercoaster.Gameplay.PowerUps {
         /// </summary>
         protected override AverageScorePowerUpController CreateItem() {
             return new AverageScorePowerUpController(
+                gameContext.GameStateController,
                 analyticsEventSender,
                 gameContext.Framework,
                 averageScoreControllerBehaviour.Item,

@@ -1,19 +1,20 @@
+using H.Games.Rollercoaster.Common.Factories;
 using H.Games.Rollercoaster.Common.Wrappers;
 using UnityEngine;
 
 namespace H.Games.Rollercoaster.Paths.Activators
 {
     /// <summary>
-    /// Asset holding the deactivator pool, pre-sized by startPoolSize at initialisation.
+    /// Asset holding the deactivator pool, pre-sized by its pool config at initialisation.
     /// </summary>
     [CreateAssetMenu(menuName = "Dorrania/Wrappers/Paths/Activators/Deactivator Pool", fileName = "Deactivator Pool")]
     public class DeactivatorPoolWrapper : ScriptableObjectWrapper<DeactivatorPool>
     {
-        [SerializeField] private int startPoolSize;
+        [SerializeField] private BaseItemPoolConfig config;
 
         protected override void Init()
         {
-            item = new DeactivatorPool(startPoolSize);
+            item = new DeactivatorPool(config);
         }
     }
 }

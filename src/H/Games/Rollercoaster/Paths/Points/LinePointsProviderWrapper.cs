@@ -5,16 +5,13 @@ namespace H.Games.Rollercoaster.Paths.Points
 {
    /// <summary>
    /// Asset that builds a line points provider from separate start and end join point providers and
-   /// counts.
+   /// a config of their counts.
    /// </summary>
    [CreateAssetMenu(menuName = "Dorrania/Wrappers/Paths/Points/Line Points Provider", fileName = "Line Points Provider")]
    public class LinePointsProviderWrapper : ScriptableObjectWrapper<LinePointsProvider>
    {
       [SerializeField]
-      private int numOfStartJoinPoints;
-
-      [SerializeField]
-      private int numOfEndJoinPoints;
+      private LinePointsProviderConfig config;
 
       [SerializeField]
       private JoinPointsProviderWrapper startJoinPointsProviderWrapper;
@@ -24,13 +21,12 @@ namespace H.Games.Rollercoaster.Paths.Points
 
       protected override void Init()
       {
-         // Argument order is start provider, end provider, start count, end count; both providers
-         // must be assigned before Init runs.
+         // Argument order is the config (the start and end counts), start provider, end provider;
+         // both providers must be assigned before Init runs.
          item = new LinePointsProvider(
+            config,
             startJoinPointsProviderWrapper.Item,
-            endJoinPointsProviderWrapper.Item,
-            numOfStartJoinPoints,
-            numOfEndJoinPoints);
+            endJoinPointsProviderWrapper.Item);
       }
    }
 }

@@ -7,8 +7,8 @@ using UnityEngine;
 namespace H.Games.Rollercoaster.Paths.Parts.Initializers
 {
     /// <summary>
-    /// Scene wrapper, because the box activator and deactivator are scene objects the initializer
-    /// uses.
+    /// Scene wrapper, because the box activator and deactivator it holds are scene objects; the
+    /// initializer no longer takes them.
     /// </summary>
     public class FastStartLineInitializerWrapper : MonoBehaviourWrapper<FastStartLineInitializer>
     {
@@ -29,9 +29,7 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
                 segmentInitializerWrapper.Item, 
                 cornerDataConverterWrapper.Item, 
                 curveDataConverterWrapper.Item,
-                lineDataConverterWrapper.Item,
-                averageScoreActivator,
-                averageScoreDeactivator
+                lineDataConverterWrapper.Item
             );
         }
     }

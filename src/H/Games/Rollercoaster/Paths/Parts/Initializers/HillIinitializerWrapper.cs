@@ -7,7 +7,7 @@ using UnityEngine;
 namespace H.Games.Rollercoaster.Paths.Parts.Initializers
 {
     /// <summary>
-    /// Hill initializer built from a coin provider, the segment initializer and a curve converter.
+    /// Hill initializer built from the segment initializer and a curve converter.
     /// </summary>
     [CreateAssetMenu(menuName = "Dorrania/Wrappers/Paths/Parts/Initializers/Hill Iinitializer", fileName = "Hill Initializer")]
     public class HillIinitializerWrapper : ScriptableObjectWrapper<HillInitializer>
@@ -19,7 +19,7 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
         protected override void Init()
         {
             // The dependent wrappers' items must be ready when this one initialises.
-            item = new HillInitializer(softCurrencyProvider, segmentInitializerWrapper.Item, curveDataConverterWrapper.Item);
+            item = new HillInitializer(segmentInitializerWrapper.Item, curveDataConverterWrapper.Item);
         }
     }
 }

@@ -8,7 +8,7 @@ using UnityEngine;
 namespace H.Games.Rollercoaster.Paths.Parts.Initializers
 {
     /// <summary>
-    /// Loop initializer: lines and curves, plus pooled activators and deactivators and coins.
+    /// Loop initializer: lines and curves, plus pooled activators and deactivators.
     /// </summary>
     [CreateAssetMenu(menuName = "Dorrania/Wrappers/Paths/Parts/Initializers/Loop Iinitializer", fileName = "Loop Initializer")]
     public class LoopInitializerWrapper : ScriptableObjectWrapper<LoopInitializer>
@@ -27,7 +27,6 @@ namespace H.Games.Rollercoaster.Paths.Parts.Initializers
             // All wrapper items are read here, so those assets must be ready when this one
             // initialises.
             item = new LoopInitializer(
-                softCurrencyProvider,
                 segmentInitializerWrapper.Item, 
                 lineDataConverterWrapper.Item, 
                 curveDataConverterWrapper.Item,

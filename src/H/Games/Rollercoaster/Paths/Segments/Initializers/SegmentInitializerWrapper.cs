@@ -5,17 +5,20 @@ using UnityEngine;
 namespace H.Games.Rollercoaster.Paths.Segments.Initializers
 {
    /// <summary>
-   /// Asset that assembles a segment initializer from the edge and line point providers, the
-   /// segment pool and a density value.
+   /// Asset that assembles a segment initializer from its config (the density), the edge and line
+   /// point providers and the segment and border pools.
    /// </summary>
    [CreateAssetMenu(menuName = "Dorrania/Wrappers/Paths/Segments/Initializers/Segment Initializer", fileName = "Segment Initializer")]
    public class SegmentInitializerWrapper : ScriptableObjectWrapper<SegmentInitializer>
    {
       [SerializeField]
-      private float density;
+      private SegmentInitializerConfig config;
 
       [SerializeField]
       private SegmentPoolWrapper segmentPoolWrapper;
+
+      [SerializeField]
+      private SegmentPoolWrapper borderPoolWrapper;
 
       [SerializeField]
       private EdgePointsProviderWrapper edgePointsProviderWrapper;
@@ -27,12 +30,13 @@ namespace H.Games.Rollercoaster.Paths.Segments.Initializers
 
       protected override void Init()
       {
-         // All three wrapper fields must be assigned; their Items are read here without checks.
+         // All four wrapper fields must be assigned; their Items are read here without checks.
          item = new SegmentInitializer(
+            config,
             edgePointsProviderWrapper.Item,
             linePointsProviderWrapper.Item,
             segmentPoolWrapper.Item,
-            density);
+            borderPoolWrapper.Item);
       }
    }
 }
