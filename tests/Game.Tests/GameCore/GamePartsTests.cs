@@ -60,6 +60,19 @@ namespace Game.Tests.GameCore
             Assert.Same(HApi.Utils.GetConfig<MagnetPowerUpConfig>(), framework.GetConfig(config));
         }
 
+        /// <summary>
+        /// A tilt towards a fixed 10 degrees, its target picked every interval.
+        /// </summary>
+        private static CameraRotatorConfig Tilt(float interval)
+        {
+            var tilt = ScriptableObject.CreateInstance<CameraRotatorConfig>();
+            tilt.TargetAngleRange = new FloatRange { Min = 10, Max = 10 };
+            tilt.UpdateAngleInterval = interval;
+            tilt.MinUpdateAngleDiff = 1;
+            tilt.RotationSpeed = 4;
+            return tilt;
+        }
+
         [Fact]
         public void The_camera_zooms_out_with_speed_looks_ahead_and_tilts_during_a_tilting_challenge()
         {
@@ -70,12 +83,7 @@ namespace Game.Tests.GameCore
 
             var body = Field<Rigidbody2D>(zoom, "targetBody");
             body.velocity = new Vector2(30, 0);
-            var tilt = ScriptableObject.CreateInstance<CameraRotatorConfig>();
-            tilt.TargetAngleRange = new FloatRange { Min = 10, Max = 10 };
-            tilt.UpdateAngleInterval = 0.1f;
-            tilt.MinUpdateAngleDiff = 1;
-            tilt.RotationSpeed = 4;
-            GameScene.StartChallenge(context, new ChallengeData { CameraRotatorConfig = tilt });
+            GameScene.StartChallenge(context, new ChallengeData { CameraRotatorConfig = Tilt(0.1f) });
             Engine.Run(1);
 
             Assert.True(lens.m_Lens.OrthographicSize > size);
@@ -88,12 +96,7 @@ namespace Game.Tests.GameCore
         {
             var context = GameScene.Run();
             var lens = Object.FindObjectOfType<CameraRotator>().GetComponent<CinemachineVirtualCamera>();
-            var tilt = ScriptableObject.CreateInstance<CameraRotatorConfig>();
-            tilt.TargetAngleRange = new FloatRange { Min = 10, Max = 10 };
-            tilt.UpdateAngleInterval = 1;
-            tilt.MinUpdateAngleDiff = 1;
-            tilt.RotationSpeed = 4;
-            GameScene.StartChallenge(context, new ChallengeData { CameraRotatorConfig = tilt });
+            GameScene.StartChallenge(context, new ChallengeData { CameraRotatorConfig = Tilt(1) });
             Engine.Run(0.5f);
             context.ChallengeController.ActivateChallenge("test");
 
